@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class HUDTextColorSet : MonoBehaviour
+{
+    public Color player = Color.white;
+	public Color enemy = Color.white;
+}

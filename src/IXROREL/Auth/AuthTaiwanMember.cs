@@ -1,0 +1,30 @@
+using UnityEngine;
+using IXROREL;
+using LitJson;
+using IXROREL.Auth;
+
+namespace IXROREL.Auth{
+	public class AuthTaiwanMember : AuthBase
+	{
+		public override void Authenticate(callAuthResult callresult)
+		{
+			base.Authenticate(callresult);
+			_MemberID 	= TaiwanSDKManager.instance.UserId;
+			_AuthToken	= string.Empty;
+			_RawResult	= string.Empty;
+
+			onAuthResult(true);
+
+			Debug.LogFormat("[AuthTaiwanMember] deviceUID:'{0}'", _MemberID);
+			Debug.Log("[AuthTaiwanMember] Authenticate Called.");
+		}
+
+		public override void UnAuthenticate(callAuthResult callresult)
+		{
+			base.UnAuthenticate(callresult);
+			onAuthResult(true);
+
+			Debug.Log("[AuthGuest] UnAuthenticate Called.");
+		}
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Empty placeholder type.
+/// </summary>
+public class cBattleEntryBlock
+{
+}
