@@ -33,15 +33,6 @@ public interface ISkillAccountCustom
 
 public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAccountCustom
 {
-	public enum eBossMonsterType
-	{
-		None,
-		Normal,
-		AkaUndead,
-		GuildDungeon,
-		HeavenlyIsland,
-	}
-
 	#region character effect
 	/// <summary>
 	/// 에너지를 감소 시킵니다.

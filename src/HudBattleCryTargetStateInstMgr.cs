@@ -1,5 +1,5 @@
 using UnityEngine;
-using Info_Skill;
+using static Info_Skill;
 
 public class HudBattleCryTargetStateInstMgr : HudReusableInst2DMgr<Hud_BattleCryTargetState>
 {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Info_Skill;
+using static Info_Skill;
 using System.Collections.Generic;
 
 public class HudGoldDropReusableMgr : HudReusableInst3DMgr<Hud_GoldDrop>

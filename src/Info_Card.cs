@@ -3,7 +3,7 @@ using System.Linq;
 
 using UnityEngine;
 
-using Def;
+using static Def;
 using SRNet;
 
 

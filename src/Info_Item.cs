@@ -7,7 +7,7 @@ using UnityEngine;
 
 using SRNet;
 
-using Def;
+using static Def;
 #endregion
 
 public class Info_Item : InfoType

@@ -7,7 +7,7 @@ using Unity_SR;
 
 using SRNet;
 
-using Def;
+using static Def;
 using ForDev;
 using LitJson;
 

@@ -4,7 +4,7 @@
 ///-------------------------------------------------
 using System.Collections.Generic;
 using System.Linq;
-using BrivaFen;
+using SRNet;
 
 /// <summary>
 /// 보상아이템에 대한 정보입니다.

@@ -1,13 +1,13 @@
 using System.Text;
 
 using UnityEngine;
-using Info_Char;
-using Info_Map;
+using static Info_Char;
+using static Info_Map;
 
 using My.LocalNotifications;
-using Info_Item;
+using static Info_Item;
 using Shared.Util;
-using Info_Skill;
+using static Info_Skill;
 
 /// <summary>
 /// Popup showing a character's name, level, card, ability text and a one-line

@@ -1,4 +1,4 @@
-using Info_Item;
+using static Info_Item;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,6 +1,6 @@
-using Def;
-using Info_Item;
-using Info_Map;
+using static Def;
+using static Info_Item;
+using static Info_Map;
 using Shared.Util;
 using UnityEngine;
 

@@ -1,9 +1,9 @@
-using Info_Char;
-using Info_Item;
-using Info_Map;
+using static Info_Char;
+using static Info_Item;
+using static Info_Map;
 using UnityEngine;
 
-using Def;
+using static Def;
 
 using System.Collections.Generic;
 using Shared.Util;

@@ -1,7 +1,7 @@
-using Info_Item;
+using static Info_Item;
 using UnityEngine;
 
-using Def;
+using static Def;
 using Shared.Util;
 
 /// <summary>

@@ -1,6 +1,6 @@
 using SRNet;
 using GameDefine;
-using Def;
+using static Def;
 using UnityEngine;
 /// <summary>
 /// Guild journey screen that switches between the dungeon map and one dungeon's detail view.

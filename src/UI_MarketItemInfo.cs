@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Text;
 using System.Collections.Generic;
-using Def;
+using static Def;
 using SRNet;
 
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Info_Quest;
+using static Info_Quest;
 using DG.Tweening;
 using System.Collections.Generic;
 

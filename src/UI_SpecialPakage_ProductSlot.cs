@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using DG.Tweening;
 using System.Linq;
 
-using Info_Market;
-using Info_Item;
-using Info_User;
-using Info_Map;
+using static Info_Market;
+using static Info_Item;
+using static Info_User;
+using static Info_Map;
 
-using Def;
+using static Def;
 using Shared.Util;
 using SRNet;
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using Protocol;
 using SRDebugUtil;
-using Def;
+using static Def;
 
 /// <summary>
 /// Main spell book screen: holds the current summoner data and passes summoner selection, training

@@ -51,7 +51,7 @@ public class UI_Unit_Enhance_Refund_Popup : PopupBase
         /// A PID of -1 marks an unused slot and hides it; a PID unknown to the item table is hidden
         /// the same way.
         /// </summary>
-        public void SetSlot(BrivaFen.SItem _sItemInfo)
+        public void SetSlot(SRNet.SItem _sItemInfo)
         {
             if (_sItemInfo.iPID == -1)
             {
@@ -107,7 +107,7 @@ public class UI_Unit_Enhance_Refund_Popup : PopupBase
         base.OnDestroy();
     }
 
-    public void OpenRefundPopup(List<BrivaFen.SItem> _lstRefund)
+    public void OpenRefundPopup(List<SRNet.SItem> _lstRefund)
     {
         // An empty list leaves the popup closed and off the popup call stack.
         if (_lstRefund.Count ==0)
@@ -150,7 +150,7 @@ public class UI_Unit_Enhance_Refund_Popup : PopupBase
         trans_OkButton.localPosition = new Vector3(trans_OkButton.localPosition.x, fOne);
     }
 
-    void SetRefundItemInfo(List<BrivaFen.SItem> _lstRefund)
+    void SetRefundItemInfo(List<SRNet.SItem> _lstRefund)
     {
         // Only three slots exist; refund entries past the third are neither shown nor added to
         // held items, and lstRefundItem must hold at least three entries.
@@ -165,7 +165,7 @@ public class UI_Unit_Enhance_Refund_Popup : PopupBase
             }
             else
             {
-                lstRefundItem[i].SetSlot(new BrivaFen.SItem() { iPID = -1 });
+                lstRefundItem[i].SetSlot(new SRNet.SItem() { iPID = -1 });
             }
         }
     }

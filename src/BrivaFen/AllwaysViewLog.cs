@@ -1,5 +1,5 @@
 using UnityEngine;
-using BrivaFen;
+using SRNet;
 
 /// <summary>
 /// Shows the log toggle button only when memcercls is above zero.
@@ -51,7 +51,7 @@ public class LogButton_Active : MonoBehaviour
     }
 }
 
-namespace BrivaFen
+namespace SRNet
 {
     /// <summary>
     /// On-screen log for accounts whose memcercls is not zero; it disables itself for everyone

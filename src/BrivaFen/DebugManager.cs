@@ -1,7 +1,7 @@
 using UnityEngine;
-using BrivaFen;
+using SRNet;
 
-namespace BrivaFen
+namespace SRNet
 {
     public class DebugManager : MonoSingleton<DebugManager>
     {

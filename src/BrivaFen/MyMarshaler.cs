@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace BrivaFen
+namespace SRNet
 {
     public partial class MyMarshaler : Nettention.Proud.Marshaler
     {

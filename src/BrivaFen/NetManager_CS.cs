@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-namespace BrivaFen
+namespace SRNet
 {
     /// <summary>
     /// Client side of the chat-server protocol. Send_ methods build a packet with the common header

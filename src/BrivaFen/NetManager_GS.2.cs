@@ -1,8 +1,8 @@
 using Nettention.Proud;
-using BrivaFen;
+using SRNet;
 using UnityEngine;
 
-namespace BrivaFen
+namespace SRNet
 {
 /*  ----------------------------------------------------------------------------------------------
 	Guild

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Nettention.Proud;
 
-using SData;
 
-namespace BrivaFen
+namespace SRNet
 {
 	public partial class NetManager_GS : Singleton<NetManager_GS>
 	{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Nettention.Proud;
 
-namespace BrivaFen
+namespace SRNet
 {
     public partial class NetManager_GS : Singleton<NetManager_GS>
     {
