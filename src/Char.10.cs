@@ -1012,7 +1012,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 	/// <summary>
 	/// 소환수 인식번호(slot idx) 지정(캐릭터 생성 후 호출 됨)
 	/// </summary>
-	public void SetMonsterCardSpawn( System.Collections.Generic.List<int> lstSlotIndex, bool bValue )
+	public void SetMonsterCardSpawn( System.Collections.Generic.List<int> lstSlotIndex, bool bValue = true )
 	{
 		isSummonerSpawning = bValue;
 
@@ -1033,7 +1033,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 	/// <summary>
 	/// 소환수 스펠플레이어(baseAttack) 설정
 	/// </summary>
-	public void Set_UseSummoner_Spell( ref SummonInfo.sDeckInfo sInfo, bool bValue )
+	public void Set_UseSummoner_Spell( ref SummonInfo.sDeckInfo sInfo, bool bValue = true )
 	{
 		isSummonerSpawning = bValue;
 		if( bValue ) // on

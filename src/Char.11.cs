@@ -132,7 +132,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
     /// then the active immunity is checked, then the shield type, and only then is a new immunity
     /// armed.
     /// </summary>
-    public bool CheckShield(bool basicAttack, int skillPID, bool isDamage, float finalDamage = 0f)
+    public bool CheckShield(bool basicAttack, int skillPID, bool isDamage = false, float finalDamage = 0f)
     {
         Info_Skill.Master_Skill skillMaster = MonoSingleton<Info_Manager>.instance.Skill.GetSkillData(skillPID, false);
         // skillMaster is used without a null check, so skillPID must resolve to a skill entry

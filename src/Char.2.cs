@@ -181,7 +181,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
     }
 
     public void SetBuff(int iSkillLevel, int iLearnSkillLevel, Char goMyChar, Info_Skill.Master_SkillBuff skilldata,
-        int iskillnum, Skill_Base skillBase)
+        int iskillnum, Skill_Base skillBase = null)
     {
         if (!cachingGO.activeSelf) {
             return;
@@ -259,7 +259,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
         // The raid boss (with no immunity pattern) and the heavenly-island boss skip the
         // summoner-immunity check, so the debuff always goes through for them.
         bool flag = true;
-        if (isAkaUndeadBoss && MonoSingleton<RaidManager>.instance.mainPattern.eRaidBossImmune == RAID_BOSS_IMMUNE.NONE)
+        if (isAkaUndeadBoss && MonoSingleton<RaidManager>.instance.mainPattern.eRaidBossImmune == Char.IMMUNE_TYPE.NONE)
         {
             flag = false;
         }
@@ -785,7 +785,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
             else if (eSTATE_TYPE == Info_Skill.eSTATE_TYPE.DEATH)
             {
                 // Subtracts the full MaxHP as a negative delta, which kills the character.
-                HP_Decrease(0L, 0f - MaxHP, false, false, false);
+                HP_Decrease(0, 0f - MaxHP, false, false, false);
             }
             else if (eSTATE_TYPE == Info_Skill.eSTATE_TYPE.HIDE_CHARACTER)
             {

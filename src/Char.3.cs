@@ -357,7 +357,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
     /// must pass the same statusdata as the apply. Because the value is recomputed from the current
     /// base stat, a base change in between makes the two differ.
     /// </summary>
-    public void Set_BuffStatus(Char charCast, int iSkillIndex, Info_Skill.sValue[] statusdata, bool bStart)
+    public void Set_BuffStatus(Char charCast, int iSkillIndex, Info_Skill.sValue[] statusdata, bool bStart = true)
     {
         Info_Skill info = MonoSingleton<Info_Manager>.instance.Skill;
         Info_Skill.Master_Skill sSkillInfo = info.GetSkillData(iSkillIndex, false);

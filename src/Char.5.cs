@@ -588,7 +588,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 
     public SpriteAniName.E_TYPE GetBattleCryAniName()
     {
-        return ( IsEnableCineBattleCry() ) ? ( SpriteAniName.E_TYPE.BattleCry_Cine ) : ( SpriteAniName.E_TYPE.BattleCry );
+        return ( IsEnableCineBattleCry() ) ? ( SpriteAniName.E_TYPE.BattleCryCine ) : ( SpriteAniName.E_TYPE.BattleCry );
     }
 
     /// <summary>

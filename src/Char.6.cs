@@ -149,7 +149,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 			{
 				this.Ani_PlayAttack();
 			}
-			else if (!base.Ani_Play(skillData2.eMotionName, true))
+			else if (!this.Ani_Play(skillData2.eMotionName, true))
 			{
 				this.Ani_PlayAttack();
 			}
@@ -445,7 +445,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 
 	public void SetSummonAnimation_AccountSkill(int skillIndex)
 	{
-		base.SetRendererSortingOrder(7);
+		this.SetRendererSortingOrder(7);
 		this.Set_SkillUseMotion_Flag(false);
 		this.Ani_PlayCardSpawnAndChangeStateToCasting();
 	}
@@ -523,7 +523,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 		this.bSkill_PlayMotion_Flag = true;
 		if (!base.IsObjectTag())
 		{
-			base.SetRendererSortingOrder(newLayer);
+			this.SetRendererSortingOrder(newLayer);
 		}
 		else
 		{
@@ -637,7 +637,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 						item.fDelayTime = skillHeal.fHealTickTime;
 						this.HPHealInfoList.Add(item);
 					}
-					if (!base.IsDead())
+					if (!this.IsDead())
 					{
 						base.StartCoroutine(this.HP_TickTime_Recovery(skillPID));
 					}
@@ -742,7 +742,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 
 	public void HP_Recovery(float fHP, int skillPID = 0)
 	{
-		if (base.IsDead())
+		if (this.IsDead())
 		{
 			return;
 		}
@@ -814,7 +814,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 		}
 	}
 
-	public void HP_Dead(int skillPID)
+	public void HP_Dead(int skillPID = 0)
 	{
 		this.HP_Decrease(skillPID, -this.GetHP(), false, false, false, 0f, null);
 		this.SetDamageReaction(false, true, false);
@@ -902,7 +902,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 		}
 		if (castChar != null)
 		{
-			base.onRecvDamage(num2, castChar);
+			this.onRecvDamage(num2, castChar);
 		}
 		if (this.IsAliveHP())
 		{
@@ -924,7 +924,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 
 	private void Show_HealingEffect()
 	{
-		base.BaseEffect_SetActive(CharEffectLinker.E_BASE_EFFECT.Healing);
+		this.BaseEffect_SetActive(CharEffectLinker.E_BASE_EFFECT.Healing);
 	}
 
 	private IEnumerator Energy_TickTime_Recovery()

@@ -13,17 +13,41 @@ public interface ICharObj
 {
 	bool IsDead();
 	bool IsAlive();
+	bool IsAliveHP();
+	bool IsPlayerTag();
+	bool IsCharObjTypeSummoner();
+	bool CheckUseEndingSlowDead();
+	int GetPID();
+	long GetUID();
+	Def.E_ATTRIBUTE GetAttribute();
+	Info_Char.Master_Char GetMasterCharInfo();
+	PlayerCharInfo GetPlayerCharInfo();
+	SpriteDataPack HandOverSpriteDataPack();
+	void CalcPosUI(Transform trHudSet);
+	void Notify_DeadMotionDone();
+	void Notify_EffectPlayOnceDone(CharEffectInstPlayOnce effPlayOnceDone);
+	void OnCineBattleCryEfxStart(Transform trTempParent);
+	void OnCineBattleCryEfxFinish();
+	void OnCineBattleCryEfxForceQuitByUI();
+	int sortingOrder { get; }
+	Transform trCharObj { get; }
+	Transform trHudTarget { get; }
+	Transform trEffectTopHudRoot { get; }
+	Transform trEffectTopRoot { get; }
+	Transform trEffectCenterRoot { get; }
+	Transform trEffectBottomRoot { get; }
+	Transform trEffectGroundRoot { get; }
 }
 
+// What the sprite reports back to its owner (a battle Char or a menu CharUI).
 public interface ICharAniCtrl
 {
-	bool Ani_PlayIdle();
-	bool Ani_PlayReady();
-	bool Ani_PlayAttack();
-	bool Ani_PlayMove();
-	bool Ani_PlayDamage(bool bonlyAnimation);
-	bool Ani_PlayDead();
-	void Ani_SetSpeed(float mul);
+	bool IsEnableAniEventProcess();
+	void OnAnimationComplete(SpriteAniName.E_TYPE eAniNameType, bool bPlayCanceled);
+	void OnAniEvent_AttackNormal(float attackLocalPosX, float attackLocalPosY);
+	void OnAniEvent_AttackBattleCry(float attackLocalPosX, float attackLocalPosY);
+	void OnAniEvent_AttackSkill(int idSkill, float attackLocalPosX, float attackLocalPosY);
+	void OnAniEvent_SummonerSpawn();
 }
 
 public interface ISkillAccountCustom

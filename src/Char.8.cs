@@ -10,7 +10,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
     /// for each Buff_Data entry carrying a magic or physical immunity flag. An entry can therefore
     /// be counted twice, once per slot and once for immunity.
     /// </summary>
-    public int GetBuffCount(bool isBuff)
+    public int GetBuffCount(bool isBuff = true)
     {
         int nCount = 0;
 
@@ -647,7 +647,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
         this._spriteChar.HUD_SetMissText(text, this.IsPlayerTag());
     }
 
-    public void SetVariationState(string text, bool bBuff)
+    public void SetVariationState(string text, bool bBuff = true)
     {
         if (IsMonsterTag() == true)
         {

@@ -46,7 +46,7 @@ public partial class Char : Char_Skill_Object , ICharObj, ICharAniCtrl, ISkillAc
 		// is released from its pause motion once any battle cry has ended.
 		if (attackChar != null)
 		{
-			if (base.IsBattleCryAnimation())
+			if (this.IsBattleCryAnimation())
 			{
 				return 0f;
 			}
@@ -190,7 +190,7 @@ public partial class Char : Char_Skill_Object , ICharObj, ICharAniCtrl, ISkillAc
 			}
 			else if (eDAMAGE_STYLE == Info_Skill.eDAMAGE_STYLE.MAGIC)
 			{
-				num6 = base.Get_MagicDefense();
+				num6 = this.Get_MagicDefense();
 			}
 			else if (eDAMAGE_STYLE == Info_Skill.eDAMAGE_STYLE.FIXED)
 			{
@@ -328,7 +328,7 @@ public partial class Char : Char_Skill_Object , ICharObj, ICharAniCtrl, ISkillAc
 				// A critical hit doubles the damage and truncates toward zero, e.g. -75.5 becomes
 				// -151.
 				num3 = (float)((int)(num3 * 2f));
-				base.BaseEffect_SetActive(CharEffectLinker.E_BASE_EFFECT.Critical_Effect);
+				this.BaseEffect_SetActive(CharEffectLinker.E_BASE_EFFECT.Critical_Effect);
 			}
 			// Life drain heals the attacker from the post-crit magnitude, only on base attacks and
 			// never for raid-pattern-boss attackers.
@@ -342,8 +342,8 @@ public partial class Char : Char_Skill_Object , ICharObj, ICharAniCtrl, ISkillAc
 			}
 			// frate is the bonus from the element advantage and num2 is the counter-element
 			// portion. Both come from the post-crit num3 and are applied separately below.
-			frate = base.Check_ElementDamage(attackChar.Info.AttrType, num3, attackChar.attrPlusPercent);
-			num2 = base.Check_CounterElementDamage(attackChar.Info.AttrType, num3);
+			frate = this.Check_ElementDamage(attackChar.Info.AttrType, num3, attackChar.attrPlusPercent);
+			num2 = this.Check_CounterElementDamage(attackChar.Info.AttrType, num3);
 			if (frate < 0f)
 			{
 				float attributeIncPer = attackChar.AttributeIncPer;
@@ -476,11 +476,11 @@ public partial class Char : Char_Skill_Object , ICharObj, ICharAniCtrl, ISkillAc
 				if (skillData3.eSkillBaseType == Info_Skill.eSKILL_BASE_TYPE.SKILL_NO_RESURRECTION)
 				{
 					this.isCreateGrave = false;
-					if (base.IsLoadTypeMonster())
+					if (this.IsLoadTypeMonster())
 					{
 						MonoSingleton<StageManager>.instance.Add_MySummonCost(1);
 					}
-					else if (base.IsLoadTypePlayer())
+					else if (this.IsLoadTypePlayer())
 					{
 						MonoSingleton<StageManager>.instance.Add_EnemySummonCost(1);
 					}
@@ -566,10 +566,10 @@ public partial class Char : Char_Skill_Object , ICharObj, ICharAniCtrl, ISkillAc
 
 	private void CheckSlowMotion()
 	{
-		if (base.CheckUseEndingSlowDead())
+		if (this.CheckUseEndingSlowDead())
 		{
 			MonoSingleton<CharManager>.instance.isSummonerDead = true;
-			MonoSingleton<StageManager>.instance.StartEndingSlow(base.IsLoadTypePlayer());
+			MonoSingleton<StageManager>.instance.StartEndingSlow(this.IsLoadTypePlayer());
 		}
 	}
 
@@ -649,7 +649,7 @@ public partial class Char : Char_Skill_Object , ICharObj, ICharAniCtrl, ISkillAc
 			this.HUD_ApplyHP();
 			if (!this.IsAliveHP())
 			{
-				base.SetDamageReactionAbnormalDead();
+				this.SetDamageReactionAbnormalDead();
 			}
 		}
 		else
@@ -661,7 +661,7 @@ public partial class Char : Char_Skill_Object , ICharObj, ICharAniCtrl, ISkillAc
 
 	public void OnSummonedCharActive(float fSummon_LifeTime)
 	{
-		base.Add_TriggerInfo(false);
+		this.Add_TriggerInfo(false);
 		if (fSummon_LifeTime > 0f)
 		{
 			base.StartCoroutine(this.co_SummonedChar_UpdateLifeTime(fSummon_LifeTime));
@@ -771,7 +771,7 @@ public partial class Char : Char_Skill_Object , ICharObj, ICharAniCtrl, ISkillAc
 		this.fCurrSpriteScale = scale;
 	}
 
-	public void SetSpriteScaleTime(float scale, float time)
+	public void SetSpriteScaleTime(float scale, float time = 1f)
 	{
 		// The scale argument is relative, applied as an offset from 1 on top of the current scale,
 		// then clamped to [1, 1.5]. For example, 1.2 at a current 1.1 gives 1.3.

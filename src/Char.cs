@@ -782,7 +782,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 								StartAttackDelay();
 								return;
 							}
-							if (StateString == STATE_TYPE.Attack && StateSubType == STATE_TYPE_SUB.NONE)
+							if (StateString == STATE_TYPE.Attack && StateSubType == STATE_TYPE_SUB.None)
 							{
 								becomeAction = SpriteAniName.E_TYPE.Attack;
 								idSkillSkip = Info.BaseSkillPID;

@@ -124,12 +124,12 @@ public class CharEffectInstMgr : CachingMonoBehaviour {
 
 	void BaseEffect_CardDead_Use( ICharObj charObj ) {		
 		Def.E_ATTRIBUTE eAttribute = charObj.GetAttribute();
-		// NONE and MAX are excluded, so attribute 1 maps to EFX_CARD_DEATH_0, 2 to
-		// EFX_CARD_DEATH_0 + 1, and so on. This relies on the card-death entries sitting in
+		// NONE and MAX are excluded, so attribute 1 maps to Dead_CharObject_Light, 2 to
+		// Dead_CharObject_Light + 1, and so on. This relies on the card-death entries sitting in
 		// attribute order.
 		if( eAttribute > Def.E_ATTRIBUTE.NONE && eAttribute < Def.E_ATTRIBUTE.MAX ) {
 			int iBaseIndex = (int)eAttribute - 1;
-			CharEffectLinker.E_BASE_EFFECT eType = (CharEffectLinker.E_BASE_EFFECT)( (int)CharEffectLinker.E_BASE_EFFECT.EFX_CARD_DEATH_0 + iBaseIndex );
+			CharEffectLinker.E_BASE_EFFECT eType = (CharEffectLinker.E_BASE_EFFECT)( (int)CharEffectLinker.E_BASE_EFFECT.Dead_CharObject_Light + iBaseIndex );
 			this.BaseEffect_Use( eType , charObj );
 		}
 	}

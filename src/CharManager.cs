@@ -3329,7 +3329,7 @@ public class CharManager : MonoSingleton<CharManager>  {
 		return false;
 	}
 
-	public Vector3 Check_Summoner_EmptyArea(bool bPlayerChar)
+	public Vector3 Check_Summoner_EmptyArea(bool bPlayerChar = true)
 	{
 		// Offset index 0 is the front row and index 1 the back row. Consecutive spawns alternate
 		// between them.
@@ -3531,7 +3531,7 @@ public class CharManager : MonoSingleton<CharManager>  {
 			// Zombie units are never reused here. Only units in the NORMAL state can be reset.
 			foreach(Char temp in monsterResetCardList)
 			{
-				if(temp.Info.PID == iCard_PID && temp.zombieState == Char.ZOMBIE_STATE.NORMAL)
+				if(temp.Info.PID == iCard_PID && temp.zombieState == Char.ZOMBIE_STATE.NONE)
 				{
 					charResetCard = temp;
 					monsterResetCardList.Remove(charResetCard);

@@ -186,6 +186,12 @@ public class Char_Object : Char_Skill_Object , ISkillAccountCustom
         fNeedDisableTime = addObjectData.fObject_DeleteTime;
     }
 
+    // A skill object is over once it has been disabled.
+    public bool IsDead()
+    {
+        return cachingGO == null || cachingGO.activeSelf == false;
+    }
+
     public virtual void SetInitDisable()
     {
         if (objectPatternBase != null)

@@ -100,7 +100,7 @@ public class EventSysManager : MonoSingleton<EventSysManager>
 		/// </summary>
 		/// <param name="byKey"></param>
 		/// <param name="tag"></param>
-		public void OnEvent(byte byKey, GameObject tag)
+		public void OnEvent(byte byKey, GameObject tag = null)
 		{
 			// A key that exists with an empty queue is neither consumed nor parked, so that
 			// trigger is lost.

@@ -498,7 +498,7 @@ public class GameManager : MonoSingleton<GameManager>
         MonoSingleton<UI_PopupManager>.instance.GameQuit_Popup.Open(bToggle);
 	}
 
-	public static void AppQuit(bool bLogout)
+	public static void AppQuit(bool bLogout = false)
 	{
 		// The quit request is sent before logout or quit in both branches.
 		NetManager_GS.instance.Send_Req_App_Quit(1);

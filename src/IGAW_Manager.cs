@@ -870,8 +870,8 @@ public class IGAW_Manager : MonoSingleton<IGAW_Manager>
 		{
 		case SRNet.EEVENT_TYPE.LOGIN_EVENT:
 			{
-				byte subType_1_Value = eventData._masterData.SubType_1_Value;
-				byte subType_2_Value = eventData._masterData.SubType_2_Value;
+				byte subType_1_Value = (byte)eventData._masterData.SubType_1_Value;
+				byte subType_2_Value = (byte)eventData._masterData.SubType_2_Value;
 
 				// 7일 출석이면
 				if (subType_1_Value == 2 && subType_2_Value == 1)

@@ -7,6 +7,14 @@ using UnityEngine;
 /// </summary>
 public class InGameNaviSystem : NavigationSystem
 {
+    /// <summary>
+    /// In-game event keys; each shares its byte with the navigation condition that it triggers.
+    /// </summary>
+    public enum E_Navi : byte
+    {
+        StartBattle = (byte)Info_NavigationData.ECONDITION_INGAME_TYPE.START_GAME,
+    }
+
     public InGameNaviSystem()
     {
         bEnable = true;

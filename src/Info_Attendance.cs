@@ -126,7 +126,7 @@ public class Info_Attendance : InfoType
 					// While waiting for the next day, the days already counted show as claimed
 					// only if the attendance alarm is off.
 					if(i < byAttend_Count)
-						data.bIsGet = !UI_Alarm.GetAlarm(UI_Alarm.EAlarm.ATTENDANCE);
+						data.bIsGet = !UI_Alarm.GetAlarm((int)UI_Alarm.EALARM_TPYE.EALARM_ATTENDANCE);
 					else
 						data.bIsGet = false;
 					break;

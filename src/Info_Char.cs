@@ -12,7 +12,8 @@ public class Info_Char : InfoType
     public enum E_LOAD_TYPE : byte
     {
         PLAYER,
-        MONSTER
+        MONSTER,
+        Init,       // 아직 편이 정해지지 않음 (감염 좀비)
 
     }
 
@@ -536,6 +537,12 @@ public class Info_Char : InfoType
 
     #region // 카드 구조체
     [Serializable]
+    // Tribes under their older name.
+    public static class eTribe
+    {
+        public const E_TRIBE NONE = E_TRIBE.NONE;
+    }
+
     public enum E_TRIBE
     {
         NONE = 0,

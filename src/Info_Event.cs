@@ -11,11 +11,11 @@ public class Info_Event : InfoType
     /// Together these five values name the single seven-day event that IsOn_7DayEventReward looks
     /// for.
     /// </summary>
-    public const EEVENT_TYPE e7DayEvent_Type = EEVENT_TYPE.JUBILEE;
-    public const EEVENT_SUBTYPE_ENUM e7DayEvent_SubType_1 = EEVENT_SUBTYPE_ENUM.JUBILEE_TYPE_1;
-    public const EEVENT_SUBTYPE_LOGIN e7DayEvent_SubType_1_Value = EEVENT_SUBTYPE_LOGIN.LOGIN;
-    public const EEVENT_SUBTYPE_ENUM e7DayEvent_SubType_2 = EEVENT_SUBTYPE_ENUM.JUBILEE_TYPE_2;
-    public const EEVENT_SUBTYPE_LOGIN e7DayEvent_SubType_2_Value = EEVENT_SUBTYPE_LOGIN.DAILYLOGIN;
+    public const EEVENT_TYPE e7DayEvent_Type = EEVENT_TYPE.LOGIN_EVENT;
+    public const EEVENT_SUBTYPE_ENUM e7DayEvent_SubType_1 = EEVENT_SUBTYPE_ENUM.EEVENT_SUBTYPE_LOGIN_;
+    public const EEVENT_SUBTYPE_LOGIN e7DayEvent_SubType_1_Value = EEVENT_SUBTYPE_LOGIN.ELOGIN_ONLY_ONE;
+    public const EEVENT_SUBTYPE_ENUM e7DayEvent_SubType_2 = EEVENT_SUBTYPE_ENUM.EEVENT_SUBTYPE_LOGIN2_;
+    public const EEVENT_SUBTYPE_LOGIN e7DayEvent_SubType_2_Value = EEVENT_SUBTYPE_LOGIN.ELOGIN_DAILY;
 
     private Dictionary<EEVENT_TYPE, List<Master_EventData>> dicEventData = new Dictionary<EEVENT_TYPE, List<Master_EventData>>();
     private Dictionary<int, Event_NeedValue_Text> dicEventValueText = new Dictionary<int, Event_NeedValue_Text>();
@@ -44,7 +44,7 @@ public class Info_Event : InfoType
         {
             if (lstEventNetData[i].byAlarmType == (byte)eAlarmType)
             {
-                if(lstEventNetData[i].byState == (byte)EEVENT_STATE.ING) // state check
+                if(lstEventNetData[i].byState == (byte)EEVENT_STATE.EVENT_PROGRESSING) // state check
                 {
                     if (lstEventNetData[i].lEventRemainTime > 0)   // 시간 check
                     {

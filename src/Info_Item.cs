@@ -119,7 +119,11 @@ public class Info_Item : InfoType
 		STAMINA, // 9
 		SPELLITEM, // 10
 		USR_FRAME, // 11
-		END
+		CHAR_EXP, // 12 카드 경험치 물약
+		END,
+
+		// Older names of the same types.
+		NORMAL = CHAR_EXP, EXP_UP_ITEM = CHAR_EXP, CHEST = CONSUMABLE, CARD = SUMMON_STONE, Crystal = SPELLITEM,
 	}
 
 	// 아이템 SubType별 모두 레어등급이 있다.
@@ -160,6 +164,7 @@ public class Info_Item : InfoType
 	{
 		EQUIP_PIECE = 0, // 장비 조각
 		RECIPE_PIECE, // 레시피 조각
+		PIECE = EQUIP_PIECE,
 	}
 
 	// 스펠 아이템

@@ -140,7 +140,7 @@ public class Info_Market : InfoType
 			strIconName = icon;
 		}
 
-		public void SetProductItemIcon(UITexture texIcon, UITexture texFrame, UISprite spPiece)
+		public void SetProductItemIcon(UITexture texIcon, UITexture texFrame = null, UISprite spPiece = null)
 		{
 			// An empty icon name means the item's own icon is used; otherwise a product image is
 			// shown and frame and piece are cleared so no earlier item's art is left behind.

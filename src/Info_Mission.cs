@@ -75,6 +75,14 @@ public class Info_Mission : InfoType
         TIME,       // 특정 범위 시간엔 Max
     }
 
+    // The same reset kinds under their older name.
+    public enum EMISSION_RESET : byte
+    {
+        NORMAL = (byte)EMISSION_RESET_TYPE.NORMAL,
+        DAILY = (byte)EMISSION_RESET_TYPE.DAILY,
+        TIME = (byte)EMISSION_RESET_TYPE.TIME,
+    }
+
     public enum EMISSION_CHAPTER_MODE
     {
         NORMAL = 3,

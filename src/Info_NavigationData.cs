@@ -30,6 +30,7 @@ public class Info_NavigationData : InfoType
     {
         LAST_NAVI = 0,
         FIRST_NAVI,
+        END_TIME = LAST_NAVI,
     }
 
     [System.Serializable]
@@ -68,6 +69,13 @@ public class Info_NavigationData : InfoType
         START_GAME,         // 게임이 시작되는 순간 넘어감
         END_GAME,           // 게임이 끝나고 결과팝업 직전에 넘어감
         ALL_SUMMON_CARD,
+        ON_USE_CARD = ON_SPELL_CARD,
+    }
+
+    // In-game step conditions under their older name.
+    public static class EINGAME_CONDITION_TYPE
+    {
+        public const ECONDITION_INGAME_TYPE DEFAULT = ECONDITION_INGAME_TYPE.NONE;
     }
 
     public enum EINGAME_DIRECT_TYPE : byte
@@ -118,6 +126,7 @@ public class Info_NavigationData : InfoType
     public enum ECONDITION_LOBBY_TYPE : byte
     {
         NONE = 0,
+        DEFAULT = NONE,
         ITEM_EQUIP_ABLE,    // 장착하기 버튼을 누를 수 있을때
         ITEM_ENHANCE_ABLE,  // 강화하기 버튼을 누를 수 있을때
         CHAR_ENHANCE_ABLE,  // 카드 강화하기 버튼을 누를 수 있을 때
@@ -469,7 +478,7 @@ public class Info_NavigationData : InfoType
             case ECONDITION_LOBBY_TYPE.ON_SUMMON_CARD:
                 // Summon guides fire only for users at level 20 or below.
                 if (MonoSingleton<Info_Manager>.instance.User.GetLevel() <= 20)
-                    LobbyNaviSystem.current.OnCondition(type);
+                    LobbyNaviSystem.current.OnCondition(type, 0);
                 break;
         }
     }

@@ -2310,6 +2310,18 @@ public class Info_Skill : InfoType
 		SKILL_ATTRIBUTE_INC,                            // 속성 추가
 		SKILL_EXTINCTION_DAMAGE,                        // 대상 제거 + 피해
 		SKILL_RESURRECTION_ZOMBIE,                      // 대상을 좀비로 부활시킨다.
+		Step_Skill,                                     // 단계별로 이어지는 스킬
+	}
+
+	// Trigger events a skill raises, as Info_Trigger kinds and details.
+	public enum eTRIGGER_TYPE
+	{
+		CREATE_CHARACTER = Info_Trigger.Define_KindData.KIND_CHAR,
+	}
+
+	public enum eTRIGGER_VALUE
+	{
+		CHAR_ANY = -1,
 	}
 
 	public enum eSKILL_RANGE_TYPE
@@ -2327,6 +2339,7 @@ public class Info_Skill : InfoType
 		RANGE_BEZIER,                               // 베지어.
 		AREA_TARGET_ALL,                            // 범위에 걸리는 모든 타겟을 저격해줌;;          데미지 나눠줌              // 캐릭터 전용 광역기!!
 		RANGE_BEZIER_TARGET_ALL,                    // 베지어... 타겟이 되는 모든 대상한테 데미지를 전달함. 나누거나 하지 않음.
+		STRAIGHT,                                   // 연계(스트레이트) 스킬
 	}
 
 	public enum eSKILL_TYPE
@@ -2400,6 +2413,7 @@ public class Info_Skill : InfoType
 		ALL,
 		MY_TEAM,
 		ENEMY,
+		ENEMY_AND_MY_TEAM,
 	}
 
 	public enum eTARGET_TYPE                // 스킬 사용 대상 (추가적인 자세한 고려사항은 코멘트 참조)
@@ -2484,6 +2498,12 @@ public class Info_Skill : InfoType
 		DARK_DEAD_LOWER_COST,               // 죽은 적군 중 Dark속성 Cost가 제일 낮은 놈
 		ZOMEBIE_STATE,                      // ~_~ 좀비상태
 		REGENED_STATE,                      // 재생된 상태,
+		RESURRECTION_ALL,                   // 죽은 아군 전부 부활
+		RESURRECTION_LINE,                  // 같은 라인의 죽은 아군 부활
+		RESURRECTION_LINE_PLAYER,           // 같은 라인의 죽은 플레이어 카드 부활
+		RESURRECTION_MONSTER_TO_CENTER,     // 죽은 몬스터를 가운데로 부활
+		REASSURRECTION_SINGLE_MONSTER,      // 죽은 몬스터 하나 부활
+		RESURRECTION_REFER,                 // 참조 대상 부활
 		CUSTOM_MY_TEAM_TARGET = 1000,       // 나를 포함한 아군 팀
 		CUSTOM_OTHER_TEAM_TARGET = 1001,    // 적 팀
 		CUSTOM_ALL_TEAM_TARGET = 1002,      // 적 + 나를 포함한 아군 팀 전부
@@ -2590,7 +2610,16 @@ public class Info_Skill : InfoType
 	{
 		None = -1,
 		BaseShield = 0,
-		SpecialShield = 1
+		SpecialShield = 1,
+		Shield = BaseShield,
+		Special_Shield = SpecialShield,
+	}
+
+	// Buff slots of a skill's status values (the character stat slots).
+	public enum eBUF_PROPERTY
+	{
+		HP_RECOVERY = (int)Info_Stat.ECHAR_STAT_TYPE.HP_RECOVERY,
+		MAX = (int)Info_Stat.ECHAR_STAT_TYPE.STATUS_END,
 	}
 
 

@@ -313,15 +313,19 @@ public class Info_Sound : InfoType
     /// Collects pids for one local type into the caller's list without adding duplicates, so
     /// several calls can share one list.
     /// </summary>
-    public void GetUISounds(E_UI_LOCAL_TYPE localType, ref List<int> lstPID) {
+    // True when the table has any UI sound of that type.
+    public bool GetUISounds(E_UI_LOCAL_TYPE localType, ref List<int> lstPID) {
+        bool bFound = false;
         foreach(KeyValuePair<int, Master_SoundUI> kvp in _dicUI) {
             if (kvp.Value.localType == (int)localType) {
                 int pid = kvp.Value.pid;
+                bFound = true;
                 if (!lstPID.Contains(pid)) {
                     lstPID.Add(pid);
                 }
             }
         }
+        return bFound;
     }
 
     /*******************************************************************************

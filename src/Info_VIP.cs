@@ -64,6 +64,11 @@ public class Info_VIP : InfoType
         DEF_VIP_OPEN_CLEARTICKET_1,             //클리어 티켓 x1 사용 가능
         DEF_VIP_OEPN_CLEARTICKET_UNLIMIT,       //클리어 티켓 무제한 사용 가능.
         END,
+
+        // The arena flags are not VIP bits here; the open-contents loop starts at them and skips them.
+        ARENA_WAIT_TIME = START,
+        ARENA_TRY_COUNT = START,
+        MAX = END,
     }
 
 	//=====================================================

@@ -18,6 +18,8 @@ public class PanelBase : CachingMonoBehaviour
         EPANEL_BACKGROUND = 3,
 
         END,
+
+        HOME = EPANEL_DEFAULT,      // the kind of the HOME panel: a full-screen panel
     }
 
     public enum EACTIVE_TIMING : byte

@@ -1,4 +1,5 @@
 using System.Linq;
+using UnityEngine;
 
 public class PanelManager : MonoSingleton<PanelManager>
 {
@@ -33,6 +34,7 @@ public class PanelManager : MonoSingleton<PanelManager>
     }
     public enum EPANEL : byte
     {
+        NONE,
         BACKGROUND,
         MAIN_TOP,
         HOME,
@@ -69,6 +71,7 @@ public class PanelManager : MonoSingleton<PanelManager>
         SEASON,
         DEBUG = 98,
         LOBBYPANEL_END = 99,
+        END = LOBBYPANEL_END,
     }
     private readonly string strPath = "Prefab/UI/Lobby/Panel/";
     [UnityEngine.HideInInspector]  private UnityEngine.Transform onCameraRootTR;

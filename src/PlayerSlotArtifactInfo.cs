@@ -15,6 +15,8 @@ public class PlayerSlotArtifactInfo : PlayerSlotInfo
 		FUSE_ENABLE_BUT_LEVEL,	/// 래벨제한 때문에 제작 불가능
 		NOT_HAVE,				/// 보유,제작 불가능
 		UNKNOWN,				/// 알수 없음.
+		CAN_EQUIP = EQUIP_ENABLE,
+		CANT_EQUIP_PROHIBIT_TYPE = UNKNOWN,	/// 착용 불가 (유형은 상태조정에서 정함)
 	}
 
 	/////////////////////////////////////////////////////////////

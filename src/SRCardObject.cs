@@ -14,7 +14,14 @@ public abstract class SRCardObject : MonoBehaviour
         SPELL,
         ITEM,
         COMMON,
-        EMPTY
+        EMPTY,
+
+        // Older names of the same kinds, still used by some screens.
+        UNIT = CHAR, Char = CHAR, PLAYER = CHAR, Monster = CHAR, NORMAL = CHAR, MY_CARD = CHAR, MY_CARD_INVEN = CHAR,
+        UNIT_COND = CHAR, IMG_BIG_PROFILE = CHAR, ECT_TYPE_CHAR = CHAR,
+        BASIC = SPELL,
+        Artefact = ITEM, ITEM_SLOT = ITEM, ECT_TYPE_ITEM = ITEM,
+        ECT_TYPE_NONE = EMPTY, UNKNOWN = EMPTY,
     }
 
 	protected Transform m_Trans = null;
@@ -129,7 +136,7 @@ public abstract class SRCardObject : MonoBehaviour
         SetActiveCardTypeObject();
     }
 
-    public void SetCardData(ECARD_TYPE cardType, int pid, int level, byte enhance, byte evolution, bool bActiveColor = true, int iAdjCost = 0)
+    public void SetCardData(ECARD_TYPE cardType, int pid, int level = 0, byte enhance = 0, byte evolution = 0, bool bActiveColor = true, int iAdjCost = 0)
 	{
         SetCommonData(cardType, pid, level, enhance, evolution);
         SetCardObjectData(bActiveColor, iAdjCost);

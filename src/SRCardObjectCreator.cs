@@ -277,7 +277,7 @@ public class SRCardObjectCreator : MonoBehaviour
     }
 
     // 몬스터 or 주문
-    public void SetCardData(SRCardObject.ECARD_TYPE cardDataType, int iPID, int iLevel, byte byEnhance, byte byEvolution, bool bActiveColor = true, int iAdjCost = 0, bool showGradeStar = true)
+    public void SetCardData(SRCardObject.ECARD_TYPE cardDataType, int iPID, int iLevel = 0, byte byEnhance = 0, byte byEvolution = 0, bool bActiveColor = true, int iAdjCost = 0, bool showGradeStar = true)
     {
         InitCardObject(showGradeStar);
         m_CardObject.SetCardData(cardDataType, iPID, iLevel, byEnhance, byEvolution, bActiveColor, iAdjCost);

@@ -750,7 +750,7 @@ public class SkillManager : MonoSingleton< SkillManager>
         }
     }
     //-----------------------------------------------------------------------------------------
-    public Skill_Base CreateSkillCustom(GameObject go, int skillIndex, Weapon weapon, Char TargetChar = null, Transform noticeTrans = null, int ifHit_DamageValue_ = 0,
+    public Skill_Base CreateSkillCustom(GameObject go, int skillIndex, Weapon weapon = null, Char TargetChar = null, Transform noticeTrans = null, int ifHit_DamageValue_ = 0,
                                         Char DamageCalculateFromCastChar_ = null, Char reActionFromAttacker = null, int reActionFromAttackerSkillPID_ = 0)
     {
         if (go == null)
@@ -1032,7 +1032,7 @@ public class SkillManager : MonoSingleton< SkillManager>
         return false;
     }
     //-----------------------------------------------------------------------------------------
-    public bool Check_ActiveSkill(Char charInfo, int iSlot, int iSkillIndex, bool bShowToolTip, bool bMoveAble = false)
+    public bool Check_ActiveSkill(Char charInfo, int iSlot, int iSkillIndex, bool bShowToolTip = false, bool bMoveAble = false)
     {
         if (iSkillIndex == -1)
             return false;
@@ -1104,7 +1104,7 @@ public class SkillManager : MonoSingleton< SkillManager>
         return true;
     }
     //-----------------------------------------------------------------------------------------
-    public Char[] TargetSetting(Char_Skill_Object castChar, int targetType, Info_Skill.Master_Skill skillData, Char HitSkillCreateSkillChar, Skill_Base skill_base = null, Char HitTarget = null)
+    public Char[] TargetSetting(Char_Skill_Object castChar, int targetType, Info_Skill.Master_Skill skillData, Char HitSkillCreateSkillChar = null, Skill_Base skill_base = null, Char HitTarget = null)
     {
         if (castChar == null || castChar.GetChar() == null)
         {
@@ -1287,8 +1287,8 @@ public class SkillManager : MonoSingleton< SkillManager>
         }
     }
     //-----------------------------------------------------------------------------------------
-    public void Set_EffectActive(GameObject goValue, Info_Skill.Master_SkillEffectSoundPair efxSoundPair, bool bStopSoundPlayWhenEfxDisabled
-                                , bool bValue, bool bAddList = true, DelegateEffectScalerAttachPrefab deleNcAttachPrefab = null)
+    public void Set_EffectActive(GameObject goValue, Info_Skill.Master_SkillEffectSoundPair efxSoundPair, bool bStopSoundPlayWhenEfxDisabled = true
+                                , bool bValue = true, bool bAddList = true, DelegateEffectScalerAttachPrefab deleNcAttachPrefab = null)
     {
         if (goValue == null)
             return;

@@ -1344,7 +1344,7 @@ public class Skill_Base : CachingMonoBehaviour
 
             // The boolean here selects the opposing side, in line with the enemy-list calls
             // elsewhere.
-            var aliveEnemys = MonoSingleton<CharManager>.instance.GetLiveCharList(castChar.IsPlayerTag(), exceptSummon: true);
+            var aliveEnemys = MonoSingleton<CharManager>.instance.GetLiveCharList(castChar.IsPlayerTag(), bEnemy: true);
             for (int j = 0; j < aliveEnemys.Count; ++j)
             {
                 aliveEnemys[j].SetDamage(skillPID, Info_Skill.eDAMAGE_STYLE.MAGIC, -damage, false, castChar, CharColors.DAMAGE_COLOR.BLACK);
@@ -1359,7 +1359,7 @@ public class Skill_Base : CachingMonoBehaviour
         {
             yield return new WaitForSeconds(timeSec);
             
-            var myTeamChars = MonoSingleton<CharManager>.instance.GetLiveCharList(castChar.IsPlayerTag(), exceptSummon: false);
+            var myTeamChars = MonoSingleton<CharManager>.instance.GetLiveCharList(castChar.IsPlayerTag(), bEnemy: false);
             float currentHP;
             for (int i = 0; i < myTeamChars.Count; ++i)
             {
@@ -1399,7 +1399,7 @@ public class Skill_Base : CachingMonoBehaviour
         if (Base_Info.byCostOptionNextUse_plus != 0 || !Mathf.Approximately(Base_Info.fCostOptionNextUser_Percent, 0f))
         {
             List<Char> allySummonCharList =
-                MonoSingleton<CharManager>.instance.GetLiveCharList(CastChar.GetChar().IsPlayerTag(), exceptSummon: false);
+                MonoSingleton<CharManager>.instance.GetLiveCharList(CastChar.GetChar().IsPlayerTag(), bEnemy: false);
 
             Char t = null;
             for (int i = 0; i < allySummonCharList.Count; ++i)
@@ -1438,7 +1438,7 @@ public class Skill_Base : CachingMonoBehaviour
     {
         bool b = CastChar.GetChar().IsPlayerTag();
 
-        Char[] liveCharList = MonoSingleton<CharManager>.instance.GetLiveCharList(b, exceptSummon: true).ToArray();
+        Char[] liveCharList = MonoSingleton<CharManager>.instance.GetLiveCharList(b, bEnemy: true).ToArray();
         
         //! 살아있는 캐릭 중 한 명만 랜덤하게 타겟으로 지정
         if (liveCharList == null || liveCharList.Length <= 0)
@@ -2268,7 +2268,7 @@ public class Skill_Base : CachingMonoBehaviour
             if (caster.Target == null)
             {
                 bool bPlayerTag = CastChar.IsPlayerTag();
-                Char[] listEnemyChar = MonoSingleton<CharManager>.instance.GetLiveCharList(bPlayerTag, exceptSummon: true).ToArray();
+                Char[] listEnemyChar = MonoSingleton<CharManager>.instance.GetLiveCharList(bPlayerTag, bEnemy: true).ToArray();
                 if (caster.SelectSetTargetWithNearestEnemy(listEnemyChar) == false)
                 {
                     return false;
@@ -2277,13 +2277,13 @@ public class Skill_Base : CachingMonoBehaviour
                 // 전체 적 대상인 경우 타겟은 임시로 지정하여 처리만 되도록(사용 캐릭터 방향은 고정된 타겟으로 되도록)
                 if(Base_Info.eTagetType == Info_Skill.eTARGET_TYPE.ENEMY_ALL)
                 {
-                	TargetChar = MonoSingleton<CharManager>.instance.GetLiveCharList(bPlayerTag, exceptSummon: true).ToArray();
+                	TargetChar = MonoSingleton<CharManager>.instance.GetLiveCharList(bPlayerTag, bEnemy: true).ToArray();
                 }
 
                 if(Base_Info.eTagetType == Info_Skill.eTARGET_TYPE.OTHER_SUMMONER)
                 {
                 	TargetChar = new Char[1];
-                	List<Char> listEnemyChar_ = MonoSingleton<CharManager>.instance.GetLiveCharList(bPlayerTag, exceptSummon: true);
+                	List<Char> listEnemyChar_ = MonoSingleton<CharManager>.instance.GetLiveCharList(bPlayerTag, bEnemy: true);
                 	for(int i=0; i<listEnemyChar_.Count; i++)
                 	{
                 		if(listEnemyChar_[i].IsCharObjTypeSummoner())

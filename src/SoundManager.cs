@@ -183,7 +183,7 @@ public class SoundManager : MonoSingleton<SoundManager>
 	public void					OnChangeScene( SR_SceneManager.E_TYPE currScene, SR_SceneManager.E_TYPE nextScene )
 	{
 		// 첫 시작 하자마자는 예외
-		if ( SR_SceneManager.E_TYPE.NONE == currScene || currScene == nextScene )
+		if ( SR_SceneManager.E_TYPE.None == currScene || currScene == nextScene )
 			return;
 
 		// Scene-local PIDs are dropped here. PostChangeScene refills the list for the new scene

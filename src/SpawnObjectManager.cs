@@ -72,7 +72,7 @@ public class SpawnObjectManager : MonoSingleton<SpawnObjectManager>
         public delegate void FuncLoad();
 
         FuncLoad _funcLoad;
-        public InGameMgrLoadInfo(FuncLoad func, int incStep)
+        public InGameMgrLoadInfo(FuncLoad func, int incStep = 1)
         {
             _funcLoad = func;
             _incStepProgress = incStep;

@@ -299,7 +299,7 @@ public class SpriteCharScene : SpriteChar
          _hudSet.SetVariationMPText(iMP);
       }
    }
-   public void HUD_SetMissText(string text, bool bPlayer)
+   public void HUD_SetMissText(string text, bool bPlayer = true)
    {
       if (_hudSet != null)
       {

@@ -143,7 +143,7 @@ public abstract class SummonInfo_Char : SummonInfo
         {
             if (_lstSummonDeckInfo[iReadyDeckIndex].eDeckUseType == Def.EDECKSLOT_TYPE.CARD)
             {
-                if (_charSummoner.charLoadType == EntryPointType.PLAYER)
+                if (_charSummoner.charLoadType == Info_Char.E_LOAD_TYPE.PLAYER)
                 {
                     if (!MonoSingleton<CharManager>.instance.PlayerSummoner_IsEnableSummonMore(1))
                         return;

@@ -15,6 +15,23 @@ public class TriggerManager : MonoSingleton<TriggerManager>
 		CREATE_CHAR_SOME_EVENT		,
 		DELETE_CHAR_SOME_EVENT		,
 	}
+
+	// Event kinds under the names the character and spell code raise them with.
+	public static class CHAR_EVENT
+	{
+		public const int Revival = Info_Trigger.Define_KindData.KIND_USE_REVIAL_SKILL;
+		public const int BeHitMotionEnd = Info_Trigger.Define_KindData.KIND_ATTACK_DAMAGE;
+	}
+
+	public static class EVENT_TIME_TYPE
+	{
+		public const int Am_I_GetDamage = Info_Trigger.Define_KindData.KIND_ATTACK_DAMAGE;
+	}
+
+	public static class EEventType
+	{
+		public const int USE_SPELL = Info_Trigger.Define_KindData.KIND_USE_SPELLCARD;
+	}
 		
 	/// <summary>
 	/// Value type. A copy read from _DicTriggerListInfo shares the same listTrigger list object as
@@ -436,7 +453,7 @@ public class TriggerManager : MonoSingleton<TriggerManager>
     }
 
 	// [ 이벤트 정보로 트리거 체크
-	public bool SetEvent( Char goEvent, Char goEvent2, int iCondition1, int iCondition2, int iCondition3 = -1, params object[] paramDatas)
+	public bool SetEvent( Char goEvent, Char goEvent2, int iCondition1, int iCondition2 = -1, int iCondition3 = -1, params object[] paramDatas)
 	{
         if (goEvent == null)  return false;
         bool isPlay = false;

@@ -36,25 +36,25 @@ public class UI_AccountButton : CachingMonoBehaviour
 		return true;
 	}
 
-	public void SetEnable( bool isOn )
+	public void SetEnable( bool enable )
 	{
 		if( !SafeCheck() )
 			return;
 
 		//버튼 활성화
-		_uiButton.isEnabled 	= isOn;
+		_uiButton.isEnabled 	= enable;
 
 		//라벨 텍스트
-		string s = isOn ? "UserInfo19" : "UserInfo18";
+		string s = enable ? "UserInfo19" : "UserInfo18";
 
 		_uiLabel.text	= MonoSingleton<Info_Manager>.instance.String.GetString(s);
-		_uiLabel.color	= isOn ? Color.white : Color.gray;
+		_uiLabel.color	= enable ? Color.white : Color.gray;
 		
 	}
 	
-	public void SetVisible( bool bVisible )
+	public void SetVisible( bool visible )
 	{
-		SetActive( bVisible );
+		SetActive( visible );
 	}
 
 

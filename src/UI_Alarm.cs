@@ -45,6 +45,15 @@ public class UI_Alarm : MonoBehaviour
         EALARM_END            = 201
     }
 
+    /// <summary>
+    /// Alarm flags by the lobby place that shows them. QUICK is the home quick menu, whose
+    /// open/close list is the top scroll.
+    /// </summary>
+    public static class ERDTABLE
+    {
+        public const int QUICK = (int)EALARM_TPYE.EALARM_TOPSCROLL;
+    }
+
     private UISprite Sprite_Alarm;
 
     private GameObject _goSprite_Alarm;
@@ -240,7 +249,7 @@ public class UI_Alarm : MonoBehaviour
         bool bReinforceAlarm = false; // 스토리 진행시 보상으로 등록시 팝업 안하고 해제만 일단.
         bool b = MonoSingleton<Info_Manager>.instance.Card.CheckUnitEquipItemAlarm(out bReinforceAlarm);
         if (bReinforceAlarm == true)
-            LobbyNaviSystem.current.OnCondition(Info_NavigationData.ECONDITION_LOBBY_TYPE.ITEM_EQUIP_ABLE);
+            LobbyNaviSystem.current.OnCondition(Info_NavigationData.ECONDITION_LOBBY_TYPE.ITEM_EQUIP_ABLE, 0);
 
         SetAlarm((int)EALARM_TPYE.EALARM_ON_SUMMONCARD, MonoSingleton<Info_Manager>.instance.Item.CheckAbleSummonCard());
         // The unit badge also lights when a summon card is available. EALARM_ON_SUMMONCARD must be

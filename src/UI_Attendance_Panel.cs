@@ -191,7 +191,7 @@ public class UI_Attendance_Panel : PanelBase, IScrollCellDataLinker
         int iCurrentCount = MonoSingleton<Info_Manager>.instance.Attendance.GetAttendCount();
 
         //! 화면에 보여지는 index 
-        _rewardScrollPanel.SetVisibleData(iCurrentCount, isLerp:false);
+        _rewardScrollPanel.SetVisibleData(iCurrentCount, bShowScroll:false);
 
         // This runs after the scroll data is set, so the cell at the claimed index exists when the
         // server reply arrives.

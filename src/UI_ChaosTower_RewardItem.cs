@@ -25,7 +25,7 @@ public class UI_ChaosTower_RewardItem : UIScrollCell
 	public void SetRewardData( int iPID)
 	{		
 		itemPID = iPID;
-		itemCardData.SetCardData(SRCardObject.ECARD_TYPE.ITEM, itemPID, 0, true, (uint)0);
+		itemCardData.SetCardData(SRCardObject.ECARD_TYPE.ITEM, itemPID, 0, true, 0);
 
 		SetActive(true);
 	}

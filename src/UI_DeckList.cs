@@ -138,7 +138,7 @@ public class UI_DeckList : CachingMonoBehaviour, IScrollCellDataLinker
 				// card is found.
 				if( Info_Map.Check_NonSummonerMode( deckSetting._eGameMode ) == false )
 				{
-					PlayerCharInfo currCharInfo = infoManager.Card.GetMyCardByPID( deckSetting._Summoner.iSummonerPID, bLock : true );
+					PlayerCharInfo currCharInfo = infoManager.Card.GetMyCardByPID( deckSetting._Summoner.iSummonerPID, bAllowNullReturn : true );
 					if (currCharInfo != null)
 					{
 						int iPower = currCharInfo.Calc_BattlePower_Card();

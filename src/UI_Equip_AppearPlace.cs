@@ -105,7 +105,7 @@ public class UI_Equip_AppearPlace : UIScrollCell
         // The clear check uses the passed-in mode, not the one resolved for daily dungeons.
         _bStageCleared = MonoSingleton<Info_Manager>.instance.Map.IsClearStage(gameMode, stagePID);
 
-        Master_Char charInfo = stageInfo.Monster.BossMonsterChar;
+        Info_Char.Master_Char charInfo = stageInfo.Monster.BossMonsterChar;
         if (charInfo != null)
         {
             stageIcon.SetCardData

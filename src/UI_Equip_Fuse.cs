@@ -7,7 +7,7 @@ using static Def;
 
 using System.Collections.Generic;
 using Shared.Util;
-using ProtocolID = Shared.Protocol.ID;
+using ProtocolID = Shared.Protocol;
 using SRNet;
 using System;
 

@@ -487,7 +487,7 @@ public class UI_HomeButton : UI_Button
 													MonoSingleton<PanelManager>.instance.OpenPanel(PanelManager.EPANEL.MAIL);
 													break;
 				
-			case eHOMEBUTTON.OPTION:				MonoSingleton<UI_PopupManager>.instance.Popup_Setting.OpenPopup();
+			case eHOMEBUTTON.OPTION:				MonoSingleton<UI_PopupManager>.instance.Popup_Setting.OpenPopup(true);
 													break;
 
 			case eHOMEBUTTON.RANK:					UI_RankManager.OpenRank(SRNet.ERANK_TYPE.ARENA);

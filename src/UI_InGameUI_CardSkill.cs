@@ -424,7 +424,7 @@ public class UI_InGameUI_CardSkill : CachingMonoBehaviour
 		// Charge skills leave the active-skill lock to the charge flow; others lock for the clip
 		// length.
 		if( !this.sSkillBaseData.Base_Info.bStraightSkillChargeApply )
-			_LinkedChar.Set_UseActiveSkill(_LinkedChar.Ani_GetClipTotalTimeSecond(), false );
+			_LinkedChar.Set_UseActiveSkill(_LinkedChar.Ani_GetClipTotalTimeSecond() );
 
 		Play_Skill();
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using Info_Item = Info.CInfoManager.CSubInfo_Item;
+//using Info_Item = Info.CInfoManager.CSubInfo_Item;
 
 // 카드에 특정 아이템들(현재 경험치아이템들)을 사용하여 레벨업하는 팝업
 public class UI_Inventory_ItemUse : UI_Inventory_PopBase, IScrollCellDataLinker

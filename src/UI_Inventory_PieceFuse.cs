@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-using Info_Item = Info.CInfoManager.CSubInfo_Item;
+//using Info_Item = Info.CInfoManager.CSubInfo_Item;
 
 /// <summary>
 /// 파편조합창

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using Info_Item = Info.CInfoManager.CSubInfo_Item;
+//using Info_Item = Info.CInfoManager.CSubInfo_Item;
 
 
 /// <summary>

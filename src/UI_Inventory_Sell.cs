@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 using SRNet;
 using SRDefine;
-using Info_Item = Info.CInfoManager.CSubInfo_Item;
+//using Info_Item = Info.CInfoManager.CSubInfo_Item;
 
 /// <summary>
 /// 인벤창 아이템 판매

@@ -3,7 +3,7 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 
-using Info_Item = Info.CInfoManager.CSubInfo_Item;
+//using Info_Item = Info.CInfoManager.CSubInfo_Item;
 using SRF = SRFoundation;
 using DG.Tweening;
 

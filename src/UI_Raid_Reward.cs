@@ -71,7 +71,7 @@ public class UI_Raid_Reward : UIScrollCell
 
 			// Slots are filled in list order; slots beyond the reward count are hidden, and
 			// rewards beyond the slot count are not shown.
-			List<SRNet.SReward_Value>.Enumerator Enumerator = data.rewardData.GetEnumerator();
+			List<SRNet.SReward_Value>.Enumerator Enumerator = data.rewardData;
 			foreach (UI_Arena_RewardItemSlot item in lstItem)
 			{
 				if (Enumerator.MoveNext())

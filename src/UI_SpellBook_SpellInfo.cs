@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using System.Text;
-using SRDebug = SRDebugUtil.SRDebug;
+using SRDebug = SRDebugUtil;
 
 /// <summary>
 /// Detail view of one owned spell: skill text, evolution and enhance buttons, and the evolution

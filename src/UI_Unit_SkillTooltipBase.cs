@@ -221,8 +221,8 @@ public class UI_Unit_SkillTooltipBase : UI_TooltipBase
 				string strCharStatusName = Info_Stat.GetCharStatusName(iCharStatusIndex);
 
 				// 스탯 기본 상승치
-				int iBasePlus = daturaAuraBuff.sBuffInfo[j].sBuffStatus.nValPlus;
-				int iSkillLevel_Plus = daturaAuraBuff.sBuffInfo[j].sSkillLevel_AddStatus.nValPlus;
+				float iBasePlus = daturaAuraBuff.sBuffInfo[j].sBuffStatus.nValPlus;
+				float iSkillLevel_Plus = daturaAuraBuff.sBuffInfo[j].sSkillLevel_AddStatus.nValPlus;
 				// Example: base 20 plus 5 per level at level 4 gives 40; zero or negative totals
 				// are not shown.
 				float fPlus = iBasePlus + (iSkillLevel * iSkillLevel_Plus);
@@ -280,9 +280,9 @@ public class UI_Unit_SkillTooltipBase : UI_TooltipBase
 			string strCharStatusName = Info_Stat.GetCharStatusName(iCharStatusIndex);
 
 			// 스탯 기본 상승치
-			int iBasePlus = sBuffInfo.sBuffInfo[j].sBuffStatus.nValPlus;
+			float iBasePlus = sBuffInfo.sBuffInfo[j].sBuffStatus.nValPlus;
 			// 스킬 레벨에 의한 상승 수치.
-			int iSkillLevel_Plus = sBuffInfo.sBuffInfo[j].sSkillLevel_AddStatus.nValPlus;
+			float iSkillLevel_Plus = sBuffInfo.sBuffInfo[j].sSkillLevel_AddStatus.nValPlus;
 			// 총 상승치.
 			float fPlus = iBasePlus + (iSkillLevel * iSkillLevel_Plus);
 

@@ -120,8 +120,21 @@ using UnityEngine;
 			public CharStat_Values() : base(c_CharStatCount, 0) {}
 			public CharStat_Values(CharStat_Values src) : base(c_CharStatCount, 0) { CopyFrom(src); }
 
-
-
+			// 이름으로 읽고 쓰는 스탯.
+			public float HP { get { return Values[(int)ECHAR_STAT_TYPE.HP]; } set { Values[(int)ECHAR_STAT_TYPE.HP] = value; } }
+			public float MP { get { return Values[(int)ECHAR_STAT_TYPE.MP]; } set { Values[(int)ECHAR_STAT_TYPE.MP] = value; } }
+			public float Attack { get { return Values[(int)ECHAR_STAT_TYPE.ATK]; } set { Values[(int)ECHAR_STAT_TYPE.ATK] = value; } }
+			public float Magic_Attack { get { return Values[(int)ECHAR_STAT_TYPE.MAGIC_ATK]; } set { Values[(int)ECHAR_STAT_TYPE.MAGIC_ATK] = value; } }
+			public float Defense { get { return Values[(int)ECHAR_STAT_TYPE.DEF]; } set { Values[(int)ECHAR_STAT_TYPE.DEF] = value; } }
+			public float Magic_Defense { get { return Values[(int)ECHAR_STAT_TYPE.MAGIC_DEF]; } set { Values[(int)ECHAR_STAT_TYPE.MAGIC_DEF] = value; } }
+			public float Ciritical { get { return Values[(int)ECHAR_STAT_TYPE.CRITICAL]; } set { Values[(int)ECHAR_STAT_TYPE.CRITICAL] = value; } }
+			public float DefPen { get { return Values[(int)ECHAR_STAT_TYPE.DEF_PEN]; } set { Values[(int)ECHAR_STAT_TYPE.DEF_PEN] = value; } }
+			public float MagicCiritical { get { return Values[(int)ECHAR_STAT_TYPE.MAGIC_CRITICAL]; } set { Values[(int)ECHAR_STAT_TYPE.MAGIC_CRITICAL] = value; } }
+			public float HealIncrease { get { return Values[(int)ECHAR_STAT_TYPE.HEAL_INCREASE]; } set { Values[(int)ECHAR_STAT_TYPE.HEAL_INCREASE] = value; } }
+			public float AttackSpeed { get { return Values[(int)ECHAR_STAT_TYPE.ATK_SPEED]; } set { Values[(int)ECHAR_STAT_TYPE.ATK_SPEED] = value; } }
+			public float AttackDelay { get { return Values[(int)ECHAR_STAT_TYPE.ATK_DELAY]; } set { Values[(int)ECHAR_STAT_TYPE.ATK_DELAY] = value; } }
+			public float MoveSpeed { get { return Values[(int)ECHAR_STAT_TYPE.MOV_SPEED]; } set { Values[(int)ECHAR_STAT_TYPE.MOV_SPEED] = value; } }
+			public float LifeDrain { get { return Values[(int)ECHAR_STAT_TYPE.LIFE_DRAIN]; } set { Values[(int)ECHAR_STAT_TYPE.LIFE_DRAIN] = value; } }
 
 			public float this[ECHAR_STAT_TYPE type] { get { return this[(int)type]; } }
 		}

@@ -75,7 +75,7 @@ namespace SRNet
             {
                 // The null only satisfies definite assignment; Read replaces it with a new
                 // instance before it is added.
-                SFarmUser temp = null;
+                SFarmUser temp = default(SFarmUser);
                 Read(msg, out temp);
                 value.Add(temp);
             }
@@ -189,7 +189,7 @@ namespace SRNet
 
             for (int i = 0; i < nCount; ++i)
             {
-                SExplore_Farm_State temp = null;
+                SExplore_Farm_State temp = default(SExplore_Farm_State);
                 Read(msg, out temp);
                 value.Add(temp);
             }
@@ -431,7 +431,7 @@ namespace SRNet
 
             for (int i = 0; i < nCount; ++i)
             {
-                Info_Mission.SMission_User temp = null;
+                Info_Mission.SMission_User temp = default(Info_Mission.SMission_User);
                 Read(msg, out temp);
                 value.Add(temp);
             }
@@ -645,7 +645,7 @@ namespace SRNet
 
             for (int i = 0; i < nCount; ++i)
             {
-                TVIP_USER temp = null;
+                TVIP_USER temp = default(TVIP_USER);
                 Read(msg, out temp);
                 value.Add(temp);
             }
@@ -728,7 +728,7 @@ namespace SRNet
 
             for (int i = 0; i < nCount; ++i)
             {
-                SReward_ClearTicket temp = null;
+                SReward_ClearTicket temp = default(SReward_ClearTicket);
                 Read(msg, out temp);
                 value.Add(temp);
             }
@@ -896,7 +896,7 @@ namespace SRNet
 
             for (int i = 0; i < nCount; ++i)
             {
-                TARENA_RECORD temp = null;
+                TARENA_RECORD temp = default(TARENA_RECORD);
                 Read(msg, out temp);
                 value.Add(temp);
             }
@@ -1091,7 +1091,7 @@ namespace SRNet
 
             for (int i = 0; i < nCount; ++i)
             {
-                SSoldierIcon temp = null;
+                SSoldierIcon temp = default(SSoldierIcon);
                 Read(msg, out temp);
                 value.Add(temp);
             }

@@ -10,7 +10,7 @@ namespace SRNet
 	public partial class NetManager_GS : Singleton<NetManager_GS> {
 
 		/** 길드레벨업 요청 */
-		public void Send_Req_Guild_Levelup(byte byLeveType)
+		public void Send_Req_Guild_Levelup(byte byLeveType = 0)
 		{
 			MonoSingleton<LogWrite>.instance.SendLogMessage("Send_Req_Guild_Levelup  전송");
 
@@ -71,7 +71,7 @@ namespace SRNet
 		}
 
 		// 길드활동기록 출력요청
-		public void Send_Req_Guild_Log(int iPage)
+		public void Send_Req_Guild_Log(int iPage = 0)
 		{
 			MonoSingleton<LogWrite>.instance.SendLogMessage("Send_Req_Guild_Levelup  전송");
 

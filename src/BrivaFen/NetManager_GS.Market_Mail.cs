@@ -236,7 +236,7 @@ namespace SRNet
 		//-----------------------------------------------------------------------------------------------
 		// 버튼 한번으로 구매
 		//-----------------------------------------------------------------------------------------------
-		public void Send_Req_Market_Buy(byte byMarketType, byte bySlotNum, int iProduct_PID, long lBMEventUID)
+		public void Send_Req_Market_Buy(byte byMarketType, byte bySlotNum, int iProduct_PID, long lBMEventUID = 0)
 		{
             MonoSingleton<LogWrite>.instance.SendLogMessage("Req_Marke_Buy전송");
 

@@ -281,7 +281,7 @@ namespace ObvaTro
 		private IEnumerator waitWWWDone(WWW www)
 		{
 			s_isWWWTimeOver = false;
-			float waitTimeSecMax = MonoSingleton<SR_Global>.instance.GetCDNRespondWaitTimeSecMax();
+			float waitTimeSecMax = global::MonoSingleton<SR_Global>.instance.GetCDNRespondWaitTimeSecMax();
 			float accumTime = 0f;
 			while(true)
 			{

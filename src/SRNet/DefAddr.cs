@@ -56,6 +56,12 @@ namespace SRNet
 			NET_LOADBALANCE_SERVER_PORT = 4721;
 			NET_CHANNEL_SERVER_PORT = 6310;
 			NET_ACCOUNT_SERVER_PORT = 21452;
+
+			// Local runs: the environment variable SRNET_SERVER_ADDR (e.g. 127.0.0.1) replaces every
+			// address above; the servers' replies then give the later ones.
+			string strServerAddr = System.Environment.GetEnvironmentVariable("SRNET_SERVER_ADDR");
+			if (!string.IsNullOrEmpty(strServerAddr))
+				NET_GAME_SERVER_ADDR = NET_CHAT_SERVER_ADDR = NET_LOADBALANCE_SERVER_ADDR = NET_CHANNEL_SERVER_ADDR = NET_ACCOUNT_SERVER_ADDR = strServerAddr;
 		}
 
 		/// <summary>

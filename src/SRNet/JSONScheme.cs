@@ -133,6 +133,9 @@ namespace SRNet
 
 	public struct SEvent_Reward_Value
 	{
+		// Object type of a reward; 1 is an item, as in the attendance rewards.
+		public enum EREWARD_TYPE : byte { CHAR = 0, ITEM = 1 }
+
 		public byte byObj_Type;
 		public int iPID;
 		public int iQty;

@@ -62,7 +62,10 @@ namespace SRNet
 			m_connectionParam.publicDomainName2 = strDomain2;
 		}
 
-		public RmiContext GetRmiContextEncrypt(EncryptMode enc)
+		/// <summary>
+		/// Without an argument the packet goes out encrypted (EM_Secure).
+		/// </summary>
+		public RmiContext GetRmiContextEncrypt(EncryptMode enc = EncryptMode.EM_Secure)
 		{
 			return new RmiContext
 			{

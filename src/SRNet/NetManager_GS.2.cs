@@ -833,7 +833,7 @@ namespace SRNet
         /// through unchanged.
         /// </summary>
         public void Send_Req_Artifact_Enhance(long lCard_UID, int iCard_PID, int iTarget_SlotNum, int iItem_Target_PID,
-                                              List<SItem> ItemList, byte byUseDia)
+                                              List<SItem> ItemList, byte byUseDia = 0)
         {
             MonoSingleton<LogWrite>.instance.SendLogMessage("Req_Artifact_Enhance전송");
             Req_Artifact_Enhance req = new Req_Artifact_Enhance();

@@ -397,7 +397,7 @@ namespace SRNet
 		}
 
 		//VIP 구매하기
-		public void Send_Req_VIP(byte byVIPType, int iVal)
+		public void Send_Req_VIP(byte byVIPType, int iVal = 0)
 		{
 			MonoSingleton<LogWrite>.instance.SendLogMessage("Send_Req_VIP   전송");
 

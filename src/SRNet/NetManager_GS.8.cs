@@ -741,9 +741,10 @@ namespace SRNet
             isPacketSend = true;
             MonoSingleton<GameManager>.instance.NetLoadingIndicator(true);
             // The peer is looked up by NetGS.iHostID, unlike FuncRecvCommon which uses
-            // HostID_Server. Its total UDP send bytes are only logged.
+            // HostID_Server. Its total UDP send bytes are only logged. Before the login reply gives
+            // the host id there is no such peer, and the count stays 0.
             NetPeerInfo info = MonoSingleton<NetGS>.instance.NetBase.m_client.GetPeerInfo((HostID)MonoSingleton<NetGS>.instance.iHostID);
-            long byBps = info.m_udpSendDataTotalBytes;
+            long byBps = (info != null) ? info.m_udpSendDataTotalBytes : 0;
             Debug.Log("통신량 : " + byBps.ToString());
         }
 

@@ -1,0 +1,10 @@
+namespace SRNet
+{
+	/// <summary>
+	/// The RMI number of the P_Req_GuildDungeon_DeckSet request (GameC2S.Common.P_Req_GuildDungeon_DeckSet).
+	/// </summary>
+	public static class P_Req_GuildDungeon_DeckSet
+	{
+		public static readonly RmiNumber ID = new RmiNumber(GameC2S.Common.P_Req_GuildDungeon_DeckSet);
+	}
+}

@@ -1,0 +1,10 @@
+namespace SRNet
+{
+	/// <summary>
+	/// The RMI number of the P_Req_GuildDungeon_Rank_List request (GameC2S.Common.P_Req_GuildDungeon_Rank_List).
+	/// </summary>
+	public static class P_Req_GuildDungeon_Rank_List
+	{
+		public static readonly RmiNumber ID = new RmiNumber(GameC2S.Common.P_Req_GuildDungeon_Rank_List);
+	}
+}

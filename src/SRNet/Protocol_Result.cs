@@ -1,0 +1,10 @@
+namespace SRNet
+{
+	/// <summary>
+	/// Result codes are bytes: 1 is success everywhere and 100..118 are the errors common to all requests.
+	/// </summary>
+	public enum Protocol_Result : byte
+	{
+		SUCCESS = 1,
+	}
+}

@@ -1,0 +1,33 @@
+namespace SRNet
+{
+	/// <summary>
+	/// Result codes are bytes: 1 is success everywhere and 100..118 are the errors common to all requests.
+	/// </summary>
+	public enum RESULT_SPELL_LIST : byte
+	{
+		FAIL = 0,
+		NOT_SPELL = 2,
+		UID_COUNT_ERROR = 3,
+		BATTLE_SPELL = 4,
+		LOCK_SPELL = 5,
+		MAX_LEVEL = 6,
+		NOT_ENOUGH_MATERIAL = 7,
+		NOT_EVOLUTION = 8,
+		CAN_NOT_USE_T_B_EVOLUTION = 9,
+		SPELL_IN_DECK = 10,
+		NOT_EXIST_SPELL = 11,
+		INCORRECT_R_GRADE_D = 12,
+		INCORRECT_R_SP_STAR_D = 13,
+		INCORRECT_R_SP_MAX_S_D = 14,
+		INCORRECT_R_SP_STAR_S = 15,
+		INCORRECT_R_SP_MAX_S_S = 16,
+		NOT_ENOUGH_SPELL_POINT = 17,
+		NOT_EXIST_EVO_ID = 18,
+		NOT_ENOUGH_USE_SPELL = 19,
+		INCORRECT_R_GRADE = 20,
+		INCORRECT_R_STAR = 21,
+		INCORRECT_R_RAND_LIST = 22,
+		NOT_ENOUGH_SPELL_MATERIAL = 23,
+		MAX_SPELL_LIMIT_OVER = 24,
+	}
+}

@@ -1,0 +1,12 @@
+namespace SRNet
+{
+	/// <summary>
+	/// Sent when the app quits. It has no fields.
+	/// </summary>
+	public class Req_App_Quit
+	{
+		public Req_App_Quit()
+		{
+		}
+	}
+}

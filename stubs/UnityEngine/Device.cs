@@ -1,0 +1,70 @@
+// Stand-in for UnityEngine's device and settings classes (Input, Screen, SystemInfo, QualitySettings, Profiler...):
+// plain values; no keys or buttons are ever pressed.
+using System;
+
+namespace UnityEngine
+{
+	public enum KeyCode
+	{
+		None = 0,
+		Escape = 27,
+	}
+
+	public enum TouchScreenKeyboardType
+	{
+		Default = 0,
+		ASCIICapable = 1,
+		NumbersAndPunctuation = 2,
+		URL = 3,
+		NumberPad = 4,
+		PhonePad = 5,
+		NamePhonePad = 6,
+		EmailAddress = 7
+	}
+
+	public static class Input
+	{
+		public static Vector3 mousePosition { get; set; }
+		public static bool multiTouchEnabled { get; set; } = true;
+		public static bool anyKeyDown { get { return false; } }
+		public static bool GetMouseButton(int button) { return false; }
+		public static bool GetMouseButtonDown(int button) { return false; }
+		public static bool GetKeyUp(KeyCode key) { return false; }
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
+	}
+
+	public static class Screen
+	{
+		public static int width { get; set; } = 1280;
+		public static int height { get; set; } = 720;
+		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+	}
+
+	public static class SystemInfo
+	{
+		public static string deviceModel { get { return "Stand-in Device"; } }
+		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
+		public static bool SupportsRenderTextureFormat(RenderTextureFormat format) { return true; }
+	}
+
+	public static class QualitySettings
+	{
+		public static int vSyncCount { get; set; } = 1;
+	}
+
+	public static class Profiler
+	{
+		// Textures report their pixel storage; other objects a small fixed size.
+		public static int GetRuntimeMemorySize(Object o)
+		{
+			Texture t = o as Texture;
+			if (t != null) return Math.Max(0, t.width * t.height * 4);
+			return o != null ? 64 : 0;
+		}
+	}
+}

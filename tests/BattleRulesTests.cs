@@ -1,0 +1,270 @@
+using System.Collections.Generic;
+using SRNet;
+using UnityEngine;
+using Xunit;
+
+public class BattleRulesTests
+{
+	const Def.EGAME_MODE_TYPE NORMAL = Def.EGAME_MODE_TYPE.CAMPAIGN_NORMAL;
+
+	static Info_Map.Master_Stage Stage(Def.EGAME_MODE_TYPE mode, int pid, int chapter, byte requireLevel = 1)
+	{
+		Info_Map.Master_Stage stage = new Info_Map.Master_Stage(mode, pid);
+		stage.iChapterIndex = chapter;
+		stage.byRequire_Level = requireLevel;
+		return stage;
+	}
+
+	// Chapter 0: stages 1-3, chapter 1: stages 4-5 (level 10), two hero test stages, one raid stage.
+	static Info_Map MakeMap()
+	{
+		Info_Map map = ScriptableObject.CreateInstance<Info_Map>();
+		Info_Map.Master_Stage raid = Stage(Def.EGAME_MODE_TYPE.RAID, 900, 0);
+		raid.Monster.iBossPID = 7001;
+		raid.Monster.SpawnMonsters = new[]
+		{
+			new Info_Map.Master_SpawnMonster { iPID = 7001, isSummoner = true },
+			new Info_Map.Master_SpawnMonster { iPID = 7002 },
+		};
+		raid.iRaidPatternPIDs = new[] { 31, 32 };
+
+		map.SetStageTable(new List<Info_Map.Master_Stage>
+		{
+			Stage(NORMAL, 3, 0), Stage(NORMAL, 1, 0), Stage(NORMAL, 2, 0),
+			Stage(NORMAL, 4, 1, 10), Stage(NORMAL, 5, 1, 12),
+			Stage(Def.EGAME_MODE_TYPE.HERO_TEST1, 501, 0), Stage(Def.EGAME_MODE_TYPE.HERO_TEST2, 502, 0),
+			raid,
+		});
+		return map;
+	}
+
+	static SStageState Clear(int pid, byte stars)
+	{
+		return new SStageState { iStage_PID = pid, byStar_Count = stars, byClear_Count = 1 };
+	}
+
+	[Fact]
+	public void StagesFollowEachOtherByPidWithinTheirMode()
+	{
+		Info_Map map = MakeMap();
+
+		Assert.Equal(1, map.GetNextStagePID(NORMAL, 0));		// nothing cleared: the first stage
+		Assert.Equal(4, map.GetNextStagePID(NORMAL, 3));
+		Assert.Equal(5, map.GetNextStagePID(NORMAL, 5));		// the last stage has no next
+		Assert.Equal(0, map.GetPrevStagePID(1, NORMAL));
+		Assert.Equal(3, map.GetPrevStagePID(4, NORMAL));
+	}
+
+	[Fact]
+	public void ChaptersGroupTheCampaignStagesInPidOrder()
+	{
+		Info_Map map = MakeMap();
+
+		Assert.Equal(3, map.GetChapterStageCount(0));
+		Assert.Equal(new[] { 1, 2, 3 }, map.GetChapterStage(NORMAL, 0).ConvertAll(kv => kv.Key));
+		Assert.Null(map.GetChapterStage(NORMAL, 7));
+		Assert.Equal(10, map.GetNextChapterRequireLevel(NORMAL));
+	}
+
+	[Fact]
+	public void ClearRecordsDecideTheChapterReachedAndTheChapterClear()
+	{
+		Info_Map map = MakeMap();
+		map.Recv_Rpy_Stage(new Rpy_Stage
+		{
+			iPageCurCount = 0,
+			listNormalStage = new List<SStageState> { Clear(1, 3), Clear(2, 2) },
+		});
+
+		Assert.True(map.IsClearStage(NORMAL, 2));
+		Assert.Equal(0, map.GetStageClearInfo(3, NORMAL).iStage_PID);
+		Assert.Equal(2, map.GetLastClearStagePID(NORMAL));
+		Assert.Equal(0, map.GetLastClearChapterIndex(NORMAL));
+		Assert.False(map.IsClearCurrentChapter(NORMAL, 0));
+
+		map.Recv_Rpy_Stage(new Rpy_Stage { iPageCurCount = 1, listNormalStage = new List<SStageState> { Clear(3, 1) } });
+		Assert.True(map.IsClearCurrentChapter(NORMAL, 0));
+		Assert.Equal(1, map.GetLastClearChapterIndex(NORMAL));		// the next stage (4) lies in chapter 1
+		Assert.Equal(-1, map.GetNextChapterRequireLevel(NORMAL));	// chapter 1 is the last
+	}
+
+	[Fact]
+	public void AWinKeepsTheBestStarsAndTellsAFirstNormalClear()
+	{
+		Info_Map map = MakeMap();
+		bool bFirst;
+
+		map.Recv_Rpy_Game_Success(new Rpy_Game_Success { byGameMode = (byte)NORMAL, iStage_PID = 2, byStar_Count = 3, byClear_Count = 1 }, out bFirst);
+		Assert.True(bFirst);
+		map.Recv_Rpy_Game_Success(new Rpy_Game_Success { byGameMode = (byte)NORMAL, iStage_PID = 2, byStar_Count = 1, byClear_Count = 2 }, out bFirst);
+		Assert.False(bFirst);
+		Assert.Equal(3, map.GetStageClearInfo(2, NORMAL).byStar_Count);
+		Assert.Equal(2, map.GetStageClearInfo(2, NORMAL).byClear_Count);
+	}
+
+	[Fact]
+	public void WeekdayDungeonsShareATableAndCountTheirEntries()
+	{
+		Info_Map map = MakeMap();
+
+		Assert.Equal(Def.EGAME_MODE_TYPE.HERO_TEST2, map.GetStageInfo(Def.EGAME_MODE_TYPE.HERO_TEST1, 502).GameMode);
+		Assert.False(map.ContianStageWeekdayClearInfo(Def.EGAME_MODE_TYPE.HERO_TEST2));
+
+		map.Recv_Rpy_WeekDay_Dungeon_Info(new Rpy_WeekDay_Dungeon_Info
+		{
+			listSWday_Dungeon = new List<SWeekday_Dungeon> { new SWeekday_Dungeon { byGameMode = (byte)Def.EGAME_MODE_TYPE.HERO_TEST2, byClear_Count = 3 } },
+		});
+		Assert.Equal(3, map.GetStageWeekdayClearCount(Def.EGAME_MODE_TYPE.HERO_TEST2));
+
+		map.Recv_Rpy_ClearCount((byte)Def.EGAME_MODE_TYPE.HERO_TEST2, 502, 1);		// a clear ticket used
+		Assert.Equal(1, map.GetStageWeekdayClearCount(Def.EGAME_MODE_TYPE.HERO_TEST2));
+	}
+
+	[Fact]
+	public void ARaidStageGivesItsBossAndPatterns()
+	{
+		Info_Map map = MakeMap();
+		Info_Map.Master_Stage raid = map.GetStageInfo(Def.EGAME_MODE_TYPE.RAID, 900);
+
+		Assert.Equal(7001, raid.Monster.BossMonster.iPID);
+		Assert.True(raid.Monster.BossMonster.isSummoner);
+		List<int> lstMonster = null;
+		Assert.Equal(new[] { 7001, 7002 }, raid.Monster.GetherAllMonsters(ref lstMonster));
+		Assert.Equal(32, map.GetRaidTableIndex(Info_Raid.RAID_TYPE.AKA, 900, (int)RaidManager.PATTERN_TYPE.SUB));
+		Assert.Equal(0, map.GetRaidTableIndex(Info_Raid.RAID_TYPE.HEAVEN, 900, 0));
+	}
+
+	[Fact]
+	public void TheLobbyReturnTargetHoldsUntilTheLobbyGetsThere()
+	{
+		Info_Map map = MakeMap();
+		map.SetGameMode(NORMAL);
+		map.lstDrop_Item.Add(new SDrop_Item { iStep_PID = 1 });
+
+		map.SetInGameToLobbyType(Info_Map.EINGAME_TO_LOBBY_TYPE.NEXT_STAGE);
+		map.NotifyInGameFinished();		// leaving the battle keeps the mode and the target
+		Assert.Equal(Info_Map.EINGAME_TO_LOBBY_TYPE.NEXT_STAGE, map.GetInGameToLobbyType());
+		Assert.Equal(NORMAL, map.GetLastGameMode());
+		Assert.Empty(map.lstDrop_Item);
+
+		map.MoveLobbyCompete();
+		Assert.Equal(Info_Map.EINGAME_TO_LOBBY_TYPE.NONE, map.GetInGameToLobbyType());
+	}
+
+	[Fact]
+	public void GameModesSortIntoArenaRaidAndSummonerRules()
+	{
+		Info_Map map = MakeMap();
+
+		map.SetGameMode(Def.EGAME_MODE_TYPE.FRIEND_MATCH);
+		Assert.False(map.Check_ArenaMode());
+		Assert.True(map.Check_ArenaMode(true));
+		Assert.True(map.Check_AutoSummonMode());
+
+		map.SetGameMode(Def.EGAME_MODE_TYPE.GUILD_DUNGEON);
+		Assert.True(map.Check_RaidMode());
+		Assert.True(map.IsExceptionalDeckMode());
+		Assert.False(map.Check_InGameItemDropEnable());
+
+		Assert.True(Info_Map.Check_NonSummonerMode(Def.EGAME_MODE_TYPE.SUMMON_TRAINING));
+		Assert.True(map.Check_AllowAutoRepeat(Def.EGAME_MODE_TYPE.DIMENSIONAL_RIFT2));
+	}
+
+	[Fact]
+	public void StartSlotsComeAsFreshCopiesPerSide()
+	{
+		Info_Map map = MakeMap();
+		map.SetCharStartPosTable(new List<Info_Map.CharStartPosInfo>
+		{
+			new Info_Map.CharStartPosInfo { iSide = 0, iPositionType = 1, vecStartPos = new Vector3ex(10, 20, 0) },
+			new Info_Map.CharStartPosInfo { iSide = 1, iPositionType = 2, vecStartPos = new Vector3ex(30, 40, 0) },
+		});
+		List<Info_Map.CharStartPosInfo> lstPos = null;
+
+		map.Get_MapStartInfo(1, ref lstPos);
+		Assert.Single(lstPos);
+		Assert.Equal(40f, lstPos[0].posY);
+		lstPos[0].bUseFlag = true;
+
+		map.Get_MapStartInfo(1, ref lstPos);
+		Assert.False(lstPos[0].bUseFlag);
+	}
+
+	[Fact]
+	public void AnItemSearchLeadsToItsStageUntilCleared()
+	{
+		SAppearPlaceInfo place = new SAppearPlaceInfo();
+		place.SetAppearPlace(Info_Map.eAPPEARPLACE.ARTEFACT, 1234, 3, 5);
+
+		Assert.True(place.CheckNeedItem(1234));
+		Assert.False(place.CheckNeedItem(99));
+		Assert.Equal(3, place.GetStagePID());
+
+		place.InitAppearPlace();
+		Assert.Equal(Info_Map.eAPPEARPLACE.NOT, place.CheckAppearPlaceType());
+		Assert.False(place.CheckNeedItem(1234));
+	}
+
+	[Fact]
+	public void DefenceAndPenetrationShapeTheDamage()
+	{
+		Assert.Equal(100f, UtilStatus.CalculateDamage(100f, 0f));
+		Assert.Equal(50f, UtilStatus.CalculateDamage(100f, 100f));		// 100 defence halves
+		Assert.Equal(33f, UtilStatus.CalculateDamage(100f, 200f));		// rounded down
+		Assert.Equal(0f, UtilStatus.CalculateDamage(0f, 50f));
+		Assert.Equal(30f, UtilStatus.PhysicalPenetration(100f, 70f));
+		Assert.Equal(-20f, UtilStatus.MagicalPenetration(10f, 30f));	// the caller clamps at 0
+	}
+
+	[Fact]
+	public void HitsHealsAndDrainFollowTheirStats()
+	{
+		Assert.Equal(100, UtilStatus.AccuracyRate(0f, 0f));
+		Assert.Equal(75, UtilStatus.AccuracyRate(40f, 15f));
+		Assert.Equal(0, UtilStatus.AccuracyRate(300f, 0f));
+		Assert.Equal(165f, UtilStatus.HealIncrease(100f, 20f, 30f, 10f));
+		Assert.Equal(25f, UtilStatus.CaculateLifeDrain(200f, 12.5f, 10, 0));
+		Assert.Equal(25f, UtilStatus.EnergyRecovery(-250f, 1000f, 0));
+		Assert.False(UtilStatus.Calculate_Critical(Info_Skill.eDAMAGE_STYLE.FIXED, 1000f, 1));
+		Assert.False(UtilStatus.Calculate_Critical(Info_Skill.eDAMAGE_STYLE.PHYSIC, 0f, 1));
+	}
+
+	[Fact]
+	public void TriggersAreLookedUpAndCopiedWithTheirUseCount()
+	{
+		Info_Trigger trigger = ScriptableObject.CreateInstance<Info_Trigger>();
+		trigger.SetTriggerTable(new List<Info_Trigger.Master_Trigger>
+		{
+			new Info_Trigger.Master_Trigger { TriggerID = 11, DataKind1 = Info_Trigger.Define_KindData.KIND_CHAR, iUseCount = 2 },
+			new Info_Trigger.Master_Trigger { TriggerID = 12, DataKind1 = Info_Trigger.Define_KindData.KIND_GRAVE },
+		});
+
+		Assert.True(trigger.Check_CreateDelete(11));
+		Assert.False(trigger.Check_CreateDelete(12));
+		Assert.False(trigger.Check_CreateDelete(99));
+		Assert.Null(trigger.GetTriggerInfo(99));
+
+		Info_Trigger.RunTime_Trigger run = new Info_Trigger.RunTime_Trigger(trigger.GetTriggerInfo(11));
+		Assert.Equal(2, run.iUseCount);
+		Assert.Equal(-1, new Info_Trigger.RunTime_Trigger(trigger.GetTriggerInfo(12)).iUseCount);	// unlimited
+	}
+
+	[Fact]
+	public void StatArraysCopyAndAddOverTheirSharedLength()
+	{
+		Info_Stat.CharStat_Values stat = new Info_Stat.CharStat_Values();
+		stat.HP = 120f;
+		stat.Attack = 30f;
+
+		Info_Stat.CharStat_Values copy = new Info_Stat.CharStat_Values(stat);
+		copy.AddValue(stat);
+		Assert.Equal(240f, copy.HP);
+		Assert.Equal(60f, copy[Info_Stat.ECHAR_STAT_TYPE.ATK]);
+
+		copy.CopyFrom(stat);
+		Assert.Equal(120f, copy.HP);
+		copy.Clear();
+		Assert.Equal(0f, copy[(int)STATUS_INDEX.HP]);
+		Assert.Equal(30f, stat[(int)STATUS_INDEX.ATTACK]);
+	}
+}
