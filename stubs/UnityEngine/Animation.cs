@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's animation types (legacy Animation, Animator, clips, curves): nothing moves; playback is
-// measured against Time so isPlaying / normalizedTime advance and playback ends after the clip's length.
+// measured against Time so isPlaying / normalizedTime advance and playback ends after the clip's length; an Animation
+// that plays automatically starts its clip once its object is active.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -63,6 +64,7 @@ namespace UnityEngine
 		[SerializeField] bool m_PlayAutomatically = true;
 		[SerializeField] WrapMode m_WrapMode;
 		[NonSerialized] List<AnimationState> m_States;
+		[NonSerialized] bool m_WasActive;
 
 		public AnimationClip clip { get { return m_Clip; } set { m_Clip = value; } }
 		public bool playAutomatically { get { return m_PlayAutomatically; } set { m_PlayAutomatically = value; } }
@@ -86,15 +88,25 @@ namespace UnityEngine
 		public AnimationState this[string name] { get { return States.Find(s => s.name == name); } }
 		public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s != null ? s.clip : null; }
 
+		// With playAutomatically the default clip starts when the object becomes active; here that is noticed when the
+		// playback is first asked about after it.
+		void AutoPlay()
+		{
+			bool active = enabled && m_GameObject != null && m_GameObject.activeInHierarchy;
+			if (active && !m_WasActive && m_PlayAutomatically && m_Clip != null) Play(m_Clip.name);
+			m_WasActive = active;
+		}
+
 		public bool isPlaying
 		{
 			get
 			{
+				AutoPlay();
 				foreach (AnimationState s in States) if (s.IsPlaying(m_WrapMode)) return true;
 				return false;
 			}
 		}
-		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.IsPlaying(m_WrapMode); }
+		public bool IsPlaying(string name) { AutoPlay(); AnimationState s = this[name]; return s != null && s.IsPlaying(m_WrapMode); }
 
 		public bool Play(string animation)
 		{

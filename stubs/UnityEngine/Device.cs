@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine's device and settings classes (Input, Screen, SystemInfo, QualitySettings, Profiler...):
-// plain values; no keys or buttons are ever pressed.
+// plain values; no buttons are pressed, and a key is released only when the host says so (EngineHost.ReleaseKey).
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -29,7 +30,32 @@ namespace UnityEngine
 		public static bool anyKeyDown { get { return false; } }
 		public static bool GetMouseButton(int button) { return false; }
 		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetKeyUp(KeyCode key) { return false; }
+		public static bool GetKeyUp(KeyCode key) { return s_KeysUp.Contains(key); }
+
+		// Keys released since the last frame; GetKeyUp sees them during one frame.
+		static readonly List<KeyCode> s_KeysReleased = new List<KeyCode>();
+		static readonly List<KeyCode> s_KeysUp = new List<KeyCode>();
+
+		internal static void ReleaseKey(KeyCode key)
+		{
+			lock (s_KeysReleased) s_KeysReleased.Add(key);
+		}
+
+		internal static void BeginFrame()
+		{
+			s_KeysUp.Clear();
+			lock (s_KeysReleased)
+			{
+				s_KeysUp.AddRange(s_KeysReleased);
+				s_KeysReleased.Clear();
+			}
+		}
+
+		internal static void Reset()
+		{
+			s_KeysUp.Clear();
+			lock (s_KeysReleased) s_KeysReleased.Clear();
+		}
 	}
 
 	public static class SleepTimeout

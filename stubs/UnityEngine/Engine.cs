@@ -734,7 +734,9 @@ namespace UnityEngine
 				return map.TryGetValue(uo, out m) ? m : uo;
 			}
 			Type t = v.GetType();
-			if (t.IsPrimitive || t.IsEnum || v is string || t.IsValueType) return v;
+			if (t.IsPrimitive || t.IsEnum || v is string) return v;
+			// A script's [Serializable] struct is copied field by field, so the references it holds are remapped too.
+			if (t.IsValueType && (t.Namespace ?? "").StartsWith("UnityEngine", StringComparison.Ordinal)) return v;
 			if (t.IsArray)
 			{
 				Array a = (Array)v;
@@ -1040,6 +1042,7 @@ namespace UnityEngine
 		{
 			if (!s_Running) return;
 			Time.BeginFrame();
+			Input.BeginFrame();
 			DeliverNativeMessages();
 			RunStarts();
 			int fixedSteps = 0;

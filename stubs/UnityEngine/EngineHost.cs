@@ -103,11 +103,18 @@ namespace UnityEngine
 			Engine.SendToAll("OnApplicationFocus", !paused);
 		}
 
+		// A key released on the device (Escape is Android's back button): Input.GetKeyUp sees it during the next frame.
+		public static void ReleaseKey(KeyCode key)
+		{
+			Input.ReleaseKey(key);
+		}
+
 		// Drops every object, scene, prefab, timer and log handler, and restarts the clocks (for tests).
 		public static void Reset()
 		{
 			Engine.ResetState();
 			Time.Reset();
+			Input.Reset();
 			Resources.Clear();
 			PlayerPrefs.Unload();
 			Application.ResetHandlers();

@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using Xunit;
+
+// Test helpers for the runs through the host program. The stand-in servers take the fixed account and channel ports,
+// so every test that runs them is in the "EngineHost" collection, which runs one test at a time and starts the
+// servers once.
+[CollectionDefinition("EngineHost")]
+public class EngineHostCollection : ICollectionFixture<ServersFixture>
+{
+}
+
+public sealed class ServersFixture : IDisposable
+{
+	public StandInServers Servers { get; private set; }
+
+	public ServersFixture()
+	{
+		Servers = StandInServers.Start(GameHost.AccountPort, GameHost.ChannelPort, 0, 0, 0);
+		Servers.Log = null;
+	}
+
+	public void Dispose()
+	{
+		Servers.Stop();
+	}
+}
+
+public static class HostSession
+{
+	public const string Anchor = "UIRoot/Camera/Anchor/";
+	public static readonly TimeSpan Limit = TimeSpan.FromSeconds(90);
+
+	// A new data folder (a new device); removed again by Delete.
+	public static string NewDataFolder()
+	{
+		return Path.Combine(Path.GetTempPath(), "host-" + Guid.NewGuid().ToString("N"));
+	}
+
+	public static void Delete(string data)
+	{
+		try { Directory.Delete(data, true); } catch (IOException) { }
+	}
+
+	// Starts the host on a new data folder and takes a new user, named nick, through the prologue (skipped) and the
+	// summoner select into the lobby.
+	public static HostProcess NewUserInLobby(string data, string nick)
+	{
+		HostProcess host = new HostProcess(data);
+		host.WaitFor("[scene] SR_Prologue");
+		host.Send("click " + Anchor + "Scene_Prologue/Button_Skip");
+		host.WaitFor("[scene] SR_SummonerSelect");
+		host.Send("wait 5");
+		host.WaitFor("waited 5 frames");
+		host.Send("type " + Anchor + "UI_SummonerSelect/Input_NickName " + nick);
+		host.WaitFor("typed ");
+		host.Send("click " + Anchor + "UI_SummonerSelect/Button_Create");
+		host.WaitFor("[scene] SR_Lobby");
+		return host;
+	}
+}
+
+// The host program on a data folder, using the servers of this process; commands go to its standard input and
+// what it prints is collected line by line.
+public sealed class HostProcess : IDisposable
+{
+	readonly Process m_Process;
+	readonly BlockingCollection<string> m_Lines = new BlockingCollection<string>();
+	readonly StringBuilder m_Transcript = new StringBuilder();
+
+	public HostProcess(string data)
+	{
+		ProcessStartInfo psi = new ProcessStartInfo("dotnet");
+		psi.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
+		psi.ArgumentList.Add("--data");
+		psi.ArgumentList.Add(data);
+		psi.ArgumentList.Add("--attach");
+		psi.RedirectStandardInput = true;
+		psi.RedirectStandardOutput = true;
+		psi.RedirectStandardError = true;
+		psi.UseShellExecute = false;
+		m_Process = Process.Start(psi);
+		m_Process.OutputDataReceived += (s, e) => { if (e.Data != null) m_Lines.Add(e.Data); };
+		m_Process.ErrorDataReceived += (s, e) => { };
+		m_Process.BeginOutputReadLine();
+		m_Process.BeginErrorReadLine();
+	}
+
+	public string Transcript { get { return m_Transcript.ToString(); } }
+
+	public void Send(string command)
+	{
+		m_Transcript.AppendLine("> " + command);
+		m_Process.StandardInput.WriteLine(command);
+		m_Process.StandardInput.Flush();
+	}
+
+	// Reads until a line starting with start; returns the lines read.
+	public List<string> WaitFor(string start)
+	{
+		List<string> read = new List<string>();
+		Stopwatch sw = Stopwatch.StartNew();
+		while (sw.Elapsed < HostSession.Limit)
+		{
+			string line;
+			if (!m_Lines.TryTake(out line, 500))
+			{
+				if (m_Process.HasExited && m_Lines.Count == 0)
+					break;
+				continue;
+			}
+			m_Transcript.AppendLine(line);
+			read.Add(line);
+			if (line.StartsWith(start, StringComparison.Ordinal))
+				return read;
+		}
+		Assert.Fail("no \"" + start + "\" from the host:\n" + Transcript);
+		return read;
+	}
+
+	// Waits a moment in the lobby, dumps path and quits; returns the dump.
+	public string DumpAndQuit(string path)
+	{
+		Send("wait 60");
+		WaitFor("waited 60 frames");
+		Send("dump " + path);
+		Send("quit");
+		List<string> lines = WaitFor("bye");
+		Assert.True(m_Process.WaitForExit(30000));
+		return string.Join("\n", lines);
+	}
+
+	public void Dispose()
+	{
+		if (!m_Process.HasExited)
+			m_Process.Kill();
+		m_Process.Dispose();
+	}
+}

@@ -1,0 +1,222 @@
+// Progress tables: reward boxes, shop, missions, spells, guild, VIP, quests, deck slots, roulette gifts and summon
+// training rewards. The tables the path reads get a few rows; the others are written empty, a valid table that
+// their Data_Init loads. The spell PIDs are the stand-in servers' (StandInData.StartSpellPIDs).
+using System.Collections.Generic;
+
+public static class ProgressTables
+{
+	// Reward boxes (Reward_Box_Table) the stages name.
+	public const int BOX_STAGE = 1, BOX_FIRST_CLEAR = 2;
+	// Spells of a new user.
+	public const int SPELL_FLAME_BURST = 1, SPELL_FROST_SHARD = 2;
+
+	static Info_Reward.SItemBox Drop(int itemPID, float chance, int count)
+	{
+		return new Info_Reward.SItemBox { iPID = itemPID, fPer = chance, iCount = count };
+	}
+
+	static Info.SReward_Item Reward(int pid, int qty)
+	{
+		return new Info.SReward_Item(pid, qty);
+	}
+
+	static Info_Mission.Master_Mission Mission(int pid, Info_Mission.EMISSION_TYPE type, string name, string desc, int requireN,
+		Info.SReward_Item reward)
+	{
+		return Tables.Row<Info_Mission.Master_Mission>(new
+		{
+			iPID = pid,
+			strName = StringTables.Text("MissionName_" + pid, name),
+			strDesc = StringTables.Text("MissionDesc_" + pid, desc),
+			byMissionType = (byte)type,
+			iRequire_N = requireN,
+			byRequire_User_Level = (byte)1,
+			lstReward_Item = new List<Info.SReward_Item> { reward },
+		});
+	}
+
+	static Info_Spell.Master_Spell Spell(int pid, string name, string spirit, Def.E_ATTRIBUTE attr, int cost, int skillPID)
+	{
+		return Tables.Row<Info_Spell.Master_Spell>(new
+		{
+			iPID = pid,
+			strSpellName = StringTables.Text("SpellName_" + pid, name),
+			strSpiritName = StringTables.Text("SpiritName_" + pid, spirit),
+			strSpiritIcon = "icon_spirit_" + pid,
+			strSpiritImage = "spirit_" + pid,
+			strSpellIcon = "icon_spell_" + pid,
+			strSkillCutEffectName = string.Empty,
+			eAttribute = attr,
+			iUseCost = cost,
+			bUserSpell = true,
+			iNeedSummonerPID = CharTables.SUMMONER_ALDRIC,
+			eNeedSummonGrade = Info_Spell.ESUMMON_GRADE.LIGHT,
+			iNeedLevel = 1,
+			EvolutionSkillPIDs = new[] { skillPID },
+			EvolutionCosts = new Info_Spell.SpellEvolutionCost[0],
+			EnhanceValues = new[] { 0f, 0.05f, 0.1f },
+		});
+	}
+
+	static Info_VIP.Master_VIP Vip(int needDia, int staminaBuys, int skillPointBuys, int maxSkillPoint)
+	{
+		return Tables.Row<Info_VIP.Master_VIP>(new
+		{
+			iNeed_Dia = needDia,
+			iMaxCnt_Buy_Stamina = staminaBuys,
+			iMaxCnt_Reset_Hero_Try = 1,
+			iMaxCnt_Buy_SkillPoint = skillPointBuys,
+			iMaxCnt_Reset_Arena_Try = 1,
+			iMax_SkillPoint = maxSkillPoint,
+			iClearTicket_DailyCnt = 5,
+			bTF_Use_Clearticket = true,
+			lstReward = new List<Info_VIP.Master_VIP.SVIP_Reward>(),
+		});
+	}
+
+	static Info_Deck.Master_DeckSlot DeckSlot(int openLevel, Info_Deck.Master_DeckSlot.E_FUNC func, int funcValue)
+	{
+		return Tables.Row<Info_Deck.Master_DeckSlot>(new { iOpenUserLevel = openLevel, iStartCost = 5, iMaxCost = 10, eFunc = func, iFuncValue = funcValue });
+	}
+
+	public static void Write()
+	{
+		int gold = (int)Def.ENONE_ITEM_PID.GOLD, dia = (int)Def.ENONE_ITEM_PID.DIA;
+
+		// What a stage may drop (chance 0..1), and what its first clear gives.
+		Tables.Save("Reward_Box_Table", new Dictionary<int, Info_Reward.SRewardBox>
+		{
+			{ BOX_STAGE, new Info_Reward.SRewardBox { iBoxPID = BOX_STAGE, iPerType = 0, sListItemBox = new List<Info_Reward.SItemBox>
+				{ Drop(ItemTables.EXP_POTION, 0.3f, 1), Drop(ItemTables.SQUIRE_STONE, 0.5f, 2) } } },
+			{ BOX_FIRST_CLEAR, new Info_Reward.SRewardBox { iBoxPID = BOX_FIRST_CLEAR, iPerType = 0, sListItemBox = new List<Info_Reward.SItemBox>
+				{ Drop(ItemTables.STAMINA_POTION, 1f, 1) } } },
+		});
+		Tables.Save("ArenaReward_Table", new List<Info_Reward.SArenaReward>());
+
+		// Shop: no real-money products and no rate-up events.
+		Tables.Save("Taiwan/Market_Cash_Table", new List<Info_Market.CashProduct_MasterData>());
+		Tables.Save("Probability_Event_Table", new Dictionary<byte, Info_Market.BMMarket_EventData>());
+
+		// Missions by kind, then PID (PIDs unique over all kinds).
+		Tables.Save("Taiwan/Mission_Table", new Dictionary<Info_Mission.EMISSION_TYPE, Dictionary<int, Info_Mission.Master_Mission>>
+		{
+			{ Info_Mission.EMISSION_TYPE.ACHIEVE_MISSION, Tables.Dic(m => m.iPID,
+				Mission(1, Info_Mission.EMISSION_TYPE.ACHIEVE_MISSION, "First Victory", "Clear stage 1 of the campaign.", 1, Reward(dia, 50))) },
+			{ Info_Mission.EMISSION_TYPE.DAY_MISSION, Tables.Dic(m => m.iPID,
+				Mission(101, Info_Mission.EMISSION_TYPE.DAY_MISSION, "Daily Battles", "Clear 3 campaign stages today.", 3, Reward(gold, 1000))) },
+		});
+
+		// Spells: the two a new user owns, each with the skill of its first evolution.
+		Tables.Save("Spell_Table", Tables.Dic(s => s.iPID,
+			Spell(SPELL_FLAME_BURST, "Flame Burst", "Salamander", Def.E_ATTRIBUTE.FIRE, 4, SkillTables.FLAME_BURST),
+			Spell(SPELL_FROST_SHARD, "Frost Shard", "Undine", Def.E_ATTRIBUTE.WATER, 5, SkillTables.FROST_SHARD)));
+
+		// Summoner classes by training experience, in ascending order.
+		Dictionary<int, Info_Spell.Master_SummonExp> summonExp = new Dictionary<int, Info_Spell.Master_SummonExp>();
+		int[] startExp = { 0, 100, 250, 450, 700 };
+		for (int i = 0; i < startExp.Length; i++)
+		{
+			int end = i + 1 < startExp.Length ? startExp[i + 1] - 1 : 999;
+			summonExp.Add(i + 1, Tables.Row<Info_Spell.Master_SummonExp>(new
+			{
+				iNum = i + 1,
+				eSummonGrade = (Info_Spell.ESUMMON_GRADE)(i < 4 ? i : 3),
+				iSumLevel = i + 1,
+				iSummonExp = end + 1 - startExp[i],
+				iStartExp = startExp[i],
+				iEndExp = end,
+				iCom_StartExp = startExp[i],
+				iCom_EndExp = end,
+				iGoldCost = 500 * (i + 1),
+				iCrystalCost = 0,
+			}));
+		}
+		Tables.Save("SpellSummonerExp_Table", summonExp);
+
+		// Spell enhance steps: chance and gold, no items.
+		Dictionary<byte, Info_Spell.Master_SpellEnhance> spellEnhance = new Dictionary<byte, Info_Spell.Master_SpellEnhance>();
+		for (byte step = 1; step <= 3; step++)
+		{
+			spellEnhance.Add(step, Tables.Row<Info_Spell.Master_SpellEnhance>(new
+			{
+				byEnhance = step,
+				fOpenProb = 1f - 0.2f * step,
+				fHideProb = 0f,
+				lstNeedItem = new List<Info_Spell.SpellEnhanceNeedItem>(),
+				iGoldCost = 1000 * step,
+				iDiaCost = 0,
+			}));
+		}
+		Tables.Save("SpellEnhanceCost_Table", spellEnhance);
+
+		// Guild tables: no guild on the path.
+		Tables.Save("Guild/Guild_Level_Table", new Dictionary<int, Info_Guild.Master_GuildLevel>());
+		Tables.Save("Guild/Guild_GoldDonate_Table", new Dictionary<int, Info_Guild.Master_GuildDonation>());
+		Tables.Save("Guild/GuildBuff_Point_Table", new Dictionary<int, int>());
+		Tables.Save("Guild/Guild_Buff_Table", new Dictionary<int, Info_Guild.Master_GuildBuff>());
+
+		// VIP grades from 0 (a new user's), and diamond prices of the n-th purchase of a day.
+		Tables.Save("Taiwan/VIP_Table", new Dictionary<int, Info_VIP.Master_VIP>
+		{
+			{ 0, Vip(0, 3, 3, 10) },
+			{ 1, Vip(100, 5, 5, 20) },
+			{ 2, Vip(500, 8, 8, 30) },
+		});
+		Dictionary<int, Info_VIP.Master_VIPCost> vipCost = new Dictionary<int, Info_VIP.Master_VIPCost>();
+		for (int n = 1; n <= 8; n++)
+		{
+			vipCost.Add(n, Tables.Row<Info_VIP.Master_VIPCost>(new
+			{
+				iBuy_Stamina = 50 * n,
+				iReset_Hero_Try = 50 * n,
+				iBuy_SkillPoint = 20 * n,
+				iReset_Arena_Try = 50 * n,
+				iBuy_ClearPoint = 10 * n,
+				iReset_Raid_Try = 50 * n,
+			}));
+		}
+		Tables.Save("VIP_Cost_Table", vipCost);
+
+		// The quest line: clear the first stages of the campaign.
+		Tables.Save("Quest_Table", new Dictionary<int, Info_Quest.CQuestData>
+		{
+			{ 1, new Info_Quest.CQuestData
+			{
+				iQuestPID = 1, iNextQuestPID = 2, iNeedLevel = 1,
+				strQuestName = StringTables.Text("QuestName_1", "Into the Woods"),
+				lstQuestMission = new List<Info_Quest.CQuest_Mission>
+				{
+					new Info_Quest.CQuest_Mission(1, 1, StringTables.Text("QuestMission_1", "Clear stage 1."), 0, (byte)Info_Quest.EQUEST_MISSION_LOCATION.ADVENTURE_NORMAL),
+				},
+				lstReward = new List<Info_Quest.SQuest_Reward> { new Info_Quest.SQuest_Reward { iPID = gold, iQty = 500 } },
+			} },
+			{ 2, new Info_Quest.CQuestData
+			{
+				iQuestPID = 2, iNextQuestPID = 0, iNeedLevel = 1,
+				strQuestName = StringTables.Text("QuestName_2", "The Goblin Camp"),
+				lstQuestMission = new List<Info_Quest.CQuest_Mission>
+				{
+					new Info_Quest.CQuest_Mission(2, 3, StringTables.Text("QuestMission_2", "Clear stage 3."), 0, (byte)Info_Quest.EQUEST_MISSION_LOCATION.ADVENTURE_NORMAL),
+				},
+				lstReward = new List<Info_Quest.SQuest_Reward> { new Info_Quest.SQuest_Reward { iPID = dia, iQty = 100 } },
+			} },
+		});
+
+		// Deck slots in ascending opening level: six at level 1 (a new user's summoner and six cards fit), then more.
+		Tables.Save("DeckSlot_Table", new List<Info_Deck.Master_DeckSlot>
+		{
+			DeckSlot(1, Info_Deck.Master_DeckSlot.E_FUNC.None, 0),
+			DeckSlot(1, Info_Deck.Master_DeckSlot.E_FUNC.None, 0),
+			DeckSlot(1, Info_Deck.Master_DeckSlot.E_FUNC.None, 0),
+			DeckSlot(1, Info_Deck.Master_DeckSlot.E_FUNC.None, 0),
+			DeckSlot(1, Info_Deck.Master_DeckSlot.E_FUNC.None, 0),
+			DeckSlot(1, Info_Deck.Master_DeckSlot.E_FUNC.None, 0),
+			DeckSlot(5, Info_Deck.Master_DeckSlot.E_FUNC.SlotCost, 1),
+			DeckSlot(10, Info_Deck.Master_DeckSlot.E_FUNC.StartCost, 1),
+		});
+
+		// Roulette gifts and summon training rewards: none.
+		Tables.Save("Gift_Table", new Dictionary<int, Info_Roulette.RouletteGift_Master>());
+		Tables.Save("SummonTraining_Reward_Table", new Dictionary<int, Info_SummonTraining.Master_RewardCostList>());
+	}
+}
