@@ -12,10 +12,19 @@ using UnityEngine.SceneManagement;
 public sealed class GameHost : IDisposable
 {
 	// The account server port DefAddr.SetAddr() names and the channel port the client always uses.
-	public const int AccountPort = 21452;
-	public const int ChannelPort = 6310;
+	// SRNET_ACCOUNT_PORT / SRNET_CHANNEL_PORT, when set, move both (DefAddr reads the same settings).
+	public static int AccountPort { get { return Port("SRNET_ACCOUNT_PORT", 21452); } }
+	public static int ChannelPort { get { return Port("SRNET_CHANNEL_PORT", 6310); } }
+
+	static int Port(string name, int port)
+	{
+		string value = Environment.GetEnvironmentVariable(name);
+		return string.IsNullOrEmpty(value) ? port : int.Parse(value);
+	}
 
 	readonly bool m_OwnServers;
+	// "fast on": battle frames run back to back instead of at the clock's pace (see Step).
+	bool m_FastBattle;
 	string m_LastScene;
 	readonly HashSet<UI_MsgBox> m_ShownBoxes = new HashSet<UI_MsgBox>();
 
@@ -53,7 +62,7 @@ public sealed class GameHost : IDisposable
 
 		string cdn = MakeCdn();
 		if (Servers == null && m_OwnServers)
-			Servers = StandInServers.Start(AccountPort, ChannelPort, 0, 0, 0);
+			Servers = StandInServers.Start(AccountPort, ChannelPort, 0, 0, 0, Path.Combine(DataPath, "servers"));
 		if (Servers != null)
 			Servers.CdnPath = cdn;
 
@@ -85,6 +94,10 @@ public sealed class GameHost : IDisposable
 	{
 		for (int i = 0; i < frames && EngineHost.IsRunning; i++)
 		{
+			// A battle needs no clock: its frames run back to back, except while a request to the game server
+			// waits for its reply (the loading indicator is on), so network waits still measure real time.
+			GameManager gm = m_FastBattle ? UnityEngine.Object.FindObjectOfType<GameManager>() : null;
+			EngineHost.RealTime = !(gm != null && SceneName == "SR_Game" && !gm.GetIndicatorState());
 			EngineHost.Step(1);
 			Report();
 		}
@@ -169,10 +182,18 @@ public sealed class GameHost : IDisposable
 	{
 		if (index == parts.Length)
 			return go;
+		// "name[n]": the n-th active child (from 0) of that name, as dump lists them, for cells that share one name.
+		string part = parts[index];
+		int nth = -1, n, open = part.LastIndexOf('[');
+		if (open > 0 && part.EndsWith("]") && int.TryParse(part.Substring(open + 1, part.Length - open - 2), out n))
+		{
+			part = part.Substring(0, open);
+			nth = n;
+		}
 		GameObject inactive = null;
 		foreach (Transform child in go.transform)
 		{
-			if (child.name != parts[index])
+			if (child.name != part || (nth >= 0 && (!child.gameObject.activeSelf || nth-- != 0)))
 				continue;
 			GameObject found = Walk(child.gameObject, parts, index + 1);
 			if (found == null)
@@ -229,8 +250,9 @@ public sealed class GameHost : IDisposable
 	// ---- typed commands ----
 
 	public const string Help =
-		"commands: click <path> | type <path> <text> | dump [path] | wait <frames> | back | scene | quit\n" +
-		"  paths are GameObject paths from a root, e.g. UIRoot/Camera/Anchor/...; dump lists the active objects\n";
+		"commands: click <path> | type <path> <text> | dump [path] | wait <frames> | back | scene | fast on|off | quit\n" +
+		"  paths are GameObject paths from a root, e.g. UIRoot/Camera/Anchor/...; dump lists the active objects;\n" +
+		"  name[n] is the n-th active child of that name\n";
 
 	// Carries out one command line; returns what to show, followed by what was reported meanwhile.
 	public string Command(string line)
@@ -303,6 +325,11 @@ public sealed class GameHost : IDisposable
 			return "pressed back (" + SceneName + ")\n";
 		case "scene":
 			return SceneName + "\n";
+		case "fast":
+			if (rest != "on" && rest != "off")
+				return "fast on|off\n";
+			m_FastBattle = rest == "on";
+			return "fast " + rest + "\n";
 		case "quit":
 			Application.Quit();
 			EngineHost.Step(1);
@@ -316,10 +343,9 @@ public sealed class GameHost : IDisposable
 	public void Dispose()
 	{
 		if (EngineHost.IsRunning)
-		{
 			Application.Quit();
-			EngineHost.Step(1);
-		}
+		// Also ends a quit the game asked for during a command (OnApplicationQuit, PlayerPrefs saved).
+		EngineHost.Step(0);
 		if (m_OwnServers && Servers != null)
 			Servers.Stop();
 		EngineHost.Reset();

@@ -59,6 +59,8 @@ public static class Popups
 		go.layer = Scenes.MainUILayer;
 		UI_MsgBox box = go.AddComponent<UI_MsgBox>();
 		Placeholders.Set(box, "panel_This", go.AddComponent<UIPanel>());
+		// The box's own collider (a toast turns it off so it does not block input).
+		go.AddComponent<BoxCollider>();
 		Placeholders.Fill(box);
 	}
 }

@@ -56,8 +56,18 @@ public static class Scenes
 	{
 		UIRoot();
 		new GameObject("Scene_Start").AddComponent<Scene_Start>();
-		new GameObject("InGameManager");
-		new GameObject("GameManager").AddComponent<GameManager>();
+		// The battle managers sat on InGameManager, which GameManager keeps across scenes (inactive outside battle).
+		GameObject inGame = new GameObject("InGameManager");
+		foreach (Type t in new Type[] { typeof(StageManager), typeof(CharManager), typeof(SkillManager), typeof(SkillObjectPauseManager),
+			typeof(SkillStaticManager), typeof(SummonStaticManager), typeof(TriggerManager), typeof(ObjectSkillManager), typeof(EffectManager),
+			typeof(WeaponManager), typeof(RaidManager), typeof(GraveManager), typeof(AbilityEffectManager), typeof(AttributeManager) })
+			inGame.AddComponent(t);
+		GameObject gm = new GameObject("GameManager");
+		// The sound manager sat under it, so it is kept across scenes with it (its effect players live as long).
+		Placeholders.Child(gm, "SoundManager").AddComponent<SoundManager>();
+		gm.AddComponent<GameManager>();
+		// NetGS builds its connection in Start, so a quit before the game-server login finds it ready.
+		new GameObject("NetGS").AddComponent<SRNet.NetGS>();
 		PanelManager pm = new GameObject("PanelManager").AddComponent<PanelManager>();
 		Placeholders.Set(pm, "lstPanelInfo", Panels.PanelInfos());
 		BuildDialogManager();
@@ -184,12 +194,13 @@ public static class Scenes
 		UIRoot();
 	}
 
-	// Game: the in-game UI manager with the parents of its panels.
+	// Game: the in-game UI manager with the parents of its panels, and the battle's scene objects.
 	static void BuildGame()
 	{
 		GameObject anchor = UIRoot();
 		UI_InGameUI_Manager ui = Placeholders.Child(anchor, "UI_InGameUI_Manager").AddComponent<UI_InGameUI_Manager>();
 		Placeholders.Fill(ui);
+		Prefabs.BattleSceneObjects(anchor);
 	}
 
 	// An animation that plays once for the given seconds when the object is shown.

@@ -50,7 +50,7 @@ public partial class Char : Char_Skill_Object , ICharObj, ICharAniCtrl, ISkillAc
 			{
 				return 0f;
 			}
-			if (MonoSingleton<SkillManager>.instance.currentBattleCryChar == base.GetChar())
+			if (MonoSingleton<SkillManager>.instance.currentBattleCryChar == this.GetChar())
 			{
 				return 0f;
 			}

@@ -119,11 +119,10 @@ public class Info_Item : InfoType
 		STAMINA, // 9
 		SPELLITEM, // 10
 		USR_FRAME, // 11
-		CHAR_EXP, // 12 카드 경험치 물약
 		END,
 
-		// Older names of the same types.
-		NORMAL = CHAR_EXP, EXP_UP_ITEM = CHAR_EXP, CHEST = CONSUMABLE, CARD = SUMMON_STONE, Crystal = SPELLITEM,
+		// Older names of the same types: the card exp potion is a consumable (subtype CHAR_EXP).
+		CHAR_EXP = CONSUMABLE, NORMAL = CONSUMABLE, EXP_UP_ITEM = CONSUMABLE, CHEST = CONSUMABLE, CARD = SUMMON_STONE, Crystal = SPELLITEM,
 	}
 
 	// 아이템 SubType별 모두 레어등급이 있다.

@@ -120,7 +120,8 @@ public class Info_Map : InfoType
 
 		/// <summary>
 		/// Fills lstMonster with every char PID the stage shows (spawns, then their summoner decks'
-		/// cards), each once and in that order, and returns the same list.
+		/// cards), each once and in that order, and returns how many of them have each element,
+		/// DARK..FIRE (the stage info's attribute graph).
 		/// </summary>
 		public List<int> GetherAllMonsters(ref List<int> lstMonster)
 		{
@@ -141,7 +142,17 @@ public class Info_Map : InfoType
 						addMonster(lstMonster, sd.iPID);
 				}
 			}
-			return lstMonster;
+
+			List<int> lstAttrCount = new List<int>();
+			for (Def.E_ATTRIBUTE e = Def.E_ATTRIBUTE.DARK; e < Def.E_ATTRIBUTE.MAX; ++e)
+				lstAttrCount.Add(0);
+			foreach (int pid in lstMonster)
+			{
+				Info_Char.Master_Char info;
+				if (MonoSingleton<Info_Manager>.instance.Char.TryGetCharData(pid, out info) && info.CardType.AttrType > Def.E_ATTRIBUTE.NONE && info.CardType.AttrType < Def.E_ATTRIBUTE.MAX)
+					lstAttrCount[(int)info.CardType.AttrType - 1]++;
+			}
+			return lstAttrCount;
 		}
 
 		static void addMonster(List<int> lst, int pid)

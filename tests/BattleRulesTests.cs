@@ -3,6 +3,8 @@ using SRNet;
 using UnityEngine;
 using Xunit;
 
+// In the engine's collection: the raid fact loads the char table into the one Info_Manager.
+[Collection("EngineHost")]
 public class BattleRulesTests
 {
 	const Def.EGAME_MODE_TYPE NORMAL = Def.EGAME_MODE_TYPE.CAMPAIGN_NORMAL;
@@ -19,12 +21,15 @@ public class BattleRulesTests
 	static Info_Map MakeMap()
 	{
 		Info_Map map = ScriptableObject.CreateInstance<Info_Map>();
+		// Char_Table's goblin chief (TREE), goblin (TREE, spawned twice) and skeleton (DARK).
 		Info_Map.Master_Stage raid = Stage(Def.EGAME_MODE_TYPE.RAID, 900, 0);
-		raid.Monster.iBossPID = 7001;
+		raid.Monster.iBossPID = 590;
 		raid.Monster.SpawnMonsters = new[]
 		{
-			new Info_Map.Master_SpawnMonster { iPID = 7001, isSummoner = true },
-			new Info_Map.Master_SpawnMonster { iPID = 7002 },
+			new Info_Map.Master_SpawnMonster { iPID = 590, isSummoner = true },
+			new Info_Map.Master_SpawnMonster { iPID = 501 },
+			new Info_Map.Master_SpawnMonster { iPID = 503 },
+			new Info_Map.Master_SpawnMonster { iPID = 501 },
 		};
 		raid.iRaidPatternPIDs = new[] { 31, 32 };
 
@@ -126,10 +131,19 @@ public class BattleRulesTests
 		Info_Map map = MakeMap();
 		Info_Map.Master_Stage raid = map.GetStageInfo(Def.EGAME_MODE_TYPE.RAID, 900);
 
-		Assert.Equal(7001, raid.Monster.BossMonster.iPID);
+		Assert.Equal(590, raid.Monster.BossMonster.iPID);
 		Assert.True(raid.Monster.BossMonster.isSummoner);
+
+		// Every monster once, in spawn order; the stage info's attribute graph gets their count by element,
+		// DARK..FIRE.
+		Info_Manager im = MonoSingleton<Info_Manager>.instance;
+		if (im.Char == null)
+			im.Init();
+		im.Char.Data_Init();
 		List<int> lstMonster = null;
-		Assert.Equal(new[] { 7001, 7002 }, raid.Monster.GetherAllMonsters(ref lstMonster));
+		List<int> lstAttrCount = raid.Monster.GetherAllMonsters(ref lstMonster);
+		Assert.Equal(new[] { 590, 501, 503 }, lstMonster);
+		Assert.Equal(new[] { 1, 0, 0, 2, 0 }, lstAttrCount);
 		Assert.Equal(32, map.GetRaidTableIndex(Info_Raid.RAID_TYPE.AKA, 900, (int)RaidManager.PATTERN_TYPE.SUB));
 		Assert.Equal(0, map.GetRaidTableIndex(Info_Raid.RAID_TYPE.HEAVEN, 900, 0));
 	}

@@ -3,12 +3,15 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
+using SRNet;
 using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
 
-// Test helpers for the runs through the host program. The stand-in servers take the fixed account and channel ports,
-// so every test that runs them is in the "EngineHost" collection, which runs one test at a time and starts the
-// servers once.
+// Test helpers for the runs through the host program. Every test that runs the stand-in servers or the engine is in
+// the "EngineHost" collection, which runs one test at a time and starts the servers once.
 [CollectionDefinition("EngineHost")]
 public class EngineHostCollection : ICollectionFixture<ServersFixture>
 {
@@ -20,8 +23,12 @@ public sealed class ServersFixture : IDisposable
 
 	public ServersFixture()
 	{
-		Servers = StandInServers.Start(GameHost.AccountPort, GameHost.ChannelPort, 0, 0, 0);
+		// Free ports, handed to the host programs (and DefAddr) through the settings, so that test runs side by side
+		// do not meet.
+		Servers = StandInServers.Start(0, 0, 0, 0, 0);
 		Servers.Log = null;
+		Environment.SetEnvironmentVariable("SRNET_ACCOUNT_PORT", Servers.AccountPort.ToString());
+		Environment.SetEnvironmentVariable("SRNET_CHANNEL_PORT", Servers.ChannelPort.ToString());
 	}
 
 	public void Dispose()
@@ -61,6 +68,78 @@ public static class HostSession
 		host.Send("click " + Anchor + "UI_SummonerSelect/Button_Create");
 		host.WaitFor("[scene] SR_Lobby");
 		return host;
+	}
+}
+
+// The typed commands of the runs through the host program, and what the tests read back.
+public static class Run
+{
+	// What dump prints for path (the lines up to the answer to the scene command that follows it).
+	public static string Dump(HostProcess host, string path)
+	{
+		host.Send("dump " + path);
+		host.Send("scene");
+		return string.Join("\n", host.WaitFor("SR_"));
+	}
+
+	// Clicks and waits some frames; returns what the host printed meanwhile (message boxes shown, ...).
+	public static string Click(HostProcess host, string path, int frames = 10)
+	{
+		host.Send("click " + path);
+		List<string> lines = host.WaitFor("clicked " + path);
+		lines.AddRange(Wait(host, frames));
+		return string.Join("\n", lines);
+	}
+
+	public static void Type(HostProcess host, string path, string text)
+	{
+		host.Send("type " + path + " " + text);
+		host.WaitFor("typed ");
+		Wait(host, 10);
+	}
+
+	public static List<string> Wait(HostProcess host, int frames)
+	{
+		host.Send("wait " + frames);
+		return host.WaitFor("waited " + frames + " frames");
+	}
+
+	public static void Back(HostProcess host, int frames = 10)
+	{
+		host.Send("back");
+		host.WaitFor("pressed back");
+		Wait(host, frames);
+	}
+
+	// The text is (or is not) in what a dump showed; a failure shows the whole dump.
+	public static void Has(string dump, string text)
+	{
+		Assert.True(dump.Contains(text), "no \"" + text + "\" in:\n" + dump);
+	}
+
+	public static void HasNot(string dump, string text)
+	{
+		Assert.False(dump.Contains(text), "\"" + text + "\" in:\n" + dump);
+	}
+
+	public static StandInAccount Account(StandInServers servers, string nick)
+	{
+		return servers.Accounts.All().Find(a => a.NickName == nick);
+	}
+
+	public static int Qty(StandInAccount a, int pid)
+	{
+		int i = a.ItemIndexByPID(pid);
+		return i < 0 ? 0 : a.Items[i].iQty;
+	}
+}
+
+// Runs the facts of a class in the order of their names (they share one user, whose account each fact moves on).
+public sealed class ByNameOrderer : ITestCaseOrderer
+{
+	public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
+	{
+		return testCases.OrderBy(t => t.TestMethod.Method.Name, StringComparer.Ordinal);
 	}
 }
 
@@ -132,6 +211,12 @@ public sealed class HostProcess : IDisposable
 		List<string> lines = WaitFor("bye");
 		Assert.True(m_Process.WaitForExit(30000));
 		return string.Join("\n", lines);
+	}
+
+	// True when the program ends by itself within ms (the app quit).
+	public bool WaitForExit(int ms)
+	{
+		return m_Process.WaitForExit(ms);
 	}
 
 	public void Dispose()

@@ -59,9 +59,20 @@ namespace SRNet
 
 			// Local runs: the environment variable SRNET_SERVER_ADDR (e.g. 127.0.0.1) replaces every
 			// address above; the servers' replies then give the later ones.
+			// SRNET_ACCOUNT_PORT and SRNET_CHANNEL_PORT, when set, replace the two ports known before any reply.
 			string strServerAddr = System.Environment.GetEnvironmentVariable("SRNET_SERVER_ADDR");
 			if (!string.IsNullOrEmpty(strServerAddr))
+			{
 				NET_GAME_SERVER_ADDR = NET_CHAT_SERVER_ADDR = NET_LOADBALANCE_SERVER_ADDR = NET_CHANNEL_SERVER_ADDR = NET_ACCOUNT_SERVER_ADDR = strServerAddr;
+				NET_ACCOUNT_SERVER_PORT = LocalPort("SRNET_ACCOUNT_PORT", NET_ACCOUNT_SERVER_PORT);
+				NET_CHANNEL_SERVER_PORT = LocalPort("SRNET_CHANNEL_PORT", NET_CHANNEL_SERVER_PORT);
+			}
+		}
+
+		static int LocalPort(string strName, int iPort)
+		{
+			string strPort = System.Environment.GetEnvironmentVariable(strName);
+			return string.IsNullOrEmpty(strPort) ? iPort : int.Parse(strPort);
 		}
 
 		/// <summary>
@@ -136,7 +147,7 @@ namespace SRNet
 			NET_ACCOUNT_SERVER_ADDR = ip;
 			NET_ACCOUNT_SERVER_PORT = port;
 			NET_CHANNEL_SERVER_ADDR = ip;
-			NET_CHANNEL_SERVER_PORT = 6310;
+			NET_CHANNEL_SERVER_PORT = LocalPort("SRNET_CHANNEL_PORT", 6310);
 		}
 	}
 }

@@ -107,6 +107,10 @@ public static class NGUIHost
 		UIProgressBar bar = go.GetComponent<UIProgressBar>();
 		if (bar != null)
 			parts.Add("value=" + bar.value.ToString("0.##"));
+		// What a sound player holds: its clip and whether it plays.
+		AudioSource audio = go.GetComponent<AudioSource>();
+		if (audio != null && audio.clip != null)
+			parts.Add("audio=" + audio.clip.name + (audio.isPlaying ? " playing" : ""));
 		return parts.Count > 0 ? string.Join(" ", parts.ToArray()) : null;
 	}
 

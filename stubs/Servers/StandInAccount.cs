@@ -17,8 +17,12 @@ public class StandInAccount
 	public int Gold;
 	public int Dia;
 	public int Stamina;
+	// Unix seconds of the next stamina point while below the cap (0: none due; StandInGameServer.System.cs).
+	public long StaminaNextTime;
 	public int Exp;
 	public int SkillPoint;
+	// When the next skill point refills (unix seconds; 0 while the points are full).
+	public long SkillPointRefillTime;
 	public int ClearTicket;
 	public int ArenaCoin;
 	public int SummonTrainingCoin;
@@ -37,7 +41,14 @@ public class StandInAccount
 	// The quest line reached (0: all done) and the count of its first mission.
 	public int QuestPID = StandInData.StartQuestPID;
 	public int QuestCount;
+	// Arena, dungeons, raid and the other game modes (StandInGameServer.Modes.cs).
+	public StandInModeState Modes = new StandInModeState();
+	// Missions, attendance, events, roulette and the profile (StandInGameServer.LobbyShell.cs).
+	public StandInLobbyShellState Shell = new StandInLobbyShellState();
+	// Markets, diamond refills, shop, friends and guild (StandInGameServer.EconomySocial.cs).
+	public StandInSocialState Social = new StandInSocialState();
 
+	[System.Text.Json.Serialization.JsonInclude]
 	private long m_nextUID = 1;
 
 	public long NextUID()
@@ -68,7 +79,8 @@ public class StandInAccount
 		card.byEvolution = 1;
 		card.list_Artifact_PID = new List<int>();
 		card.list_Artifact_EnhancePoint = new List<int>();
-		card.list_Skill_Level = new List<byte>();
+		// The first skill slot is open at level 1 (the client opens no more slots than the card has skills).
+		card.list_Skill_Level = new List<byte> { 1 };
 		Cards.Add(card);
 		return card;
 	}
@@ -164,8 +176,9 @@ public class StandInAccount
 	}
 }
 
-// All accounts of the stand-in servers; every member is safe to call from any thread.
-public class StandInAccounts
+// All accounts of the stand-in servers; every member is safe to call from any thread. Kept in a file when UseFolder
+// names one (StandInAccounts.File.cs).
+public partial class StandInAccounts
 {
 	private readonly Dictionary<string, StandInAccount> m_accounts = new Dictionary<string, StandInAccount>();
 	// Sign-in member id -> user id; a member id seen first is its own user id.
@@ -200,6 +213,7 @@ public class StandInAccounts
 			{
 				userID = memberID;
 				m_members.Add(memberID, userID);
+				Save();
 			}
 			return userID;
 		}
@@ -217,6 +231,7 @@ public class StandInAccounts
 			if (m_members.TryGetValue(newMemberID, out other) && other != userID && m_accounts.ContainsKey(other))
 				return false;
 			m_members[newMemberID] = userID;
+			Save();
 			return true;
 		}
 	}
@@ -305,6 +320,7 @@ public class StandInAccounts
 			a.Mails.Add(mail);
 
 			m_accounts.Add(userID, a);
+			Save();
 			return a;
 		}
 	}

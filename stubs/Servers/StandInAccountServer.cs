@@ -1,5 +1,6 @@
-// Stand-in for the account server (AS): the version check names this machine's account server and an empty CDN;
-// the login gives a member id its user id, which the game server's Member_Check then looks up.
+// Stand-in for the account server (AS): the version check names this machine's account server and an empty CDN
+// (or, per StandInData, refuses an old app version or reports maintenance); the login gives a member id its user id,
+// which the game server's Member_Check then looks up.
 using Nettention.Proud;
 using SRNet;
 
@@ -43,8 +44,32 @@ internal class StandInAccountServer : StandInServer
 		rpy.strCdnPath = m_owner.CdnPath ?? string.Empty;
 		rpy.iRemain_ServerCheckEndTime = 0;
 		rpy.byPathCDN = 0;
+		long now = StandInServers.Now();
+		if (StandInData.MaintenanceEndTime > now)
+		{
+			rpy.byRet = 0;
+			rpy.iRemain_ServerCheckEndTime = (int)(StandInData.MaintenanceEndTime - now);
+		}
+		else if (IsOlder(req.strAppVer, StandInData.MinAppVersion))
+		{
+			rpy.byRet = UpdateRequired;
+		}
 		m_proxy.P_Rpy_AS_Version_Check(remote, ReplyContext(rmiContext), Header(Hd), rpy);
 		return true;
+	}
+
+	// A version check result other than pass (1), fail (0) and guest-only (2): the client must update.
+	private const byte UpdateRequired = 3;
+
+	// Dotted versions compared part by part; an empty minimum lets every version pass.
+	private static bool IsOlder(string version, string minimum)
+	{
+		if (string.IsNullOrEmpty(minimum))
+			return false;
+		System.Version v, min;
+		if (!System.Version.TryParse(minimum, out min))
+			return false;
+		return !System.Version.TryParse(version, out v) || v < min;
 	}
 
 	private bool Login(HostID remote, RmiContext rmiContext, _CommonASHeader Hd, Req_AS_Login req)

@@ -1,4 +1,5 @@
-// Stand-in for the channel server (CHS): one channel, in use, whose load balancer is the stand-in's on 127.0.0.1.
+// Stand-in for the channel server (CHS): one channel, in use, whose load balancer is the stand-in's on 127.0.0.1,
+// and the channels StandInData.MoreChannels adds (same load balancer).
 using System.Collections.Generic;
 using Nettention.Proud;
 using SRNet;
@@ -33,6 +34,17 @@ internal class StandInChannelServer : StandInServer
 		rpy.byRet = 1;
 		rpy.lstServerState = new List<Info_Channel.ChannelInfo>();
 		rpy.lstServerState.Add(channel);
+		for (int i = 0; i < StandInData.MoreChannels.GetLength(0); i++)
+		{
+			Info_Channel.ChannelInfo more = new Info_Channel.ChannelInfo();
+			more.iGroupNo = i + 2;
+			more.szGroupName = StandInData.ChannelName + " " + more.iGroupNo;
+			more.szLSIP = channel.szLSIP;
+			more.wPort = channel.wPort;
+			more.byUse = StandInData.MoreChannels[i, 0];
+			more.byState = StandInData.MoreChannels[i, 1];
+			rpy.lstServerState.Add(more);
+		}
 
 		_CommonCHSHeader hd = new _CommonCHSHeader();
 		hd.iLoginVersion = Hd.iLoginVersion;

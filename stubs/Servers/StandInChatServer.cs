@@ -1,5 +1,5 @@
 // Stand-in for the chat server (CS): logs a player into a channel and passes each chat line to every player in the
-// same channel (the sender too).
+// same channel (the sender too); a guild line goes to the members of the sender's guild instead.
 using System.Collections.Generic;
 using Nettention.Proud;
 using SRNet;
@@ -77,13 +77,28 @@ internal class StandInChatServer : StandInServer
 			Log("chat from host " + (int)remote + " before its login");
 			return true;
 		}
-		ntf.lUserNo = sender.lUserNo;
+		// A guild notice keeps its notice number (zero or less); a player's line is theirs.
+		if (!(ntf.byChatType == (byte)ECHAT_TYPE.ECHAT_GUILD && ntf.lUserNo <= 0))
+			ntf.lUserNo = sender.lUserNo;
 		List<HostID> to = new List<HostID>();
+		long guildNo = ntf.byChatType == (byte)ECHAT_TYPE.ECHAT_GUILD ? GuildOf(sender.lUserNo) : 0;
 		foreach (KeyValuePair<HostID, Member> p in m_members)
-			if (p.Value.iChannelNo == sender.iChannelNo)
+		{
+			// Guild chat goes to the members of the sender's guild in any channel, other chat to the channel.
+			if (ntf.byChatType == (byte)ECHAT_TYPE.ECHAT_GUILD ? guildNo != 0 && GuildOf(p.Value.lUserNo) == guildNo : p.Value.iChannelNo == sender.iChannelNo)
 				to.Add(p.Key);
+		}
 		m_proxy.P_Ntf_CS_Chat(to.ToArray(), ReplyContext(rmiContext), Header(Hd, sender.iChannelNo), ntf);
 		return true;
+	}
+
+	// The guild a player belongs to (0: none; one who only asked to join belongs to none).
+	private long GuildOf(long userNo)
+	{
+		foreach (StandInAccount a in m_owner.Accounts.All())
+			if (a.UserNo == userNo && a.Social != null && a.Social.GuildMemberType != 2)
+				return a.Social.GuildNo;
+		return 0;
 	}
 
 	private bool ChangeChannel(HostID remote, RmiContext rmiContext, _CommonCSHeader Hd, Req_CS_Change_Channel req)

@@ -19,8 +19,12 @@ public static class StandInData
 	// Unit cards a new user owns: enough for a deck.
 	public static int[] StartCardPIDs = { 101, 102, 103, 104, 105, 106 };
 
-	// Items a new user owns: PID, quantity (item PIDs start at 250; lower ones are currencies, Def.ENONE_ITEM_PID).
-	public static int[,] StartItems = { { 1001, 5 }, { 1002, 3 }, { 2001, 10 } };
+	// Items a new user owns: PID, quantity (item PIDs start at 250; lower ones are currencies, Def.ENONE_ITEM_PID):
+	// exp and stamina potions, a hero card selection ticket, the Squire's stones and enough Cleric stones to summon her,
+	// the six artifacts of the first card enhance step (and an iron sword to craft a steel sword from), steel
+	// fragments and artifact enhance stones.
+	public static int[,] StartItems = { { 1001, 5 }, { 1002, 3 }, { 1003, 1 }, { 2001, 10 }, { 2002, 10 },
+		{ 3001, 2 }, { 3002, 1 }, { 3003, 1 }, { 3004, 1 }, { 3005, 1 }, { 3006, 1 }, { 4001, 3 }, { 5001, 5 } };
 
 	// The quest line a new user starts at (Quest_Table).
 	public static int StartQuestPID = 1;
@@ -39,8 +43,70 @@ public static class StandInData
 	public static int StageClearUserExp = 10;
 	public static int StageClearCardExp = 20;
 
-	// Gold for one unit of any item sold.
+	// Gold for one unit of any item sold, but for the items listed with their own price (Item_Table SellPrice): the
+	// gold nugget of the shop's chests (EconomySocialTables).
 	public static int ItemSellPrice = 10;
+	public static Dictionary<int, int> ItemSellPrices = new Dictionary<int, int> { { 1101, 500 } };
+
+	// Collection (the values of Item_Table, Enhance_Recipe_Table, ItemRecipe_Table, Exp_Char_Table and
+	// Char_Skill_LevelUp_Table, and the evolution costs Info_Card_Reference holds).
+	// Card exp an exp potion gives, by item PID.
+	public static Dictionary<int, int> ItemCardExp = new Dictionary<int, int> { { 1001, 100 } };
+	// Stamina a stamina potion gives, by item PID.
+	public static Dictionary<int, int> ItemStamina = new Dictionary<int, int> { { 1002, 20 } };
+	// The cards a selection ticket lets the user pick from (the hero unit cards), by item PID.
+	public static Dictionary<int, int[]> SelectionCards = new Dictionary<int, int[]> { { 1003, new[] { 106, 108 } } };
+	// The card each summon stone summons and evolves.
+	public static Dictionary<int, int> SummonStoneCards = new Dictionary<int, int> { { 2001, 101 }, { 2002, 107 } };
+	// Stones and gold of each evolution step, from the summon (step 0) on.
+	public static int[,] EvolutionCosts = { { 10, 1000 }, { 20, 35000 }, { 50, 120000 }, { 100, 300000 }, { 150, 800000 } };
+	// The six artifacts every card equips for each enhance step (one recipe for all cards).
+	public static int[][] EnhanceRecipe = { new[] { 3001, 3002, 3003, 3004, 3005, 3006 }, new[] { 3007, 3002, 3003, 3004, 3005, 3006 } };
+	public static byte MaxCardEnhance = 11;
+	// The enhance that opens each skill slot.
+	public static byte[] SkillSlotNeedEnhance = { 0, 1, 3, 6 };
+	// The artifact enhance stone and the enhance points one gives (enhance points are refunded in these).
+	public static int ArtifactEnhanceStonePID = 5001;
+	public static int ArtifactEnhanceStonePoint = 10;
+	// Enhance points of each enhance material; the points of an artifact's top level (10 + 20 + 30, every
+	// artifact is of normal rarity) and the gold a point costs.
+	public static Dictionary<int, int> ArtifactEnhancePoints = new Dictionary<int, int> { { 5001, 10 } };
+	public static int ArtifactEnhanceMaxPoint = 60;
+	public static int ArtifactEnhanceGold = 10;
+
+	// An item recipe: its gold and materials (PID, quantity).
+	public class Recipe
+	{
+		public int Gold;
+		public int[,] Sources;
+	}
+
+	public static Dictionary<int, Recipe> Recipes = new Dictionary<int, Recipe>
+	{
+		{ 3007, new Recipe { Gold = 500, Sources = new int[,] { { 3001, 1 }, { 4001, 3 } } } },
+	};
+
+	// Skill points refill one every SkillPointRefillSeconds up to MaxSkillPoint (VIP grade 0's, VIP_Table).
+	public static int MaxSkillPoint = 10;
+	public static int SkillPointRefillSeconds = 300;
+
+	// Gold to raise a unit skill of a slot from a level.
+	public static int SkillUpGold(int slot, int level)
+	{
+		return (100 + 50 * slot) * level;
+	}
+
+	// A card's level by its exp: level L needs 30 * L exp to reach L + 1.
+	public static int CardLevel(int exp)
+	{
+		int level = 1;
+		while (exp >= 30 * level)
+		{
+			exp -= 30 * level;
+			level++;
+		}
+		return level;
+	}
 
 	// 1 skips the tutorial battle after User_Create (Rpy_Member_Check.bySkipTuto), 1 skips the lobby guides.
 	public static byte SkipTutorial = 1;
@@ -48,6 +114,19 @@ public static class StandInData
 
 	public static string CountryCode = "TW";
 	public static string ChannelName = "Stand-in";
+	// Channels the channel server lists after the first (ChannelName, open, GOOD), one row each: its use
+	// (Info_Channel.EUSE_STATE) and state (UI_Server.ESERVER_STATE); channel n is named ChannelName + " " + n. With
+	// any, the login shows the server picker instead of entering the only channel.
+	public static byte[,] MoreChannels = new byte[0, 2];
+
+	// The version check: an app version below MinAppVersion is asked to update (empty: every version passes); while
+	// MaintenanceEndTime (Unix seconds) lies ahead the service is closed for maintenance.
+	public static string MinAppVersion = string.Empty;
+	public static long MaintenanceEndTime = 0;
+	// Whether the reply headers carry the attendance alarms, which open the newcomer and monthly attendance panels
+	// when the lobby is entered (off: a session starts on the home screen; the panels open from their buttons).
+	public static bool AttendanceAlarms = false;
+
 	public static short MaxUsers = 1000;
 	public static int ChatChannelCount = 1;
 

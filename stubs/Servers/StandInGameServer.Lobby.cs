@@ -1,5 +1,6 @@
 // Stand-in for the game server (GS), part 2: what the lobby and a battle change in the account: decks, battle
-// start and result, items, cards, mail, guides; purchases with real money are refused (billing answers unpaid).
+// start and result, items, mail, guides; purchases with real money are refused (billing answers unpaid). Card
+// enhance and evolution, item use and equipping are in StandInGameServer.Collection.cs.
 using System;
 using System.Collections.Generic;
 using SRNet;
@@ -15,11 +16,7 @@ internal partial class StandInGameServer
 		On<Req_Game_Start, Rpy_Game_Start>("P_Req_Game_Start", GameStart);
 		On<Req_Game_Success, Rpy_Game_Success>("P_Req_Game_Success", GameSuccess);
 		On<Req_Game_Failure, Rpy_Game_Failure>("P_Req_Game_Failure", GameFailure);
-		On<Req_Item_Use, Rpy_Item_Use>("P_Req_Item_Use", ItemUse);
 		On<Req_Item_Sell, Rpy_Item_Sell>("P_Req_Item_Sell", ItemSell);
-		On<Req_Item_PutOn, Rpy_Item_PutOn>("P_Req_Item_PutOn", ItemPutOn);
-		On<Req_Card_Enhance, Rpy_Card_Enhance>("P_Req_Card_Enhance", CardEnhance);
-		On<Req_Card_Evolution, Rpy_Card_Evolution>("P_Req_Card_Evolution", CardEvolution);
 		On<Req_MailList, Rpy_MailList>("P_Req_MailList", MailList);
 		On<Req_Mail_Read, Rpy_Mail_Read>("P_Req_Mail_Read", MailRead);
 		On<Req_Mail_Take, Rpy_Mail_Take>("P_Req_Mail_Take", MailTake);
@@ -134,36 +131,6 @@ internal partial class StandInGameServer
 		s.BattleDeck.Clear();
 	}
 
-	// Uses one of the item (or one per target card); the effect itself comes from the item table, which the stand-in
-	// does not read: the targets come back as they are (cards with their exp, a stamina target with the stamina).
-	private void ItemUse(Session s, Req_Item_Use req, ref Rpy_Item_Use rpy)
-	{
-		StandInAccount a = s.Account;
-		int index = a.ItemIndexByUID(req.lUse_Item_UID);
-		if (index < 0)
-		{
-			rpy.byRet = NotHeld;
-			return;
-		}
-		int count = 0;
-		rpy.lstTarget_Card = new List<SValue_UID>();
-		if (req.lstTarget_Card != null)
-		{
-			foreach (SValue_UID target in req.lstTarget_Card)
-			{
-				SValue_UID now = new SValue_UID();
-				now.lTarget_UID = target.lTarget_UID;
-				int card = a.CardIndex(target.lTarget_UID);
-				now.iValue = target.lTarget_UID <= 0 ? a.Stamina : card >= 0 ? a.Cards[card].iExp : 0;
-				rpy.lstTarget_Card.Add(now);
-				count += Math.Max(1, target.iValue);
-			}
-		}
-		rpy.sItem = a.AddItem(a.Items[index].iPID, -Math.Max(1, count));
-		rpy.lst_RewardItem = new List<SItem>();
-		rpy.lst_RewardCard = new List<SCard>();
-	}
-
 	private void ItemSell(Session s, Req_Item_Sell req, ref Rpy_Item_Sell rpy)
 	{
 		StandInAccount a = s.Account;
@@ -183,79 +150,11 @@ internal partial class StandInGameServer
 			int qty = index >= 0 ? Math.Min(Math.Max(0, v.iValue), a.Items[index].iQty) : 0;
 			SValue_UID left = new SValue_UID();
 			left.lTarget_UID = v.lTarget_UID;
-			left.iValue = index >= 0 ? a.AddItem(a.Items[index].iPID, -qty).iQty : 0;
-			a.Gold += qty * StandInData.ItemSellPrice;
+			int pid = index >= 0 ? a.Items[index].iPID : 0, price;
+			left.iValue = index >= 0 ? a.AddItem(pid, -qty).iQty : 0;
+			a.Gold += qty * (StandInData.ItemSellPrices.TryGetValue(pid, out price) ? price : StandInData.ItemSellPrice);
 			rpy.lst_SellItem.Add(left);
 		}
-	}
-
-	// Equips one of the item on a card's slot.
-	private void ItemPutOn(Session s, Req_Item_PutOn req, ref Rpy_Item_PutOn rpy)
-	{
-		StandInAccount a = s.Account;
-		int card = a.CardIndex(req.lEquip_UID);
-		int item = req.sItem.lUID != 0 ? a.ItemIndexByUID(req.sItem.lUID) : a.ItemIndexByPID(req.sItem.iPID);
-		if (card < 0 || item < 0 || req.iSlotNum < 0)
-		{
-			rpy.byRet = NotHeld;
-			return;
-		}
-		int pid = a.Items[item].iPID;
-		SCard c = a.Cards[card];
-		if (c.list_Artifact_PID == null)
-			c.list_Artifact_PID = new List<int>();
-		if (c.list_Artifact_EnhancePoint == null)
-			c.list_Artifact_EnhancePoint = new List<int>();
-		while (c.list_Artifact_PID.Count <= req.iSlotNum)
-			c.list_Artifact_PID.Add(0);
-		while (c.list_Artifact_EnhancePoint.Count <= req.iSlotNum)
-			c.list_Artifact_EnhancePoint.Add(0);
-		c.list_Artifact_PID[req.iSlotNum] = pid;
-		a.Cards[card] = c;
-		rpy.sItem = a.AddItem(pid, -1);
-	}
-
-	// One rank up; the equipped items go into it.
-	private void CardEnhance(Session s, Req_Card_Enhance req, ref Rpy_Card_Enhance rpy)
-	{
-		StandInAccount a = s.Account;
-		int index = a.CardIndex(req.lCard_UID);
-		if (index < 0)
-		{
-			rpy.byRet = NotHeld;
-			return;
-		}
-		SCard c = a.Cards[index];
-		c.byEnhance = (byte)Math.Min(byte.MaxValue, Math.Max(c.byEnhance, req.byEnhance) + 1);
-		c.list_Artifact_PID = new List<int>();
-		c.list_Artifact_EnhancePoint = new List<int>();
-		a.Cards[index] = c;
-		rpy.iCard_PID = c.iChar_PID;
-		rpy.byEnhance = c.byEnhance;
-		rpy.lstRefundItem = new List<SItem>();
-	}
-
-	// One evolution step of an owned card. Summoning a card from stones (UID 0) needs the card table, which the
-	// stand-in does not read, and is refused.
-	private void CardEvolution(Session s, Req_Card_Evolution req, ref Rpy_Card_Evolution rpy)
-	{
-		StandInAccount a = s.Account;
-		int index = a.CardIndex(req.lCard_UID);
-		if (index < 0)
-		{
-			if (req.lCard_UID == 0)
-				Log("card summon from stones refused: the stand-in knows no summon table");
-			rpy.byRet = NotHeld;
-			return;
-		}
-		SCard c = a.Cards[index];
-		c.byEvolution = (byte)Math.Min(byte.MaxValue, c.byEvolution + 1);
-		a.Cards[index] = c;
-		rpy.iCard_PID = c.iChar_PID;
-		rpy.byEvolution = c.byEvolution;
-		int stone = a.ItemIndexByPID(req.iNeed_SummonStone_PID);
-		rpy.lSummonStone_UID = stone >= 0 ? a.Items[stone].lUID : 0;
-		rpy.iSummonStone_Qty = 0;
 	}
 
 	// All mail on page 0 of 1.

@@ -89,6 +89,7 @@ internal partial class StandInGameServer
 		rpy.iGold = a.Gold;
 		rpy.iDia = a.Dia;
 		rpy.iSkillPoint = a.SkillPoint;
+		rpy.ISkillPoint_NextTime = a.SkillPointRefillTime;
 		rpy.lServerTime = now;
 		rpy.iClearStage = a.LastClearedNormalStage();
 		rpy.byDeckNo = StandInData.DeckNo;

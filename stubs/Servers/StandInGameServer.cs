@@ -71,6 +71,17 @@ internal partial class StandInGameServer : StandInServer
 	partial void RegisterEconomySocial();
 	partial void RegisterSystem();
 
+	// Before a request is handled (StandInGameServer.System.cs): dropped = the link was cut and it gets no answer.
+	partial void BeforeRequest(Session s, string name, ref bool dropped);
+	// The stamina refill and its next time, into every reply (StandInGameServer.System.cs).
+	static partial void SyncStamina(object rpy, StandInAccount a);
+	// The lobby shell's part of every reply (StandInGameServer.LobbyShell.cs): amends a reply and its header before
+	// it goes out, and pushes what the server sends on its own after it.
+	partial void LobbyShellReplying(Session s, string name, ref object rpy, _CommonHeader hd);
+	partial void LobbyShellReplied(Session s, string name);
+	// The economy and social part of a reply (StandInGameServer.EconomySocial.cs): the login's VIP, market and guild state.
+	partial void EconomySocialReplying(Session s, string name, object rpy);
+
 	protected override void Attach(NetServer server)
 	{
 		server.AttachStub(m_stub);
@@ -172,6 +183,10 @@ internal partial class StandInGameServer : StandInServer
 	private bool OnRequest(string name, HostID remote, RmiContext rmiContext, object[] args)
 	{
 		Session s = SessionOf(remote);
+		bool dropped = false;
+		BeforeRequest(s, name, ref dropped);
+		if (dropped)
+			return true;
 		_CommonHeader hd = null;
 		object req = null;
 		foreach (object a in args)
@@ -189,7 +204,10 @@ internal partial class StandInGameServer : StandInServer
 		{
 			if (route != null)
 				lock (m_accounts.SyncRoot)
+				{
 					route.Run(s, req, null);
+					m_accounts.Save();
+				}
 			else
 				LogOnce(name, name + " has no reply; ignored");
 			return true;
@@ -216,6 +234,7 @@ internal partial class StandInGameServer : StandInServer
 					rpy = route.Run(s, req, rpy);
 				if (s.Account != null)
 					SyncTotals(rpy, s.Account);
+				m_accounts.Save();
 			}
 			rpy = StandInReplies.Complete(rpy, rpyType, 0);
 		}
@@ -225,8 +244,15 @@ internal partial class StandInGameServer : StandInServer
 		callArgs[1] = ReplyContext(rmiContext);
 		if (ps.Length == 4)
 			callArgs[2] = ReplyHeader(hd, s);
+		lock (m_accounts.SyncRoot)
+		{
+			LobbyShellReplying(s, name, ref rpy, callArgs[2] as _CommonHeader);
+			EconomySocialReplying(s, name, rpy);
+		}
 		callArgs[ps.Length - 1] = rpy;
 		reply.Invoke(m_proxy, callArgs);
+		lock (m_accounts.SyncRoot)
+			LobbyShellReplied(s, name);
 		return true;
 	}
 
@@ -253,6 +279,7 @@ internal partial class StandInGameServer : StandInServer
 	// The totals a reply carries are the account's (gold, diamonds, stamina, user exp ...), after the handler ran.
 	private static void SyncTotals(object rpy, StandInAccount a)
 	{
+		SyncStamina(rpy, a);
 		StandInReplies.SetField(rpy, "iGold", a.Gold);
 		StandInReplies.SetField(rpy, "iDia", a.Dia);
 		StandInReplies.SetField(rpy, "iStamina", a.Stamina);

@@ -1,6 +1,7 @@
 // Stand-in for the game's account (AS), channel (CHS), login/load-balancer (LS), game (GS) and chat (CS) servers:
-// all five run in this process on 127.0.0.1 over the ProudNet stand-in's NetServer, share one set of in-memory
-// accounts, and answer through the project's own server-side proxies. They never contact any other address.
+// all five run in this process on 127.0.0.1 over the ProudNet stand-in's NetServer, share one set of accounts (in
+// memory, or kept in a folder the host names), and answer through the project's own server-side proxies. They never
+// contact any other address.
 using System;
 using System.IO;
 using Nettention.Proud;
@@ -42,12 +43,15 @@ public sealed class StandInServers : IDisposable
 
 	// Starts all five servers on 127.0.0.1; a port of 0 picks a free one. The client reaches the account server at the
 	// port DefAddr.SetAddr() names and the channel server at the fixed channel port, so a host passes those two.
-	// Throws when a port cannot be bound (nothing stays running then).
-	public static StandInServers Start(int accountPort, int channelPort, int loadBalancePort, int gamePort, int chatPort)
+	// Throws when a port cannot be bound (nothing stays running then). folder: where the accounts are kept between
+	// runs (null: in memory only).
+	public static StandInServers Start(int accountPort, int channelPort, int loadBalancePort, int gamePort, int chatPort, string folder = null)
 	{
 		StandInServers s = new StandInServers();
 		try
 		{
+			if (folder != null)
+				s.Accounts.UseFolder(folder);
 			s.CdnPath = MakeEmptyCdn();
 			s.m_cs.Start(chatPort, SRNet.AppCommon.m_Version_CS);
 			s.m_gs.Start(gamePort, SRNet.AppCommon.m_Version);
@@ -75,6 +79,38 @@ public sealed class StandInServers : IDisposable
 	public void Dispose()
 	{
 		Stop();
+	}
+
+	// An operator's notice to every client on the game server (Ntf_Notice: the notice type, and close = the client
+	// quits after reading it).
+	public void SendNotice(byte noticeType, bool close, string text = null)
+	{
+		m_gs.SendNotice(noticeType, close, text);
+	}
+
+	// Clients connected to the game server now.
+	public int GameClientCount
+	{
+		get { return m_gs.ClientCount; }
+	}
+
+	// Drops every game-server connection, as a network fault does; returns how many there were.
+	public int DropGameClients()
+	{
+		return m_gs.DropClients();
+	}
+
+	// The next game-server request of this RMI name (e.g. "P_Req_MailList") is lost on its way, as a network fault
+	// loses one: it gets no answer, and cutLink also cuts that client's link.
+	public void LoseGameRequest(string requestName, bool cutLink)
+	{
+		m_gs.LoseRequest(requestName, cutLink);
+	}
+
+	// How many requests of this RMI name the game server has received from all clients.
+	public int GameRequestCount(string requestName)
+	{
+		return m_gs.ArrivedCount(requestName);
 	}
 
 	// Unix seconds, the servers' clock (header lServerTime and the time fields).

@@ -34,7 +34,8 @@ namespace UnityEngine
 		}
 
 		// A prefab that Resources.Load(path) returns: build fills the blank template (named after the path's last part);
-		// objects made with new GameObject inside build belong to the template, not to a scene.
+		// objects made with new GameObject inside build belong to the template, not to a scene. A path ending in "/*"
+		// builds every path below that folder that has no builder of its own.
 		public static void RegisterPrefab(string path, Action<GameObject> build)
 		{
 			s_Prefabs[path] = build;
@@ -47,7 +48,11 @@ namespace UnityEngine
 			{
 				GameObject go = new GameObject(name);
 				Action<GameObject> build;
-				if (s_Prefabs.TryGetValue(path, out build) && build != null)
+				if (!s_Prefabs.TryGetValue(path, out build))
+					foreach (KeyValuePair<string, Action<GameObject>> kv in s_Prefabs)
+						if (kv.Key.EndsWith("/*", StringComparison.Ordinal) && path.StartsWith(kv.Key.Substring(0, kv.Key.Length - 1), StringComparison.Ordinal))
+							build = kv.Value;
+				if (build != null)
 				{
 					try { build(go); }
 					catch (Exception ex) { Debug.LogException(ex); }

@@ -12,6 +12,8 @@ public static class CharTables
 	public const int SUMMONER_ALDRIC = 1, SUMMONER_SELENE = 2, SUMMONER_MORGAN = 3;
 	// Unit cards of a new user (StandInData.StartCardPIDs).
 	public const int SQUIRE = 101, ARCHER = 102, SPEARMAN = 103, WOLF = 104, FIRE_MAGE = 105, KNIGHT = 106;
+	// Unit cards a new user does not own: summoned from their stones, or picked with a hero card ticket.
+	public const int CLERIC = 107, PALADIN = 108;
 	// Campaign monsters and the enemy summoner.
 	public const int GOBLIN = 501, GOBLIN_ARCHER = 502, SKELETON = 503, GOBLIN_CHIEF = 590;
 
@@ -74,7 +76,7 @@ public static class CharTables
 			PrefabName = "Char_" + pid,
 			IconName = "icon_char_" + pid,
 			iRecipe_PID = summoner || summonerMonster ? 0 : RECIPE_COMMON,
-			iSummonStone_PID = pid == SQUIRE ? ItemTables.SQUIRE_STONE : 0,
+			iSummonStone_PID = pid == SQUIRE ? ItemTables.SQUIRE_STONE : pid == CLERIC ? ItemTables.CLERIC_STONE : 0,
 			RarityType = rarity,
 			byFirstEvolution = (byte)1,
 			Cost = cost,
@@ -96,8 +98,36 @@ public static class CharTables
 		});
 	}
 
+	/// <summary>
+	/// The texts the unit, equipment and inventory screens name (string keys of their labels, toasts and boxes).
+	/// </summary>
+	static void Texts()
+	{
+		string[] texts =
+		{
+			"Unit13", "Equip", "Unit14", "Craft", "Unit15", "Level too low", "Unit17", "Enhance", "Unit26", "Summon {0}?",
+			"Unit27", "Opens at +{0}", "Spell14", "Equip",
+			"Popup16", "Soul stones", "Popup18", "Where to find", "Popup20", "Card enhanced", "Popup21", "Card evolved",
+			"Popup46", "Evolve this card?",
+			"Inventory9", "Info", "Inventory10", "Crafts into", "Inventory11", "Cards that equip it", "Inventory12", "Where to find",
+			"Inventory13", "Use", "Inventory17", "Craft",
+			"Toast9", "Equip all six items first.", "Toast10", "No skill points left.", "Toast11", "The skill is at the card's level.",
+			"Toast23", "Not enough fragments.", "Toast24", "You hold no more of this item.", "Toast25", "The card cannot take more experience.",
+			"Toast32", "Enhance this card? The equipped items go into it.", "Toast46", "The level is too low.",
+			"Toast48", "Already at the highest level.", "Toast50", "Already fully evolved.", "Toast55", "Not enough materials.",
+			"Toast67", " is used up.", "Toast84", "Not enough soul stones.",
+			// Where an item comes from (Info_Item.Master_Item.GetItemAppearDes).
+			"Unit32", "Soul stone shop", "Unit33", "Shop", "Unit34", "Secret shop", "Unit35", "Chaos shop", "Unit36", "Arena shop",
+			"Unit37", "Raid reward", "Unit38", "Summoners' war shop", "Unit39", "Guild shop", "Unit41", "Attendance reward",
+			"Unit42", "Stage reward", "Unit43", "Event shop", "Unit44", "Sky island shop",
+		};
+		for (int i = 0; i < texts.Length; i += 2)
+			StringTables.Text(texts[i], texts[i + 1]);
+	}
+
 	public static void Write()
 	{
+		Texts();
 		const E_POSITION_PREFIX FRONT = E_POSITION_PREFIX.FRONT, CENTER = E_POSITION_PREFIX.CENTER, REAR = E_POSITION_PREFIX.REAR;
 		const E_RARITY_TYPE NORMAL = E_RARITY_TYPE.NORMAL, RARE = E_RARITY_TYPE.RARE, HERO = E_RARITY_TYPE.HERO;
 
@@ -131,6 +161,12 @@ public static class CharTables
 				SkillTables.MAGIC_BOLT, SkillTables.FIREBALL, true),
 			Card(KNIGHT, "Knight", "A sworn defender in heavy armour.", HERO, 5, E_TRIBE.HUMAN, Def.E_ATTRIBUTE.LIGHT,
 				E_MAIN_STAT.STR, E_ATTACK_TYPE.DEFENSE, FRONT, Stats(15, 8, 5, 450, 35, 0, 18, 10, 110, 1.3f), 40,
+				SkillTables.MELEE_ATTACK, SkillTables.POWER_STRIKE, true),
+			Card(CLERIC, "Cleric", "A healer of the temple, summoned from her soul stones.", RARE, 3, E_TRIBE.HUMAN, Def.E_ATTRIBUTE.LIGHT,
+				E_MAIN_STAT.INT, E_ATTACK_TYPE.SUPPORT, REAR, Stats(5, 6, 13, 200, 5, 35, 6, 12, 100, 1.8f), 300,
+				SkillTables.MAGIC_BOLT, SkillTables.FIREBALL, true),
+			Card(PALADIN, "Paladin", "A holy knight who shields the line.", HERO, 5, E_TRIBE.HUMAN, Def.E_ATTRIBUTE.LIGHT,
+				E_MAIN_STAT.STR, E_ATTACK_TYPE.DEFENSE, FRONT, Stats(14, 7, 8, 420, 30, 10, 16, 14, 110, 1.3f), 40,
 				SkillTables.MELEE_ATTACK, SkillTables.POWER_STRIKE, true),
 
 			// Campaign monsters; the chief is the enemy summoner of the stages.
@@ -175,14 +211,17 @@ public static class CharTables
 			Tables.Set(row, "LevelUp_Guide", string.Empty);
 		}));
 
-		// The artifacts a card equips to enhance, one row of six by enhance step.
+		// The artifacts a card equips to enhance, one row of six by enhance step (StandInData.EnhanceRecipe).
 		int[] step0 = { ItemTables.IRON_SWORD, ItemTables.LEATHER_ARMOR, ItemTables.WOODEN_SHIELD,
+			ItemTables.BRONZE_RING, ItemTables.CLOTH_BOOTS, ItemTables.OLD_AMULET };
+		int[] step1 = { ItemTables.STEEL_SWORD, ItemTables.LEATHER_ARMOR, ItemTables.WOODEN_SHIELD,
 			ItemTables.BRONZE_RING, ItemTables.CLOTH_BOOTS, ItemTables.OLD_AMULET };
 		Tables.Save("Enhance_Recipe_Table", new Dictionary<int, Info_Card_Reference.Master_Enhance_Recipe>
 		{
 			{ RECIPE_COMMON, Tables.Row<Info_Card_Reference.Master_Enhance_Recipe>(new
 				{
-					Source_Items = new[] { Tables.Row<Info_Card_Reference.Enhance_Source>(new { ItemPIDs = step0 }) },
+					Source_Items = new[] { Tables.Row<Info_Card_Reference.Enhance_Source>(new { ItemPIDs = step0 }),
+						Tables.Row<Info_Card_Reference.Enhance_Source>(new { ItemPIDs = step1 }) },
 				}) },
 		});
 

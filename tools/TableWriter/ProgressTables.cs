@@ -20,8 +20,11 @@ public static class ProgressTables
 		return new Info.SReward_Item(pid, qty);
 	}
 
-	static Info_Mission.Master_Mission Mission(int pid, Info_Mission.EMISSION_TYPE type, string name, string desc, int requireN,
-		Info.SReward_Item reward)
+	// A mission: kind, reset (normal, daily or a time window), what it needs (its text names the count: X and N are the
+	// window's hours for a time mission), its reward and the next mission of its chain. The stand-in game server
+	// (StandInGameServer.LobbyShell.cs) counts and grants the same missions.
+	static Info_Mission.Master_Mission Mission(int pid, Info_Mission.EMISSION_TYPE type, Info_Mission.EMISSION_RESET reset, string name,
+		string desc, int requireX, int requireN, Info.SReward_Item reward, int next = 0)
 	{
 		return Tables.Row<Info_Mission.Master_Mission>(new
 		{
@@ -29,10 +32,37 @@ public static class ProgressTables
 			strName = StringTables.Text("MissionName_" + pid, name),
 			strDesc = StringTables.Text("MissionDesc_" + pid, desc),
 			byMissionType = (byte)type,
+			iRequire_X = requireX,
 			iRequire_N = requireN,
+			byResetType = (byte)reset,
 			byRequire_User_Level = (byte)1,
+			Next_Mission1_PID = next,
+			fRewardExp_20lvLessPer = -1f,
 			lstReward_Item = new List<Info.SReward_Item> { reward },
 		});
+	}
+
+	static Info_Quest.CQuestData Quest(int pid, int next, string name, string mission, int needValue, Info_Quest.EQUEST_MISSION_LOCATION location,
+		params int[] rewards)
+	{
+		Info_Quest.CQuestData q = new Info_Quest.CQuestData
+		{
+			iQuestPID = pid, iNextQuestPID = next, iNeedLevel = 1,
+			strQuestName = StringTables.Text("QuestName_" + pid, name),
+			lstQuestMission = new List<Info_Quest.CQuest_Mission>
+			{
+				new Info_Quest.CQuest_Mission(pid, needValue, StringTables.Text("QuestMission_" + pid, mission), 0, (byte)location),
+			},
+			lstReward = new List<Info_Quest.SQuest_Reward>(),
+		};
+		for (int i = 0; i + 1 < rewards.Length; i += 2)
+			q.lstReward.Add(new Info_Quest.SQuest_Reward { iPID = rewards[i], iQty = rewards[i + 1] });
+		return q;
+	}
+
+	static Info_Roulette.RouletteGift_Master Gift(int pid, int itemPID, string icon, int qty, Info_Roulette.E_REWARD_RECV_TYPE recv)
+	{
+		return Tables.Row<Info_Roulette.RouletteGift_Master>(new { iPID = pid, iItemPID = itemPID, strIconName = icon, recvType = recv, iRewardQty = qty });
 	}
 
 	static Info_Spell.Master_Spell Spell(int pid, string name, string spirit, Def.E_ATTRIBUTE attr, int cost, int skillPID)
@@ -91,19 +121,31 @@ public static class ProgressTables
 			{ BOX_FIRST_CLEAR, new Info_Reward.SRewardBox { iBoxPID = BOX_FIRST_CLEAR, iPerType = 0, sListItemBox = new List<Info_Reward.SItemBox>
 				{ Drop(ItemTables.STAMINA_POTION, 1f, 1) } } },
 		});
-		Tables.Save("ArenaReward_Table", new List<Info_Reward.SArenaReward>());
+		Tables.Save("ArenaReward_Table", ModeTables.ArenaRewards());
 
-		// Shop: no real-money products and no rate-up events.
-		Tables.Save("Taiwan/Market_Cash_Table", new List<Info_Market.CashProduct_MasterData>());
+		// Shop: the real-money products (EconomySocialTables) and no rate-up events.
+		Tables.Save("Taiwan/Market_Cash_Table", EconomySocialTables.CashProducts());
 		Tables.Save("Probability_Event_Table", new Dictionary<byte, Info_Market.BMMarket_EventData>());
 
-		// Missions by kind, then PID (PIDs unique over all kinds).
+		// Missions by kind, then PID (PIDs unique over all kinds). Daily missions: their PIDs pick the screen their
+		// button moves to (UI_Mission_ListItem: 1 the campaign; 12 and 14 have no button). Achievements: chains by
+		// Next_Mission1_PID. Chapter missions: none.
+		const Info_Mission.EMISSION_RESET NORMAL = Info_Mission.EMISSION_RESET.NORMAL, DAILY = Info_Mission.EMISSION_RESET.DAILY,
+			TIME = Info_Mission.EMISSION_RESET.TIME;
+		const Info_Mission.EMISSION_TYPE ACHIEVE = Info_Mission.EMISSION_TYPE.ACHIEVE_MISSION, DAY = Info_Mission.EMISSION_TYPE.DAY_MISSION;
+		int stamina = (int)Def.ENONE_ITEM_PID.STAMINA;
 		Tables.Save("Taiwan/Mission_Table", new Dictionary<Info_Mission.EMISSION_TYPE, Dictionary<int, Info_Mission.Master_Mission>>
 		{
-			{ Info_Mission.EMISSION_TYPE.ACHIEVE_MISSION, Tables.Dic(m => m.iPID,
-				Mission(1, Info_Mission.EMISSION_TYPE.ACHIEVE_MISSION, "First Victory", "Clear stage 1 of the campaign.", 1, Reward(dia, 50))) },
-			{ Info_Mission.EMISSION_TYPE.DAY_MISSION, Tables.Dic(m => m.iPID,
-				Mission(101, Info_Mission.EMISSION_TYPE.DAY_MISSION, "Daily Battles", "Clear 3 campaign stages today.", 3, Reward(gold, 1000))) },
+			{ ACHIEVE, Tables.Dic(m => m.iPID,
+				Mission(1001, ACHIEVE, NORMAL, "Gather Your Party", "Own 7 cards.", 0, 7, Reward(dia, 50), 1002),
+				Mission(1002, ACHIEVE, NORMAL, "A Growing Army", "Own 10 cards.", 0, 10, Reward(gold, 2000)),
+				Mission(1011, ACHIEVE, NORMAL, "First Victory", "Clear a stage of the campaign.", 0, 1, Reward(dia, 50), 1012),
+				Mission(1012, ACHIEVE, NORMAL, "Campaigner", "Clear 3 stages of the campaign.", 0, 3, Reward(gold, 3000))) },
+			{ DAY, Tables.Dic(m => m.iPID,
+				Mission(1, DAY, DAILY, "Daily Battles", "Clear 3 campaign stages today.", 0, 3, Reward(gold, 1000)),
+				Mission(12, DAY, DAILY, "Daily Check-In", "Claim today's attendance reward.", 0, 1, Reward(dia, 10)),
+				Mission(14, DAY, TIME, "Lunch Break", "Collect stamina between 12:00 and 14:00.", 12, 14, Reward(stamina, 30))) },
+			{ Info_Mission.EMISSION_TYPE.CLEAR_CHAPTER, new Dictionary<int, Info_Mission.Master_Mission>() },
 		});
 
 		// Spells: the two a new user owns, each with the skill of its first evolution.
@@ -149,11 +191,11 @@ public static class ProgressTables
 		}
 		Tables.Save("SpellEnhanceCost_Table", spellEnhance);
 
-		// Guild tables: no guild on the path.
-		Tables.Save("Guild/Guild_Level_Table", new Dictionary<int, Info_Guild.Master_GuildLevel>());
-		Tables.Save("Guild/Guild_GoldDonate_Table", new Dictionary<int, Info_Guild.Master_GuildDonation>());
-		Tables.Save("Guild/GuildBuff_Point_Table", new Dictionary<int, int>());
-		Tables.Save("Guild/Guild_Buff_Table", new Dictionary<int, Info_Guild.Master_GuildBuff>());
+		// Guild tables (EconomySocialTables): levels, donations, buff point costs, buffs.
+		Tables.Save("Guild/Guild_Level_Table", EconomySocialTables.GuildLevels());
+		Tables.Save("Guild/Guild_GoldDonate_Table", EconomySocialTables.GuildDonations());
+		Tables.Save("Guild/GuildBuff_Point_Table", EconomySocialTables.GuildBuffPointCosts());
+		Tables.Save("Guild/Guild_Buff_Table", EconomySocialTables.GuildBuffs());
 
 		// VIP grades from 0 (a new user's), and diamond prices of the n-th purchase of a day.
 		Tables.Save("Taiwan/VIP_Table", new Dictionary<int, Info_VIP.Master_VIP>
@@ -177,30 +219,12 @@ public static class ProgressTables
 		}
 		Tables.Save("VIP_Cost_Table", vipCost);
 
-		// The quest line: clear the first stages of the campaign.
-		Tables.Save("Quest_Table", new Dictionary<int, Info_Quest.CQuestData>
-		{
-			{ 1, new Info_Quest.CQuestData
-			{
-				iQuestPID = 1, iNextQuestPID = 2, iNeedLevel = 1,
-				strQuestName = StringTables.Text("QuestName_1", "Into the Woods"),
-				lstQuestMission = new List<Info_Quest.CQuest_Mission>
-				{
-					new Info_Quest.CQuest_Mission(1, 1, StringTables.Text("QuestMission_1", "Clear stage 1."), 0, (byte)Info_Quest.EQUEST_MISSION_LOCATION.ADVENTURE_NORMAL),
-				},
-				lstReward = new List<Info_Quest.SQuest_Reward> { new Info_Quest.SQuest_Reward { iPID = gold, iQty = 500 } },
-			} },
-			{ 2, new Info_Quest.CQuestData
-			{
-				iQuestPID = 2, iNextQuestPID = 0, iNeedLevel = 1,
-				strQuestName = StringTables.Text("QuestName_2", "The Goblin Camp"),
-				lstQuestMission = new List<Info_Quest.CQuest_Mission>
-				{
-					new Info_Quest.CQuest_Mission(2, 3, StringTables.Text("QuestMission_2", "Clear stage 3."), 0, (byte)Info_Quest.EQUEST_MISSION_LOCATION.ADVENTURE_NORMAL),
-				},
-				lstReward = new List<Info_Quest.SQuest_Reward> { new Info_Quest.SQuest_Reward { iPID = dia, iQty = 100 } },
-			} },
-		});
+		// The quest line: a mission each, then the first stages of the campaign; three rewards each, the last one of the
+		// last quest its special reward. The stand-in game server counts the missions (MissionClaims, stage cleared).
+		Tables.Save("Quest_Table", Tables.Dic(q => q.iQuestPID,
+			Quest(1, 2, "First Steps", "Complete {0} mission.", 1, Info_Quest.EQUEST_MISSION_LOCATION.MISSION, gold, 500, dia, 20, ItemTables.EXP_POTION, 2),
+			Quest(2, 3, "Into the Woods", "Clear stage 1 ({0} time).", 1, Info_Quest.EQUEST_MISSION_LOCATION.ADVENTURE_NORMAL, gold, 1000, dia, 30, ItemTables.STAMINA_POTION, 1),
+			Quest(3, 0, "The Goblin Camp", "Clear stage 3 ({0} time).", 1, Info_Quest.EQUEST_MISSION_LOCATION.ADVENTURE_NORMAL, gold, 2000, dia, 50, ItemTables.SQUIRE_STONE, 10)));
 
 		// Deck slots in ascending opening level: six at level 1 (a new user's summoner and six cards fit), then more.
 		Tables.Save("DeckSlot_Table", new List<Info_Deck.Master_DeckSlot>
@@ -215,8 +239,16 @@ public static class ProgressTables
 			DeckSlot(10, Info_Deck.Master_DeckSlot.E_FUNC.StartCost, 1),
 		});
 
-		// Roulette gifts and summon training rewards: none.
-		Tables.Save("Gift_Table", new Dictionary<int, Info_Roulette.RouletteGift_Master>());
-		Tables.Save("SummonTraining_Reward_Table", new Dictionary<int, Info_SummonTraining.Master_RewardCostList>());
+		// Roulette gifts (the stand-in game server draws them by weight): mail gifts go to the mailbox, experience is
+		// applied at once.
+		Tables.Save("Gift_Table", Tables.Dic(g => g.iPID,
+			Gift(1, gold, "icon_item_2", 1000, Info_Roulette.E_REWARD_RECV_TYPE.MAIL),
+			Gift(2, dia, "icon_item_1", 20, Info_Roulette.E_REWARD_RECV_TYPE.MAIL),
+			Gift(3, (int)Def.ENONE_ITEM_PID.USER_EXP, "icon_item_6", 50, Info_Roulette.E_REWARD_RECV_TYPE.APPLY),
+			Gift(4, ItemTables.EXP_POTION, "icon_item_1001", 3, Info_Roulette.E_REWARD_RECV_TYPE.MAIL),
+			Gift(5, ItemTables.STAMINA_POTION, "icon_item_1002", 1, Info_Roulette.E_REWARD_RECV_TYPE.MAIL)));
+
+		// Summon training rewards by the cost of a run (ModeTables).
+		Tables.Save("SummonTraining_Reward_Table", ModeTables.TrainingRewards());
 	}
 }

@@ -16,9 +16,11 @@ public static class SkillTables
 	public const int FLAME_BURST = 3000101, FROST_SHARD = 3000201;
 
 	// Effect and sound pairs (Skill/SkillEffectSoundPair_Table) the skills name.
-	const int EFX_SLASH = 1, EFX_ARROW = 2, EFX_ARROW_HIT = 3, EFX_BOLT = 4, EFX_BOLT_HIT = 5, EFX_EXPLOSION = 6;
+	const int EFX_SLASH = 1, EFX_ARROW = 2, EFX_ARROW_HIT = 3, EFX_BOLT = 4, EFX_BOLT_HIT = 5, EFX_EXPLOSION = 6, EFX_FLAMES = 7;
 	// Areas (Skill/Area_Table).
 	const int AREA_MELEE = 1, AREA_WIDE = 2;
+	// Projectiles of the shots (WeaponManager's remote effect indices).
+	const int REMOTE_ARROW = 2, REMOTE_MAGIC_BALL = 10;
 
 	static sValue Val(float per, float plus)
 	{
@@ -27,7 +29,8 @@ public static class SkillTables
 
 	/// <summary>
 	/// A damage skill on enemies. Melee and area skills hit through an area (one area effect); the others fly a
-	/// homing projectile. Damage is attack * per + plus (see Master_Skill).
+	/// homing projectile (an arrow, or a magic ball for magic damage). Damage is attack * per + plus (see
+	/// Master_Skill).
 	/// </summary>
 	static Master_Skill Damage(int pid, string name, string desc, eSKILL_USE_TYPE use, eSKILL_RANGE_TYPE range, eTARGET_TYPE target,
 		ushort rangeMax, eDAMAGE_STYLE style, sValue damage, float coolTime, int skillEfx, int remoteEfx, int hitEfx, int area,
@@ -60,11 +63,17 @@ public static class SkillTables
 			RemoteEfxPID = remoteEfx,
 			HitEfxPID = hitEfx,
 			fRemoteSpeed = remoteEfx > 0 ? 600f : 0f,
+			// The projectile of a shot (WeaponManager: 2 arrow, 10 magic ball).
+			iRemoteIndex = remoteEfx > 0 ? (magic ? REMOTE_MAGIC_BALL : REMOTE_ARROW) : 0,
 			iAttackEffect_Count = 1,
 		});
 	}
 
-	static Master_SkillEffect Effect(string prefab, EffectManager.ORDERTYPE order, float lifeTime)
+	/// <summary>
+	/// An effect shown for lifeTime seconds. A pooled one (a projectile or an area, reused shot after shot) has no
+	/// self-destroy timer: Effect3D_Destroy's timer is set once and would end every later shot at once.
+	/// </summary>
+	static Master_SkillEffect Effect(string prefab, EffectManager.ORDERTYPE order, float lifeTime, bool pooled = false)
 	{
 		return Tables.Row<Master_SkillEffect>(new
 		{
@@ -73,7 +82,7 @@ public static class SkillTables
 			fFadeInTime = 0f,
 			fLoopTime = lifeTime,
 			fFadeOutTime = 0f,
-			fEffect3D_DestoryTime = lifeTime,
+			fEffect3D_DestoryTime = pooled ? 0f : lifeTime,
 			eEffectOrder = order,
 			vEffectPos = new Vector3ex(0f, 0f, 0f),
 			fEffectScale = 1f,
@@ -109,19 +118,21 @@ public static class SkillTables
 				350, MAGIC, Val(2.2f, 10), 10f, 0, EFX_BOLT, EFX_EXPLOSION, 0, SpriteAniName.E_TYPE.Skill1),
 
 			Damage(FLAME_BURST, "Flame Burst", "Flames burst among all enemies.", SPELL, eSKILL_RANGE_TYPE.AREA_TARGET_ALL, eTARGET_TYPE.ENEMY_ALL,
-				ushort.MaxValue, MAGIC, Val(0f, 80), 0f, EFX_EXPLOSION, 0, EFX_BOLT_HIT, AREA_WIDE, SpriteAniName.E_TYPE.Cast_Once),
+				ushort.MaxValue, MAGIC, Val(0f, 80), 0f, EFX_FLAMES, 0, EFX_BOLT_HIT, AREA_WIDE, SpriteAniName.E_TYPE.Cast_Once),
 			Damage(FROST_SHARD, "Frost Shard", "A shard of ice strikes one enemy hard.", SPELL, eSKILL_RANGE_TYPE.HOMING_RANGE, eTARGET_TYPE.ENEMY_ONCE,
 				ushort.MaxValue, MAGIC, Val(0f, 150), 0f, 0, EFX_BOLT, EFX_BOLT_HIT, 0, SpriteAniName.E_TYPE.Cast_Once)));
 
 		// Effect prefabs (Resources/Effect/Skill/<name>), by effect PID.
 		Tables.Save("Skill/SkillEffect_Table", new Dictionary<int, Master_SkillEffect>
 		{
-			{ 1, Effect("efx_slash", EffectManager.ORDERTYPE.MID_CENTER, 0.3f) },
-			{ 2, Effect("efx_arrow", EffectManager.ORDERTYPE.MID_CENTER, 2f) },
+			// A melee slash lands on the enemy's body, where its area hits.
+			{ 1, Effect("efx_slash", EffectManager.ORDERTYPE.CUSTOM_ENEMY_MID, 0.3f, true) },
+			{ 2, Effect("efx_arrow", EffectManager.ORDERTYPE.MID_CENTER, 2f, true) },
 			{ 3, Effect("efx_hit", EffectManager.ORDERTYPE.CUSTOM_ENEMY_MID, 0.3f) },
-			{ 4, Effect("efx_magic_bolt", EffectManager.ORDERTYPE.MID_CENTER, 2f) },
+			{ 4, Effect("efx_magic_bolt", EffectManager.ORDERTYPE.MID_CENTER, 2f, true) },
 			{ 5, Effect("efx_magic_hit", EffectManager.ORDERTYPE.CUSTOM_ENEMY_MID, 0.4f) },
 			{ 6, Effect("efx_explosion", EffectManager.ORDERTYPE.CUSTOM_ENEMY_LOW, 0.6f) },
+			{ 7, Effect("efx_flames", EffectManager.ORDERTYPE.CUSTOM_ENEMY_LOW, 0.5f, true) },
 		});
 
 		// What the skills name: an effect and its sound (Sound/SoundFXBattleEffect_Table index; 0 is none).
@@ -131,7 +142,8 @@ public static class SkillTables
 			Pair(EFX_ARROW_HIT, 3, 2),
 			Pair(EFX_BOLT, 4, 0),
 			Pair(EFX_BOLT_HIT, 5, 0),
-			Pair(EFX_EXPLOSION, 6, 0)));
+			Pair(EFX_EXPLOSION, 6, 0),
+			Pair(EFX_FLAMES, 7, 0)));
 
 		// Areas in map units: the width and height of the zone the area effect hits, and how long it stays.
 		Tables.Save("Skill/Area_Table", Tables.Dic(a => (int)a.iAreaNum,

@@ -103,6 +103,26 @@ public static class StringTables
 			"Popup50", "Log out now?",
 			"Popup81", "Switch to the linked account?");
 
+		// Settings popup and its sub-popups, quit and review popups, platform icons (UI_SettingPopup, UI_SettingTab_*,
+		// UI_AccountButton, UI_CouponInputPopup, UI_GameQuit_Popup, UI_ReviewPopup, UI_GPGAndGameCenterInfo).
+		Add("Setting1", "Options",
+			"Setting2", "Account",
+			"Setting3", "Language",
+			"Setting4", "Game info",
+			"Setting5", "Log out",
+			"Setting6", "Achievements",
+			"Setting7", "Leaderboards",
+			"UserInfo18", "Linked",
+			"UserInfo19", "Link",
+			"NetworkMsg383", "Only a guest account can be linked.",
+			"Popup93", "The account is now linked.",
+			"Popup88", "Enter the whole 16-character coupon code.",
+			"Popup89", "Enter a coupon code.",
+			"Popup51", "Quit the game?",
+			"Popup52", "More games",
+			"Popup53", "Enjoying the game? Please rate it in the store.",
+			"Popup54", "Rate now");
+
 		// Choosing a summoner and nickname (UI_SummonerSelect).
 		Add("SummonerSelect4", "The nickname contains a word that cannot be used.",
 			"SummonerSelect5", "Please enter another nickname.",
@@ -130,7 +150,7 @@ public static class StringTables
 			"HeavenlyIsland5", "Sky Island is closed",
 			"HeavenlyIsland6", "Sky Island is open",
 			"HeavenlyIsland9", "Sky Island is not open now.",
-			"Mission2", "Daily missions reset",
+			"Mission2", "Daily missions",
 			"Guild24", "Guild rewards reset",
 			"DailyDungeon1", "Daily dungeons reset",
 			"Friend23", "Friend gifts reset",
@@ -269,6 +289,8 @@ public static class StringTables
 		{
 			{ 1, "Stages cleared" },
 			{ 2, "Stages to clear" },
+			{ 3, "Days logged in:" },
+			{ 4, "{0} day(s)" },
 		});
 
 		// Forbidden words by word length: chat words match whole words, name words match anywhere in a name.

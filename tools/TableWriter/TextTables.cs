@@ -4,6 +4,35 @@ using System.Collections.Generic;
 
 public static class TextTables
 {
+	// A help page: title and lines ('|' between lines) as Help_TextData, a tip, the picture of the first summoner.
+	static Info_Help.Help_MasterData Help(PanelManager.EPANEL panel, string title, string lines, string tip)
+	{
+		string key = "Help_" + panel;
+		List<string> textIDs = new List<string>();
+		string[] parts = lines.Split('|');
+		for (int i = 0; i < parts.Length; i++)
+			textIDs.Add(StringTables.Text(key + "_" + (i + 1), parts[i]));
+		object text = Tables.Row(typeof(Info_Help.Help_TextData), new { strTitleID = StringTables.Text(key + "_Title", title), lstTextID = textIDs });
+		return Tables.Row<Info_Help.Help_MasterData>(new
+		{
+			PID = (byte)panel,
+			HelpContents = panel,
+			imagePID = CharTables.SUMMONER_ALDRIC,
+			strTipID = StringTables.Text(key + "_Tip", tip),
+			lstHelpText = new List<Info_Help.Help_TextData> { (Info_Help.Help_TextData)text },
+		});
+	}
+
+	static Info_Event.Master_EventData Event(SRNet.EEVENT_TYPE type, SRNet.EEVENT_SUBTYPE_ENUM sub1, int sub1Value, SRNet.EEVENT_SUBTYPE_ENUM sub2,
+		int sub2Value, Info_Event.EEVENT_CONTENTS_TYPE contents, int valueText)
+	{
+		return Tables.Row<Info_Event.Master_EventData>(new
+		{
+			eEventType = type, eSubType_1 = sub1, SubType_1_Value = sub1Value, eSubType_2 = sub2, SubType_2_Value = sub2Value,
+			eEventContents = contents, strEventIcon = "icon_event_" + (int)type, iValueTextPID = valueText,
+		});
+	}
+
 	public static void Write()
 	{
 		// Tips of the loading screen; game mode 99 in the first slot shows a tip in every mode.
@@ -20,7 +49,12 @@ public static class TextTables
 				strCharName = StringTables.Text("LoadingChar_1", "Guide") } },
 		});
 
-		Tables.Save("Navigation_Master_Table", new Dictionary<int, Info_NavigationData.NavigationMasterData>());
+		// Lobby guides: only the first guide (23), which LobbyNaviSystem marks done for a player past level 2 (it has
+		// no steps, so no guide plays).
+		Tables.Save("Navigation_Master_Table", new Dictionary<int, Info_NavigationData.NavigationMasterData>
+		{
+			{ 23, Tables.Row<Info_NavigationData.NavigationMasterData>(new { iPID = 23, NaviType = Info_NavigationData.ENAVIGATION_TYPE.LOBBY_NAVI }) },
+		});
 		Tables.Save("Navigation_InGame_Table", new Dictionary<int, List<Info_NavigationData.InGameNaviData>>());
 		Tables.Save("Navigation_Lobby_Table", new Dictionary<int, List<Info_NavigationData.LobbyNaviData>>());
 
@@ -51,14 +85,47 @@ public static class TextTables
 			{ 1, Tables.Row<Info_Dialog.DialogTemplateData>(new { _iPID = 1, _iDialogCharID = 1, _iDialogTextID = 2, _PickingCamera = false }) },
 		});
 
-		// Help pages: none.
-		Tables.Save("Advice_table", new Dictionary<int, Info_Help.Help_MasterData>());
+		// Help pages by panel (PanelBase.OnHelp): a title and lines each, a tip and the guide's picture.
+		Tables.Save("Advice_table", Tables.Dic(h => (int)h.HelpContents,
+			Help(PanelManager.EPANEL.HOME, "The Lobby", "Every part of the game starts here.|The top bar shows your gold, diamonds and stamina.",
+				"Tap the quest box to see where your journey leads next."),
+			Help(PanelManager.EPANEL.UNIT, "Units", "Level up, enhance and evolve your cards here.", "Equip items to raise a card's rank."),
+			Help(PanelManager.EPANEL.INVENTORY, "Inventory", "Use, sell or fuse the items you hold.", "Potions give your cards experience."),
+			Help(PanelManager.EPANEL.MAIL, "Mail", "Rewards and notices arrive in the mailbox.|Open a mail to collect what it holds.",
+				"Mail stays for seven days."),
+			Help(PanelManager.EPANEL.MISSION, "Missions", "Achievements reward you once; daily missions every day.",
+				"Daily missions start over at midnight."),
+			Help(PanelManager.EPANEL.ATTENDANCE, "Attendance", "Log in every day to collect a reward for each day.",
+				"The rewards grow as the month goes on."),
+			Help(PanelManager.EPANEL.EVENT, "Events", "Events run for a limited time.|Collect each step's reward once you reach it.",
+				"Check the remaining time of each event."),
+			Help(PanelManager.EPANEL.ROULETTE, "Roulette", "Spin with a free play or with battle points to win a gift.",
+				"Free plays come back over time."),
+			Help(PanelManager.EPANEL.SUMMONER, "Profile", "Your level, VIP grade and portrait.|Change your portrait and its frame here.",
+				"Enhance a card to use its portrait.")));
 
-		// Events: none running; one text pair for the event screen's counters (Taiwan/Event_String_Table).
-		Tables.Save("Event_Table", new Dictionary<SRNet.EEVENT_TYPE, List<Info_Event.Master_EventData>>());
+		// Events: the master rows of the events the game server runs (a notice, the 7-day login event and the
+		// newcomers' login event, whose steps count the days logged in: Taiwan/Event_String_Table 3 and 4), and the
+		// texts of the screen's counters.
+		Tables.Save("Event_Table", new Dictionary<SRNet.EEVENT_TYPE, List<Info_Event.Master_EventData>>
+		{
+			{ SRNet.EEVENT_TYPE.CONTENTS_MULTYPLE_EVENT, new List<Info_Event.Master_EventData>
+			{
+				Event(SRNet.EEVENT_TYPE.CONTENTS_MULTYPLE_EVENT, SRNet.EEVENT_SUBTYPE_ENUM.EEVENT_SUBTYPE_GAMEMODE_, (int)Def.EGAME_MODE_TYPE.CAMPAIGN_NORMAL,
+					SRNet.EEVENT_SUBTYPE_ENUM.EEVENT_SUBTYPE_NONEITEM_PID_, (int)Def.ENONE_ITEM_PID.GOLD, Info_Event.EEVENT_CONTENTS_TYPE.NOTICE, 1),
+			} },
+			{ Info_Event.e7DayEvent_Type, new List<Info_Event.Master_EventData>
+			{
+				Event(Info_Event.e7DayEvent_Type, Info_Event.e7DayEvent_SubType_1, (int)Info_Event.e7DayEvent_SubType_1_Value,
+					Info_Event.e7DayEvent_SubType_2, (int)Info_Event.e7DayEvent_SubType_2_Value, Info_Event.EEVENT_CONTENTS_TYPE.REWARD, 2),
+				Event(SRNet.EEVENT_TYPE.LOGIN_EVENT, SRNet.EEVENT_SUBTYPE_ENUM.EEVENT_SUBTYPE_LOGIN_, (int)SRNet.EEVENT_SUBTYPE_LOGIN.ELOGIN_DAILY,
+					SRNet.EEVENT_SUBTYPE_ENUM.EEVENT_SUBTYPE_LOGIN2_, (int)SRNet.EEVENT_SUBTYPE_LOGIN.ELOGIN_ONLY_ONE, Info_Event.EEVENT_CONTENTS_TYPE.REWARD, 2),
+			} },
+		});
 		Tables.Save("Event_NeedValue_UIText", new Dictionary<int, Info_Event.Event_NeedValue_Text>
 		{
 			{ 1, Tables.Row<Info_Event.Event_NeedValue_Text>(new { textPID = 1, iMyValueText = 1, iNeedValueText = 2 }) },
+			{ 2, Tables.Row<Info_Event.Event_NeedValue_Text>(new { textPID = 2, iMyValueText = 3, iNeedValueText = 4 }) },
 		});
 	}
 }

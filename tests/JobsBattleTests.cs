@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SRNet;
+using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+// Helpers of the battle jobs' runs through the host program.
+static class BattleRun
+{
+	public const string Anchor = HostSession.Anchor;
+	public const string Adventure = Anchor + "Panels/Panel_ADVENTURE_ENTER/";
+	public const string StageInfo = Anchor + "Popup_List/UIStageInfo_Popup/";
+	public const string Deck = Anchor + "Panels/Panel_DECKSETTING/";
+	public const string InGame = Anchor + "UI_InGameUI_Manager/_goInGamePanelParent/Panel_InGameData/AlphaPanel/";
+	public const string SysMenu = InGame + "Top/System_Menu/";
+	public const string Hand = InGame + "Bottom/CardList/";
+	public const string Pause = Anchor + "UI_InGameUI_Manager/_goPausePanelParent/Panel_Pause/";
+	public const string Result = Anchor + "ResultManager/Panel_DefaultResult/";
+
+	// Lobby → campaign → stage 1-1 → its info → the deck screen (filled by Auto) → Start, into the battle scene.
+	public static void EnterStage(HostProcess host)
+	{
+		Run.Click(host, Anchor + "Panels/Panel_HOME/Buttons/Button_ADVENTURE_ENTER", 20);
+		Run.Click(host, Adventure + "Map/Chapter1(Clone)/Stage_1/Stage_Icon", 20);
+		Run.Click(host, StageInfo + "Button_Start", 20);
+		Run.Click(host, Deck + "Button_AutoSetting", 10);
+		host.Send("click " + Deck + "Button_Start");
+		host.WaitFor("[scene] SR_Game");
+		host.Send("wait 60");
+		host.WaitFor("waited 60 frames");
+	}
+}
+
+
+// One new user in the lobby, shared by the facts of JobsBattleTests.
+public sealed class BattleFixture : IDisposable
+{
+	public const string Nick = "BattleUser";
+	public readonly string Data = HostSession.NewDataFolder();
+	public readonly HostProcess Host;
+
+	public BattleFixture()
+	{
+		Host = HostSession.NewUserInLobby(Data, Nick);
+	}
+
+	public void Dispose()
+	{
+		Host.Dispose();
+		HostSession.Delete(Data);
+	}
+}
+
+// The battle jobs of a new user, from the lobby: the campaign's stage info and the deck screen (27), the start
+// (28), the battle scene (29), the stage with its spawns and mana (30), a card summoned by a tap (31), its skill
+// fired by a tap (33), the fight (32), the battle's system menu (35), the won battle's result and the way back to the lobby (36); then a
+// battle given up from the pause menu.
+[Collection("EngineHost")]
+[TestCaseOrderer("ByNameOrderer", "Tests")]
+public class JobsBattleTests : IClassFixture<BattleFixture>
+{
+	const string Nick = BattleFixture.Nick;
+	readonly StandInServers servers;
+	readonly HostProcess host;
+
+	public JobsBattleTests(ServersFixture fixture, BattleFixture user)
+	{
+		servers = fixture.Servers;
+		host = user.Host;
+	}
+
+	[Fact]
+	public void A_TheStageInfoOpensTheDeckScreenWhoseDeckGoesWithTheStart()
+	{
+		StandInAccount a = Run.Account(servers, Nick);
+		int stamina = a.Stamina;
+
+		Run.Click(host, BattleRun.Anchor + "Panels/Panel_HOME/Buttons/Button_ADVENTURE_ENTER", 20);
+		Run.Has(Run.Dump(host, BattleRun.Adventure + "Map/Chapter1(Clone)/Stage_1"), "Label_StageNum  \"1-1\"");
+		Run.Click(host, BattleRun.Adventure + "Map/Chapter1(Clone)/Stage_1/Stage_Icon", 20);
+		string info = Run.Dump(host, BattleRun.StageInfo);
+		Run.Has(info, "Label_StageName  \"Forest Edge\"");
+		Run.Has(info, "Label_Name  \"Goblin Chief\"");		// the monsters of the stage
+
+		Run.Click(host, BattleRun.StageInfo + "Button_Start", 20);
+		Run.Click(host, BattleRun.Deck + "Button_AutoSetting", 10);
+		string deck = Run.Dump(host, BattleRun.Deck + "_deckList");
+		Run.Has(deck, "label_StageName  \"Forest Edge\"");
+		Run.Has(deck, "Label_Name  \"Knight\"");
+		Run.Has(deck, "label_Deckcount  \"4/6\"");
+
+		// Start: the server spends the stamina and keeps the deck; the client loads the battle.
+		host.Send("click " + BattleRun.Deck + "Button_Start");
+		host.WaitFor("[scene] SR_Loading");
+		host.WaitFor("[scene] SR_Game");
+		Assert.Equal(stamina - StandInData.StageStaminaCost, a.Stamina);
+		// The summoner and the four cards.
+		List<DeckSlot> saved = a.Decks[(byte)Def.EDECK_TYPE.CAMPAIGN_NORMAL];
+		Assert.Equal(5, saved.Count(s => s.byDeckSlotType == (byte)Def.EDECKSLOT_TYPE.CARD));
+	}
+
+	[Fact]
+	public void B_TheStageShowsItsMapUnitsAndHandAndATapSummonsACard()
+	{
+		host.Send("wait 90");
+		host.WaitFor("waited 90 frames");
+		string ui = Run.Dump(host, BattleRun.InGame);
+		Run.Has(ui, "Label_StageName  \"Forest Edge\"");
+		Run.Has(ui, "Label_Name  \"Knight\"");				// the first card in hand
+		string world = Run.Dump(host, "");
+		Run.Has(world, "Stage_Forest(Clone)");				// the stage's map
+		Run.Has(world, "SpawnObject_Monster_Char_590_0");		// the enemy summoner and its goblins
+		Run.Has(world, "SpawnObject_Monster_Char_501_1");
+		Assert.DoesNotContain("\n  Char_106", world);
+
+		// The knight costs 5 of the mana that has filled meanwhile.
+		string before = Run.Dump(host, BattleRun.Hand + "_uiCostBar/_lblCost");
+		int mana = int.Parse(before.Split('"')[1].Split('/')[0]);
+		Assert.True(mana >= 5, before);
+		Run.Click(host, BattleRun.Hand + "Card_Unit", 30);
+		Run.Has(Run.Dump(host, "__CharObjRoot__"), "Char_106");
+		string after = Run.Dump(host, BattleRun.Hand + "_uiCostBar/_lblCost");
+		int left = int.Parse(after.Split('"')[1].Split('/')[0]);
+		Assert.True(left < mana, before + "\n" + after);
+	}
+
+	[Fact]
+	public void C_ATapOnTheSummonedKnightsCardFiresItsSkill()
+	{
+		// The summoned card stays at the end of the hand as the knight's skill slot (Power Strike), ready.
+		string card = Run.Dump(host, BattleRun.Hand + "Card_Unit[3]/_uiCardSkill");
+		Run.Has(card, "Tex_CharIcon  texture=icon_skill_2001");
+		Run.Has(card, "SkillReady_Efx");
+		Assert.DoesNotContain("SkillActive_Efx", card);
+		Run.Click(host, BattleRun.Hand + "Card_Unit[3]", 5);
+		Run.Has(Run.Dump(host, BattleRun.Hand + "Card_Unit[3]/_uiCardSkill"), "SkillActive_Efx");
+	}
+
+	[Fact]
+	public void D_TheSystemMenuChangesTheSpeedAndPausesTheBattle()
+	{
+		Run.Has(Run.Dump(host, BattleRun.SysMenu + "Button_x2"), "uiLabel  \"x1\"");
+		Run.Click(host, BattleRun.SysMenu + "Button_x2");
+		Run.Has(Run.Dump(host, BattleRun.SysMenu + "Button_x2"), "uiLabel  \"x2\"");
+
+		Run.Click(host, BattleRun.SysMenu + "Button_Pause");
+		Run.Has(Run.Dump(host, BattleRun.Pause), "_Continue");
+		Run.Click(host, BattleRun.Pause + "_Continue");
+		Run.Has(Run.Dump(host, BattleRun.Pause), "is not active");
+	}
+
+	[Fact]
+	public void E_TheFightIsWonAndTheResultLeadsBackToTheCampaign()
+	{
+		long gold = Run.Account(servers, Nick).Gold;
+		// The goblins reach the summoner and its HP bar falls, until one side's summoner is down.
+		host.Send("fast on");
+		host.WaitFor("fast on");
+		string hp = null, result = null;
+		for (int i = 0; i < 60 && result == null; i++)
+		{
+			host.Send("wait 60");
+			host.WaitFor("waited 60 frames");
+			string bar = Run.Dump(host, BattleRun.InGame + "Bottom/Summoner/_uiSkillObj/Slider_HP");
+			if (bar.Contains("value="))
+				hp = bar;
+			string panel = Run.Dump(host, BattleRun.Result);
+			if (panel.Contains("_Lable_StageName"))
+				result = panel;
+		}
+		host.Send("fast off");
+		host.WaitFor("fast off");
+		Assert.NotNull(hp);
+		Assert.DoesNotContain("value=1\n", hp + "\n");
+		Assert.NotNull(result);
+		Run.Has(result, "_Lable_StageName  \"Forest Edge\"");
+
+		// The player's side wins (the knight and the summoner's bolts outlast the goblins): the result shows the
+		// stage's gold, and the server (Game_Success) adds it and stores the clear with its stars.
+		Run.Has(result, "_Object_Win");
+		Run.Has(result, "_Label_Gold  \"280\"");
+		StandInAccount a = Run.Account(servers, Nick);
+		Assert.Equal(gold + 280, a.Gold);
+		Dictionary<int, SStageState> cleared = a.ClearedStagesOf((byte)Def.EGAME_MODE_TYPE.CAMPAIGN_NORMAL);
+		Assert.True(cleared.ContainsKey(1) && cleared[1].byStar_Count > 0);
+
+		host.Send("click " + BattleRun.Result + "_Button_Home");
+		host.WaitFor("[scene] SR_Lobby");
+		host.Send("wait 30");
+		host.WaitFor("waited 30 frames");
+		Run.Has(Run.Dump(host, BattleRun.Adventure + "Stage_Info"), "Label_Chapter");
+	}
+
+	[Fact]
+	public void F_ABattleGivenUpFromThePauseMenuCountsAsLostAndReturnsToTheLobby()
+	{
+		StandInAccount a = Run.Account(servers, Nick);
+		int stamina = a.Stamina;
+		Run.Click(host, BattleRun.Adventure + "Map/Chapter1(Clone)/Stage_1/Stage_Icon", 20);
+		Run.Click(host, BattleRun.StageInfo + "Button_Start", 20);
+		host.Send("click " + BattleRun.Deck + "Button_Start");
+		host.WaitFor("[scene] SR_Game");
+		host.Send("wait 60");
+		host.WaitFor("waited 60 frames");
+		Assert.Equal(stamina - StandInData.StageStaminaCost, a.Stamina);
+
+		Run.Click(host, BattleRun.SysMenu + "Button_Pause");
+		Run.Has(Run.Click(host, BattleRun.Pause + "_ToMapSelect"), "It counts as a loss.");
+		host.Send("click UI_PopupManager/UI_MsgBox_OK_CANCEL/Button_Yes");
+		host.WaitFor("[scene] SR_Lobby");
+		host.Send("wait 30");
+		host.WaitFor("waited 30 frames");
+		Run.Has(Run.Dump(host, BattleRun.Adventure + "Stage_Info"), "Label_Chapter");
+	}
+}
