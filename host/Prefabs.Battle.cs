@@ -23,6 +23,7 @@ public static partial class Prefabs
 		EngineHost.RegisterPrefab("Prefab/UI/Lobby/Popup/UIStageInfo_Popup", BuildStageInfoPopup);
 		EngineHost.RegisterPrefab("Prefab/UI/Lobby/Panel/" + Panels.PrefabName(PanelManager.EPANEL.DECKSETTING), BuildDeckSetting);
 		EngineHost.RegisterPrefab("Prefab/UI/InGame/Panel/Panel_InGameData", BuildInGameData);
+		EngineHost.RegisterPrefab("Prefab/UI/InGame/HUDs", BuildHuds);
 		EngineHost.RegisterPrefab("Prefab/Map/Stage/Stage_Forest", BuildStageMap);
 		EngineHost.RegisterPrefab("Prefab/Char_3D/*", BuildCharSprite);
 		EngineHost.RegisterPrefab("Prefab/UI/InGame/Panel/Panel_Pause", BuildPause);
@@ -316,6 +317,74 @@ public static partial class Prefabs
 		Placeholders.Fill(Placeholders.Add<UI_InGameUI_UseSpellCard>(go, "UseSpellCard"));
 	}
 
+	// The battle's HUD templates that HudMgr takes from HudPrefab, each a hidden child: a unit's HP bar (attribute
+	// icon, HP gauge with the bar that trails its drops, shield gauge, debug label), the damage texts (one HUDText a
+	// DamageText.EANIMATION, coloured by side), the gold drop, the skill tooltip, the battle cry mark and the boss mark.
+	static void BuildHuds(GameObject go)
+	{
+		HudPrefab p = go.AddComponent<HudPrefab>();
+		GameObject hp = Placeholders.Child(go, "HpBar");
+		Hud_HpBar bar = hp.AddComponent<Hud_HpBar>();
+		Placeholders.Fill(bar);
+		((UILabel)Placeholders.Get(bar, "debugLabel")).gameObject.SetActive(false);
+		// Each gauge's slider hands its changes to the gauge (and so to its trailing bar).
+		foreach (string field in new string[] { "_hpCtrlGauge", "_sheildCtrlGauge" })
+		{
+			UIGaugeDecEfxLinker gauge = (UIGaugeDecEfxLinker)Placeholders.Get(bar, field);
+			GaugeSlider(gauge);
+			GaugeSlider((UIGaugeCtrl)Placeholders.Get(gauge, "_hpBarDecEfx"));
+			((UISlider)Placeholders.Get(gauge, "_uiSlider")).onChange.Add(new EventDelegate(gauge, "OnChangeValue"));
+		}
+		p.hpBar = Hidden(hp);
+
+		Hud_DamageTextLinker linker = Placeholders.Add<Hud_DamageTextLinker>(go, "DamageText");
+		for (int i = 0; i < (int)DamageText.EANIMATION.END; i++)
+		{
+			DamageText.EANIMATION ani = (DamageText.EANIMATION)i;
+			GameObject text = Placeholders.Child(linker.gameObject, ani.ToString());
+			text.AddComponent<Hud_DamageText>();
+			HUDText hud = text.AddComponent<HUDText>();
+			hud.fontSize = ani == DamageText.EANIMATION.CRITICAL ? 28 : 20;
+			HUDTextColorSet colors = text.AddComponent<HUDTextColorSet>();
+			bool damage = ani == DamageText.EANIMATION.DAMAGE || ani == DamageText.EANIMATION.CRITICAL || ani == DamageText.EANIMATION.ADD_DAMAGE;
+			colors.player = damage ? new Color(1f, 0.3f, 0.3f) : new Color(0.4f, 1f, 0.4f);
+			colors.enemy = damage ? Color.white : new Color(1f, 0.6f, 0.2f);
+			linker.prefabs[i] = Hidden(text);
+		}
+		p.damageText = linker;
+
+		GameObject gold = Placeholders.Child(go, "GoldDrop");
+		Placeholders.Add<UISprite>(gold, "Sprite_Gold").spriteName = "icon_gold";
+		Scenes.Animated(gold, 1f);
+		p.goldDrop = Hidden(gold);
+
+		GameObject tip = Placeholders.Child(go, "SkillTooltip");
+		Placeholders.Fill(tip.AddComponent<Hud_SkillTooltip>());
+		p.skillTooltip = Hidden(tip);
+
+		GameObject cry = Placeholders.Child(go, "BattleCry");
+		Placeholders.Fill(cry.AddComponent<Hud_BattleCryTargetState>());
+		p.battleCry = Hidden(cry);
+
+		GameObject boss = Placeholders.Child(go, "BossMark");
+		boss.AddComponent<Hud_BossMark>();
+		Placeholders.Add<UISprite>(boss, "Sprite_BossMark").spriteName = "icon_boss";
+		p.bossMark = Hidden(boss);
+	}
+
+	// A gauge's slider draws its value with a foreground sprite.
+	static void GaugeSlider(UIGaugeCtrl gauge)
+	{
+		UISlider slider = (UISlider)Placeholders.Get(gauge, "_uiSlider");
+		slider.foregroundWidget = Placeholders.Add<UISprite>(slider.gameObject, "Foreground");
+	}
+
+	static GameObject Hidden(GameObject template)
+	{
+		template.SetActive(false);
+		return template;
+	}
+
 	// A hand card template under the card list (the list shows it as the first card and copies it): its collider
 	// and slide tween on itself, its card face and the skill slot of the unit it summons.
 	static GameObject HandCard<T>(UI_InGameUI_CardList list, string name) where T : UI_InGameUI_CardBase
@@ -348,11 +417,15 @@ public static partial class Prefabs
 		Placeholders.Set(list, "_prefab", row);
 	}
 
-	// The objects the battle scene held besides its UI: the result manager (the result panel of the mode goes under
-	// it when it wakes) and the battle cry effects (the caster's, and the magic squares of each buff type: aiming
-	// and done, in Buffs.BuffType order).
+	// The objects the battle scene held besides its UI: the game camera over the stage (the HUDs follow the units
+	// through it), the result manager (the result panel of the mode goes under it when it wakes) and the battle cry
+	// effects (the caster's, and the magic squares of each buff type: aiming and done, in Buffs.BuffType order).
 	public static void BattleSceneObjects(GameObject anchor)
 	{
+		GameObject cam = new GameObject("GameCamera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>().orthographicSize = 360f;
+		cam.transform.position = new Vector3(640f, 200f, -1000f);
 		Placeholders.Child(anchor, "ResultManager").AddComponent<ResultManager>();
 		GameObject cry = new GameObject("BattleCryEfxMgr");
 		Placeholders.Child(cry, "Efx_Caster");

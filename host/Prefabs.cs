@@ -50,6 +50,8 @@ public static partial class Prefabs
 		RegisterModes();
 		RegisterEconomySocial();
 		RegisterSystem();
+		RegisterExplore();
+		RegisterTutorial();
 	}
 
 	// The prefabs of each group of the game's jobs, each in its own Prefabs.<Group>.cs (registered last, so a
@@ -61,6 +63,8 @@ public static partial class Prefabs
 	static partial void RegisterModes();
 	static partial void RegisterEconomySocial();
 	static partial void RegisterSystem();
+	static partial void RegisterExplore();
+	static partial void RegisterTutorial();
 
 	// The card objects SRCardObjectCreator builds by type (Prefab/UI/Common/SRCardObject/<name>); a creator placed in
 	// the editor already holds its card object as a child.

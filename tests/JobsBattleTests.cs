@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using SRNet;
 using Xunit;
 using Xunit.Abstractions;
@@ -18,6 +19,15 @@ static class BattleRun
 	public const string Hand = InGame + "Bottom/CardList/";
 	public const string Pause = Anchor + "UI_InGameUI_Manager/_goPausePanelParent/Panel_Pause/";
 	public const string Result = Anchor + "ResultManager/Panel_DefaultResult/";
+	public const string Hud = Anchor + "__HudMgr__/HudRoot/";
+
+	// The whole screen (dump of every root); read up to the answer of a wait, as root names may start with "SR_".
+	public static string World(HostProcess host)
+	{
+		host.Send("dump");
+		host.Send("wait 1");
+		return string.Join("\n", host.WaitFor("waited 1 frames"));
+	}
 
 	// Lobby → campaign → stage 1-1 → its info → the deck screen (filled by Auto) → Start, into the battle scene.
 	public static void EnterStage(HostProcess host)
@@ -55,7 +65,7 @@ public sealed class BattleFixture : IDisposable
 
 // The battle jobs of a new user, from the lobby: the campaign's stage info and the deck screen (27), the start
 // (28), the battle scene (29), the stage with its spawns and mana (30), a card summoned by a tap (31), its skill
-// fired by a tap (33), the fight (32), the battle's system menu (35), the won battle's result and the way back to the lobby (36); then a
+// fired by a tap (33), the fight (32) with its HP bars and damage numbers (34), the battle's system menu (35), the won battle's result and the way back to the lobby (36); then a
 // battle given up from the pause menu.
 [Collection("EngineHost")]
 [TestCaseOrderer("ByNameOrderer", "Tests")]
@@ -109,7 +119,7 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 		string ui = Run.Dump(host, BattleRun.InGame);
 		Run.Has(ui, "Label_StageName  \"Forest Edge\"");
 		Run.Has(ui, "Label_Name  \"Knight\"");				// the first card in hand
-		string world = Run.Dump(host, "");
+		string world = BattleRun.World(host);
 		Run.Has(world, "Stage_Forest(Clone)");				// the stage's map
 		Run.Has(world, "SpawnObject_Monster_Char_590_0");		// the enemy summoner and its goblins
 		Run.Has(world, "SpawnObject_Monster_Char_501_1");
@@ -158,7 +168,8 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 		// The goblins reach the summoner and its HP bar falls, until one side's summoner is down.
 		host.Send("fast on");
 		host.WaitFor("fast on");
-		string hp = null, result = null;
+		// Meanwhile the units carry HP bars and the hits show their damage over them (the battle HUD, job 34).
+		string hp = null, result = null, hud = null;
 		for (int i = 0; i < 60 && result == null; i++)
 		{
 			host.Send("wait 60");
@@ -166,6 +177,12 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 			string bar = Run.Dump(host, BattleRun.InGame + "Bottom/Summoner/_uiSkillObj/Slider_HP");
 			if (bar.Contains("value="))
 				hp = bar;
+			if (hud == null)
+			{
+				string huds = Run.Dump(host, BattleRun.Hud);
+				if (Regex.IsMatch(huds, "HUDText  \"[0-9]+\""))
+					hud = huds;
+			}
 			string panel = Run.Dump(host, BattleRun.Result);
 			if (panel.Contains("_Lable_StageName"))
 				result = panel;
@@ -176,6 +193,8 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 		Assert.DoesNotContain("value=1\n", hp + "\n");
 		Assert.NotNull(result);
 		Run.Has(result, "_Lable_StageName  \"Forest Edge\"");
+		Assert.NotNull(hud);
+		Assert.True(Regex.Matches(hud, "HpBar\n +_hpCtrlGauge\n +_uiSlider  value=").Count >= 2, hud);
 
 		// The player's side wins (the knight and the summoner's bolts outlast the goblins): the result shows the
 		// stage's gold, and the server (Game_Success) adds it and stores the clear with its stars.

@@ -99,11 +99,11 @@ namespace SRNet
 		}
 
 		/// <summary>
-		/// The server's current time on the device's local clock (the frame UNIXtoDateTime uses).
+		/// The server's current time, in whole seconds, on the device's local clock (the frame UNIXtoDateTime uses).
 		/// </summary>
 		public DateTime dtServerTime
 		{
-			get { return s_dtEpoch.AddSeconds(GetServerTimeSeconds()).ToLocalTime(); }
+			get { return s_dtEpoch.AddSeconds(Math.Floor(GetServerTimeSeconds())).ToLocalTime(); }
 		}
 
 		/// <summary>

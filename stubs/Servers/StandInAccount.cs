@@ -47,6 +47,8 @@ public class StandInAccount
 	public StandInLobbyShellState Shell = new StandInLobbyShellState();
 	// Markets, diamond refills, shop, friends and guild (StandInGameServer.EconomySocial.cs).
 	public StandInSocialState Social = new StandInSocialState();
+	// The explore farms digging, one a slot (StandInGameServer.Explore.cs).
+	public List<SFarmUser> Farms = new List<SFarmUser>();
 
 	[System.Text.Json.Serialization.JsonInclude]
 	private long m_nextUID = 1;

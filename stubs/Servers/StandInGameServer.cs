@@ -53,23 +53,19 @@ internal partial class StandInGameServer : StandInServer
 		InstallDefaults();
 		RegisterLogin();
 		RegisterLobby();
-		RegisterBoot();
 		RegisterLobbyShell();
 		RegisterCollection();
-		RegisterBattle();
 		RegisterModes();
 		RegisterEconomySocial();
-		RegisterSystem();
+		RegisterExplore();
 	}
 
 	// The handlers of each group of the game's jobs, each in its own StandInGameServer.<Group>.cs.
-	partial void RegisterBoot();
 	partial void RegisterLobbyShell();
 	partial void RegisterCollection();
-	partial void RegisterBattle();
 	partial void RegisterModes();
 	partial void RegisterEconomySocial();
-	partial void RegisterSystem();
+	partial void RegisterExplore();
 
 	// Before a request is handled (StandInGameServer.System.cs): dropped = the link was cut and it gets no answer.
 	partial void BeforeRequest(Session s, string name, ref bool dropped);

@@ -204,7 +204,8 @@ public static class CharTables
 		Tables.Save("Exp_Char_Table", Levels<LevelData>(30, 30, null));
 
 		// User levels: level L needs 20 * L experience; higher levels allow higher card levels and give stamina.
-		Tables.Save("Exp_User_Table", Levels<UserLevelData>(30, 20, (row, level) =>
+		// Up to 35, the explore farms' level (Def.ECONTENTS_NEEDLEVEL.MODE_EXPLORE).
+		Tables.Save("Exp_User_Table", Levels<UserLevelData>(35, 20, (row, level) =>
 		{
 			Tables.Set(row, "Max_Char_Level", 10 + 2 * level);
 			Tables.Set(row, "LevelUp_Bonus_Stamina", 10);

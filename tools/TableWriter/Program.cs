@@ -21,13 +21,8 @@ public static partial class Program
 		ProgressTables.Write();
 		TextTables.Write();
 		ModeTables.Write();
-		WriteBoot();
 		WriteLobbyShell();
-		WriteCollection();
-		WriteBattle();
-		WriteModes();
 		WriteEconomySocial();
-		WriteSystem();
 		// Last: the other groups add the names of their rows to the string table.
 		StringTables.Write();
 
@@ -48,11 +43,6 @@ public static partial class Program
 	}
 
 	// The tables (or rows) of each group of the game's jobs, each in its own <Group>Tables.cs.
-	static partial void WriteBoot();
 	static partial void WriteLobbyShell();
-	static partial void WriteCollection();
-	static partial void WriteBattle();
-	static partial void WriteModes();
 	static partial void WriteEconomySocial();
-	static partial void WriteSystem();
 }

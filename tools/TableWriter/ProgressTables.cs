@@ -88,7 +88,7 @@ public static class ProgressTables
 		});
 	}
 
-	static Info_VIP.Master_VIP Vip(int needDia, int staminaBuys, int skillPointBuys, int maxSkillPoint)
+	static Info_VIP.Master_VIP Vip(int needDia, int staminaBuys, int skillPointBuys, int maxSkillPoint, int caves)
 	{
 		return Tables.Row<Info_VIP.Master_VIP>(new
 		{
@@ -98,6 +98,7 @@ public static class ProgressTables
 			iMaxCnt_Buy_SkillPoint = skillPointBuys,
 			iMaxCnt_Reset_Arena_Try = 1,
 			iMax_SkillPoint = maxSkillPoint,
+			iMax_Cave_Cnt = caves,
 			iClearTicket_DailyCnt = 5,
 			bTF_Use_Clearticket = true,
 			lstReward = new List<Info_VIP.Master_VIP.SVIP_Reward>(),
@@ -197,12 +198,12 @@ public static class ProgressTables
 		Tables.Save("Guild/GuildBuff_Point_Table", EconomySocialTables.GuildBuffPointCosts());
 		Tables.Save("Guild/Guild_Buff_Table", EconomySocialTables.GuildBuffs());
 
-		// VIP grades from 0 (a new user's), and diamond prices of the n-th purchase of a day.
+		// VIP grades from 0 (a new user's; its explore farm slots), and diamond prices of the n-th purchase of a day.
 		Tables.Save("Taiwan/VIP_Table", new Dictionary<int, Info_VIP.Master_VIP>
 		{
-			{ 0, Vip(0, 3, 3, 10) },
-			{ 1, Vip(100, 5, 5, 20) },
-			{ 2, Vip(500, 8, 8, 30) },
+			{ 0, Vip(0, 3, 3, 10, 3) },
+			{ 1, Vip(100, 5, 5, 20, 4) },
+			{ 2, Vip(500, 8, 8, 30, 5) },
 		});
 		Dictionary<int, Info_VIP.Master_VIPCost> vipCost = new Dictionary<int, Info_VIP.Master_VIPCost>();
 		for (int n = 1; n <= 8; n++)
