@@ -10,6 +10,7 @@ using UnityEngine;
 public static partial class Prefabs
 {
 	static bool s_ModesConfigured;
+	public const string RaidPatternPath = "Prefab/InGame/RaidPattern", BossWarningPath = "Prefab/InGame/Efx_BossWarning";
 
 	static partial void RegisterModes()
 	{
@@ -30,6 +31,9 @@ public static partial class Prefabs
 		for (int pid = 1; pid <= 3; pid++)
 			EngineHost.RegisterPrefab("Prefab/UI/Lobby/SummonTraining/Char2D_" + pid, go => Placeholders.Fill(go.AddComponent<Char2DAnimation>()));
 		EngineHost.RegisterPrefab("Prefab/UI/Lobby/SummonTraining/Cloud", go => Placeholders.Fill(go.AddComponent<CloudAnimation>()));
+		// The battle's raid pattern (RaidManager copies one a pattern) and the boss's skill warning (blank art).
+		EngineHost.RegisterPrefab(RaidPatternPath, go => go.AddComponent<RaidPattern>());
+		EngineHost.RegisterPrefab(BossWarningPath, go => { });
 		EngineHost.RegisterPrefab("Prefab/UI/Common/ItemBox", go =>
 		{
 			ItemBox box = go.AddComponent<ItemBox>();

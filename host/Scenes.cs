@@ -62,6 +62,9 @@ public static class Scenes
 			typeof(SkillStaticManager), typeof(SummonStaticManager), typeof(TriggerManager), typeof(ObjectSkillManager), typeof(EffectManager),
 			typeof(WeaponManager), typeof(RaidManager), typeof(GraveManager), typeof(AbilityEffectManager), typeof(AttributeManager) })
 			inGame.AddComponent(t);
+		RaidManager raid = inGame.GetComponent<RaidManager>();
+		raid.RaidPatternPref = Resources.Load<GameObject>(Prefabs.RaidPatternPath);
+		raid.bossWarningEffectPref = Resources.Load<GameObject>(Prefabs.BossWarningPath);
 		GameObject gm = new GameObject("GameManager");
 		// The sound manager sat under it, so it is kept across scenes with it (its effect players live as long).
 		Placeholders.Child(gm, "SoundManager").AddComponent<SoundManager>();
