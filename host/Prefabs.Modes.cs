@@ -34,6 +34,7 @@ public static partial class Prefabs
 		// The battle's raid pattern (RaidManager copies one a pattern) and the boss's skill warning (blank art).
 		EngineHost.RegisterPrefab(RaidPatternPath, go => go.AddComponent<RaidPattern>());
 		EngineHost.RegisterPrefab(BossWarningPath, go => { });
+		EngineHost.RegisterPrefab("Prefab/UI/InGame/Raid_Boss", BuildRaidBossHud);
 		EngineHost.RegisterPrefab("Prefab/UI/Common/ItemBox", go =>
 		{
 			ItemBox box = go.AddComponent<ItemBox>();
@@ -71,6 +72,18 @@ public static partial class Prefabs
 			// The medal the numerals lie on (Init takes its depth).
 			Placeholders.Add<UISprite>(c.gameObject, "");
 		});
+	}
+
+	// The raid boss's bar in battle (raid, heavenly island, guild dungeon): its name, the stage name, the clock, the
+	// damage count over two gauges that take turns (one colour a full gauge of damage) and its buff icons.
+	static void BuildRaidBossHud(GameObject go)
+	{
+		UI_InGameUI_Raid_Boss boss = go.AddComponent<UI_InGameUI_Raid_Boss>();
+		Placeholders.Fill(boss);
+		UI_InGameUI_Raid_Boss_Damage damage = Field<UI_InGameUI_Raid_Boss_Damage>(boss, "_uiDamage");
+		foreach (string slider in new[] { "Slider_1", "Slider_2" })
+			Field<UISlider>(damage, slider).foregroundWidget = Placeholders.Add<UISprite>(FieldObject(damage, slider), "Foreground");
+		Placeholders.Set(damage, "_AkaColorList", new List<Color> { Color.red, new Color(1f, 0.5f, 0f), Color.yellow, Color.green, Color.blue });
 	}
 
 	// ---- helpers ----
