@@ -1,8 +1,8 @@
 // The prefabs of the game modes reached from the lobby: the stage info popup (campaign and daily dungeons) and the
 // sweep result, the arena (rivals, records, rewards, promotion popups), the rival popup, rankings and seasons, daily
-// dungeons, raid and summoner's training (board, player piece, clouds, reward chests), the chapter star reward boxes;
-// each with the components and children the code takes from it, its lists' item prefabs and its buttons wired to the
-// handlers the code names.
+// dungeons, raid and summoner's training (board, player piece, clouds, reward chests), the chapter star reward boxes,
+// the raid battle's pattern and boss bar, and the arena's and raid's result panels; each with the components and
+// children the code takes from it, its lists' item prefabs and its buttons wired to the handlers the code names.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -35,6 +35,8 @@ public static partial class Prefabs
 		EngineHost.RegisterPrefab(RaidPatternPath, go => go.AddComponent<RaidPattern>());
 		EngineHost.RegisterPrefab(BossWarningPath, go => { });
 		EngineHost.RegisterPrefab("Prefab/UI/InGame/Raid_Boss", BuildRaidBossHud);
+		EngineHost.RegisterPrefab("Prefab/UI/InGame/Panel/Panel_ArenaResult", BuildArenaResult);
+		EngineHost.RegisterPrefab("Prefab/UI/InGame/Panel/Panel_RaidResult", BuildRaidResult);
 		EngineHost.RegisterPrefab("Prefab/UI/Common/ItemBox", go =>
 		{
 			ItemBox box = go.AddComponent<ItemBox>();
@@ -51,6 +53,8 @@ public static partial class Prefabs
 		// The reward slots of an arena tier's row.
 		Placeholders.SetListCount(typeof(UI_Arena_RewardItem), "_RewardSlot", 3);
 		Placeholders.SetListCount(typeof(UI_Raid_Reward), "lstItem", 2);
+		// The arena result's reward slots.
+		Placeholders.SetListCount(typeof(Panel_ArenaResult), "_RewardSlot", 3);
 		// The cloud templates a training board picks from.
 		Placeholders.SetListCount(typeof(CloudAnimation), "_goCloud", 3);
 		// A chapter's star reward box opens by its trigger button.
@@ -84,6 +88,35 @@ public static partial class Prefabs
 		foreach (string slider in new[] { "Slider_1", "Slider_2" })
 			Field<UISlider>(damage, slider).foregroundWidget = Placeholders.Add<UISprite>(FieldObject(damage, slider), "Foreground");
 		Placeholders.Set(damage, "_AkaColorList", new List<Color> { Color.red, new Color(1f, 0.5f, 0f), Color.yellow, Color.green, Color.blue });
+	}
+
+	// The arena's result: win, lose and time-over pictures (their names carry the language), the tier and rank,
+	// the points before and after with the change and its arrow, the reward slots, and the way home.
+	static void BuildArenaResult(GameObject go)
+	{
+		go.layer = Scenes.MainUILayer;
+		Panel_ArenaResult p = go.AddComponent<Panel_ArenaResult>();
+		Placeholders.Fill(p);
+		Field<UISprite>(p, "_Sprite_Result_Win").spriteName = "image_ingame_win+eng";
+		Field<UISprite>(p, "_Sprite_Result_Lose").spriteName = "image_ingame_lose+eng";
+		Field<UISprite>(p, "_Sprite_Result_TimeOver").spriteName = "image_ingame_timeover+eng";
+		ResultButtons(go, p);
+	}
+
+	// The raid's result: the boss's words, this run's damage against the best before, and the ranking before and
+	// after.
+	static void BuildRaidResult(GameObject go)
+	{
+		go.layer = Scenes.MainUILayer;
+		Panel_RaidResult p = go.AddComponent<Panel_RaidResult>();
+		Placeholders.Fill(p);
+		ResultButtons(go, p);
+	}
+
+	static void ResultButtons(GameObject go, Panel_Result_WithTotalDamage p)
+	{
+		ModeButton(go, "_Button_Home", p, "OnClickHome", "Home");
+		ModeButton(go, "Button_TotalDamage", p, "OnClickTotalDamage", "Damage");
 	}
 
 	// ---- helpers ----
@@ -379,6 +412,8 @@ public static partial class Prefabs
 	static void BuildRaid(GameObject go)
 	{
 		UI_Raid_Panel p = ModePanel<UI_Raid_Panel>(go, PanelManager.EPANEL.RAID);
+		// Shown once the raid info comes (Info_Raid.Recv_Rpy_Raid_MyInfo shows it).
+		Placeholders.Set(p, "eActiveTiming", PanelBase.EACTIVE_TIMING.AFTER_RECVDATA);
 		Placeholders.Fill(p);
 		ScrollCell(Field<UIScrollPanel>(p, "SkillList"), typeof(UI_Raid_SkillIcon));
 		UI_Raid_RewardPopup rewards = Field<UI_Raid_RewardPopup>(p, "rewardPopup");

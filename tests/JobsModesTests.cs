@@ -14,6 +14,8 @@ static class ModesRun
 	public const string Home = Panels + "Panel_HOME/Buttons/";
 	public const string Deck = Panels + "Panel_DECKSETTING/";
 	public const string StageInfo = Anchor + "Popup_List/UIStageInfo_Popup/";
+	public const string Hand = Anchor + "UI_InGameUI_Manager/_goInGamePanelParent/Panel_InGameData/AlphaPanel/Bottom/CardList/";
+	public const string Result = Anchor + "ResultManager/";
 
 	// The deck screen's start (filling the deck first), then the battle's loading scene.
 	public static void StartBattle(HostProcess host)
@@ -21,6 +23,41 @@ static class ModesRun
 		Run.Click(host, Deck + "Button_AutoSetting", 20);
 		host.Send("click " + Deck + "Button_Start");
 		host.WaitFor("[scene] SR_Loading");
+	}
+
+	// The battle (SR_Game): a tap summons the hand's first card (the arena's sides summon by themselves), then the
+	// frames run back to back until the result panel of that name shows its way home; returns what the panel shows.
+	public static string FightToResult(HostProcess host, string panel, bool tap = true)
+	{
+		host.WaitFor("[scene] SR_Game");
+		Run.Wait(host, 90);
+		if (tap)
+		{
+			Run.Click(host, Hand + "Card_Unit", 30);
+			Run.Has(Run.Dump(host, "__CharObjRoot__"), "Char_106");
+		}
+		host.Send("fast on");
+		host.WaitFor("fast on");
+		string result = null;
+		for (int i = 0; i < 60 && result == null; i++)
+		{
+			Run.Wait(host, 120);
+			string dump = Run.Dump(host, Result + panel);
+			if (dump.Contains("_Button_Home"))
+				result = dump;
+		}
+		host.Send("fast off");
+		host.WaitFor("fast off");
+		Assert.NotNull(result);
+		return result;
+	}
+
+	// The result's way home, back in the lobby.
+	public static void BackHome(HostProcess host, string panel)
+	{
+		host.Send("click " + Result + panel + "/_Button_Home");
+		host.WaitFor("[scene] SR_Lobby");
+		Run.Wait(host, 60);
 	}
 
 }
@@ -90,7 +127,8 @@ public class JobsModesTests
 		return Run.Account(servers, user.Nick);
 	}
 
-	// Job 42: the arena shows the player's tier and points and four made-up rivals; a fight spends a try.
+	// Job 42: the arena shows the player's tier and points and four made-up rivals; a fight spends a try, runs to
+	// its result (the points before and after, as the server moved them) and back to the arena.
 	[Fact]
 	public void ArenaShowsRivalsAndAFightSpendsATry()
 	{
@@ -114,6 +152,18 @@ public class JobsModesTests
 			ModesRun.StartBattle(host);
 			Assert.Equal(tries - 1, Account(user).Modes.ArenaTries);
 			Assert.Equal(StandInModeData.RivalUIDBase + 3, Account(user).Modes.ArenaRivalUID);
+
+			string result = ModesRun.FightToResult(host, "Panel_ArenaResult", false);
+			StandInModeState m = Account(user).Modes;
+			Assert.Single(m.ArenaRecords);
+			int change = m.ArenaRecords[0].iAddPoint;
+			Run.Has(result, "_Label_PrevScore  \"" + StandInModeData.ArenaStartPoint.ToString("N0") + "\"");
+			Run.Has(result, "_Label_NowScore  \"" + m.ArenaPoint.ToString("N0") + "\"");
+			Run.Has(result, "_Label_Score  \"" + (change > 0 ? "+" : "") + change + "\"");
+			Run.Has(result, m.ArenaWins == 1 ? "_Sprite_Result_Win" : "_Sprite_Result_Lose");
+			ModesRun.BackHome(host, "Panel_ArenaResult");
+			Run.Has(Run.Dump(host, ModesRun.Panels + "Panel_ARENA"), "Label_Point  \"" + m.ArenaPoint.ToString("N0") + "\"");
+			Run.Has(Run.Dump(host, ModesRun.Panels + "Panel_MAIN_TOP"), "Label_Value  \"" + (tries - 1) + "[BA8F5D]/" + StandInModeData.ArenaMaxTries + "\"");
 		}
 	}
 
@@ -175,8 +225,8 @@ public class JobsModesTests
 
 	// Jobs 38, 39 and 40: with the first chapter's four stages cleared with three stars (12 of 15), its first star
 	// reward box is claimed (the diamonds come in, once); a campaign stage opens its info (name, stamina, rewards);
-	// a stage cleared with three stars is swept with a clear ticket: the ticket and stamina are spent, the run's gold
-	// and item come in.
+	// a stage cleared with three stars is swept with the last clear ticket: the ticket and stamina are spent, the
+	// run's gold, exp and item come in and show; with no ticket left the client refuses the next sweep.
 	[Fact]
 	public void CampaignChapterRewardStageInfoAndClearTicketSweep()
 	{
@@ -184,7 +234,10 @@ public class JobsModesTests
 		{
 			lock (servers.Accounts.SyncRoot)
 				for (int pid = 1; pid <= 4; pid++)
+				{
 					Account(user).ClearedStagesOf((byte)Def.EGAME_MODE_TYPE.CAMPAIGN_NORMAL)[pid] = new SStageState { iStage_PID = pid, byStar_Count = 3, byClear_Count = 1 };
+					Account(user).ClearTicket = 1;
+				}
 			user.SignInAgain();
 			HostProcess host = user.Host;
 			Run.Click(host, ModesRun.Home + "Button_ADVENTURE_ENTER", 30);
@@ -203,16 +256,24 @@ public class JobsModesTests
 			Run.Has(info, "Label_StageName  \"Forest Edge\"");
 			Run.Has(info, "Label_Stamina  \"5\"");
 
-			int tickets = Account(user).ClearTicket, stamina = Account(user).Stamina, gold = Account(user).Gold;
+			Run.Has(info, "Label_TicketCount  \"1/10\"");
+			int stamina = Account(user).Stamina, gold = Account(user).Gold;
 			Run.Click(host, ModesRun.StageInfo + "_clearTicket/Button_ClearTicket", 30);
-			Assert.Equal(tickets - 1, Account(user).ClearTicket);
+			Assert.Equal(0, Account(user).ClearTicket);
 			Assert.Equal(stamina - StandInData.StageStaminaCost, Account(user).Stamina);
 			Assert.Equal(gold + StandInModeData.ClearTicketGold, Account(user).Gold);
-			Run.Has(Run.Dump(host, ModesRun.Anchor + "Popup_List/UIClearTicketPopup"), "Run");
+			string sweep = Run.Dump(host, ModesRun.Anchor + "Popup_List/UIClearTicketPopup");
+			Run.Has(sweep, "Label_BattleNum  \"Sweep 1\"\n        Label_Gold  \"" + StandInModeData.ClearTicketGold + "\"\n        Label_Exp  \"" + StandInData.StageClearUserExp + "\"");
+			Run.Has(sweep, "Label_BattleNum  \"Sweep bonus\"");
+			Run.Has(Run.Dump(host, ModesRun.StageInfo + "_clearTicket"), "Label_TicketCount  \"0/10\"");
+			Run.Click(host, ModesRun.Anchor + "Popup_List/UIClearTicketPopup/Button_Close");
+			Run.Has(Run.Click(host, ModesRun.StageInfo + "_clearTicket/Button_ClearTicket"), "You have no clear tickets.");
+			Assert.Equal(gold + StandInModeData.ClearTicketGold, Account(user).Gold);
 		}
 	}
 
-	// Job 46: the raid shows the boss and the day's tries; a challenge spends one.
+	// Job 46: the raid shows the boss and the day's tries; a challenge spends one and runs to its result: the damage
+	// dealt and its place in the raid ranking, as the server keeps them, shown again on the raid screen.
 	[Fact]
 	public void RaidShowsTheBossAndAChallengeSpendsATry()
 	{
@@ -226,10 +287,25 @@ public class JobsModesTests
 			Run.Click(host, ModesRun.Panels + "Panel_RAID/Menu/Button_Deck", 20);
 			ModesRun.StartBattle(host);
 			Assert.Equal(StandInModeData.RaidTries - 1, Account(user).Modes.RaidTries);
+
+			string result = ModesRun.FightToResult(host, "Panel_RaidResult");
+			int damage = Account(user).Modes.RaidBestDamage;
+			Assert.True(damage > 0);
+			// Below the six made-up rivals' best.
+			string rank = (Array.FindAll(StandInModeData.RivalRaidDamage, d => d > damage).Length + 1).ToString();
+			Run.Has(result, "Label_CurrScore  \"" + damage.ToString("N0") + "\"");
+			Run.Has(result, "Label_PrevRank  \"0\"");
+			Run.Has(result, "Label_CurrRank  \"" + rank + "\"");
+			ModesRun.BackHome(host, "Panel_RaidResult");
+			raid = Run.Dump(host, ModesRun.Panels + "Panel_RAID");
+			Run.Has(raid, "Label_Damage  \"" + damage.ToString("N0") + "\"");
+			Run.Has(raid, "Label_Rank  \"" + rank + "\"");
+			Run.Has(raid, "Label_TryAmount  \"" + (StandInModeData.RaidTries - 1) + "\"");
 		}
 	}
 
-	// Job 44: the training board's first board finds the rival of the first battle, whose popup leads to the battle.
+	// Job 44: the training board's first board finds the rival of the first battle, whose popup leads to the battle;
+	// its win moves the player's piece onto the battle's board.
 	[Fact]
 	public void SummonTrainingBoardFindsARivalAndStarts()
 	{
@@ -244,6 +320,39 @@ public class JobsModesTests
 			Assert.Equal(StandInModeData.TrainingRivals[0], Account(user).Modes.TrainingRivalPID);
 			Run.Click(host, training + "_popupMatchChar/Button_Battle", 20);
 			ModesRun.StartBattle(host);
+
+			string result = ModesRun.FightToResult(host, "Panel_DefaultResult");
+			Run.Has(result, "_Lable_StageName  \"Summoner's Training [b]1[/b]/15\"");
+			Run.Has(result, "_Object_Win");
+			Assert.Equal(1, Account(user).Modes.TrainingStep);
+			ModesRun.BackHome(host, "Panel_DefaultResult");
+			Run.Has(Run.Dump(host, training + "boardScroll/_boardMap/Boards/1"), "Char2D_1(Clone)");
+		}
+	}
+
+	// Job 47 (friend match): the made-up friend who asks is taken on; the match against them runs to its result and
+	// back to the friends, the server counting it (a win also gives roulette battle points).
+	[Fact]
+	public void FriendMatchRunsToItsResult()
+	{
+		using (ModesUser user = new ModesUser("ModesFriend"))
+		{
+			HostProcess host = user.Host;
+			string friends = ModesRun.Panels + "Panel_FRIEND/", cell = friends + "_friendScroll/ScrollRoot/Cell[0]/";
+			Run.Click(host, ModesRun.Home + "Button_FRIEND", 20);
+			Run.Click(host, friends + "Tabs/Tab_1", 20);
+			Run.Click(host, cell + "_recvReqBtnGroup/Button_Accept", 20);
+			Run.Click(host, friends + "Tabs/Tab_0", 20);
+			Run.Click(host, cell + "_myFriendBtnGroup/Button_Fight", 20);
+			ModesRun.StartBattle(host);
+
+			string result = ModesRun.FightToResult(host, "Panel_DefaultResult");
+			StandInModeState m = Account(user).Modes;
+			Assert.Equal(1, m.FriendMatchWins + m.FriendMatchLosses);
+			Run.Has(result, m.FriendMatchWins == 1 ? "_Object_Win" : "_Object_Lose");
+			Assert.Equal(m.FriendMatchWins * StandInModeData.FriendMatchBattlePoint, Account(user).Shell.RouletteBattlePoint);
+			ModesRun.BackHome(host, "Panel_DefaultResult");
+			Run.Has(Run.Dump(host, friends + "_friendScroll"), "Lv.22 Rowan");
 		}
 	}
 }
@@ -395,8 +504,11 @@ public class ModesServerRulesTests : IDisposable
 
 		Rpy_ClearTicket two = Sweep(Def.EGAME_MODE_TYPE.CAMPAIGN_NORMAL, 1, 2);
 		Assert.Equal(1, two.byRet);
-		Assert.Equal(2, two.listDrop_Item.Count);
+		// A list a run and the bonus list; below the cap the next ticket's time is told.
+		Assert.Equal(3, two.listDrop_Item.Count);
+		Assert.Empty(two.listDrop_Item[2].listReward_Item);
 		Assert.Equal(StandInData.StartClearTicket - 2, two.iClearTicket);
+		Assert.True(two.lClearTicketNextTime > StandInServers.Now());
 		Assert.Equal(StandInData.StartStamina - 2 * StandInData.StageStaminaCost, account.Stamina);
 		Assert.Equal(StandInData.StartGold + 2 * StandInModeData.ClearTicketGold, account.Gold);
 

@@ -1,8 +1,8 @@
 // Stand-in for the game server (GS), the game modes reached from the lobby: arena (made-up rivals, tries, points,
 // tiers, records), rankings and seasons, daily dungeons and heroic tries (after the lobby's battle start and win),
-// clear tickets, raid, summoner's training and the campaign chapters' star rewards. Each answers from the account's
-// StandInModeState; every battle start checks and spends what the mode costs and keeps the rival or stage for the
-// finish.
+// clear tickets (and their refill), raid, summoner's training, friend matches and the campaign chapters' star rewards.
+// Each answers from the account's StandInModeState; every battle start checks and spends what the mode costs and keeps
+// the rival or stage for the finish.
 using System;
 using System.Collections.Generic;
 using SRNet;
@@ -41,6 +41,13 @@ public class StandInModeState
 
 	// Chapter star rewards claimed (their mission PIDs).
 	public List<int> ChapterRewards = new List<int>();
+
+	// Clear tickets: the time the next one comes back (Unix seconds, 0: not counting, the tickets are full).
+	public long ClearTicketNextTime;
+	// Friend match: the friend fought now (user number, 0: none), and the matches won and lost.
+	public long FriendMatchNo;
+	public int FriendMatchWins;
+	public int FriendMatchLosses;
 }
 
 // The stand-in's own data of the game modes: starting values and the made-up rivals.
@@ -93,6 +100,14 @@ public static class StandInModeData
 	// What one run swept with a clear ticket gives: gold, user exp (StandInData.StageClearUserExp) and one item.
 	public static int ClearTicketGold = 150;
 	public static int ClearTicketItemPID = 1001;
+	// Clear tickets come back one at a time up to the client's cap (Info_User.SClearTicket: 10, every 10 minutes).
+	public static int ClearTicketMax = 10;
+	public static int ClearTicketRefillSeconds = 600;
+
+	// Friend match: the roulette's battle points a win gives (up to Info_User.ROULETTE_BATTLE_BONUS_POINT_MAX), and
+	// the cards a made-up friend fights with besides its summoner (one more a ten levels).
+	public static int FriendMatchBattlePoint = 10;
+	public static int FriendMatchCards = 3;
 
 	// The star rewards of the normal campaign's first chapter (its stages 1..5; Mission_Table CLEAR_CHAPTER, written
 	// by ModeTables): mission PID, stars needed, diamonds given.
@@ -126,6 +141,8 @@ internal partial class StandInGameServer
 		On<Req_SummonTraining_Reset, Rpy_SummonTraining_Reset>("P_Req_SummonTraining_Reset", TrainingReset);
 		After<Req_MissionList, Rpy_MissionList>("P_Req_MissionList", ChapterMissionList);
 		After<Req_MissionComplete, Rpy_MissionComplete>("P_Req_MissionComplete", ChapterMissionComplete);
+		On<Req_Friend_Arena_Start, Rpy_Friend_Arena_Start>("P_Req_Friend_Arena_Start", FriendArenaStart);
+		On<Req_Friend_Arena_Finish, Rpy_Friend_Arena_Finish>("P_Req_Friend_Arena_Finish", FriendArenaFinish);
 	}
 
 	// Days since 1970 (local time) and the seconds left of today.
@@ -149,7 +166,7 @@ internal partial class StandInGameServer
 			if (before != null)
 				rpy = (TRpy)before.Run(s, req, rpy);
 			handler(s, req, ref rpy);
-		});
+		}, before == null || before.NeedsAccount);
 	}
 
 	private static StandInModeState ModesOf(StandInAccount a)
@@ -361,9 +378,10 @@ internal partial class StandInGameServer
 			m.ArenaWins++;
 			m.ArenaStreak++;
 			a.ArenaCoin += StandInModeData.ArenaWinCoin;
+			// A reward that is no item (lUID 0) is added by its quantity (Panel_ArenaResult).
 			SItem coin = new SItem();
 			coin.iPID = (int)Def.ENONE_ITEM_PID.ARENA_COIN;
-			coin.iQty = a.ArenaCoin;
+			coin.iQty = StandInModeData.ArenaWinCoin;
 			coin.iDeltaQty = StandInModeData.ArenaWinCoin;
 			rpy.lstWinReward.Add(coin);
 		}
@@ -597,6 +615,7 @@ internal partial class StandInGameServer
 	private void ClearTicket(Session s, Req_ClearTicket req, ref Rpy_ClearTicket rpy)
 	{
 		StandInAccount a = s.Account;
+		RefillClearTickets(a);
 		// Today's tries first (a new day gives the heroic stages' tries back).
 		Dictionary<int, int> entries = DungeonEntries(a);
 		int count = req.byClearTicketCnt;
@@ -645,12 +664,13 @@ internal partial class StandInGameServer
 		{
 			left = 0;
 		}
+		// A list a run, then the sweep's bonus list last (UI_ClearTicket shows the last one as the bonus; none here).
 		rpy.listDrop_Item = new List<SReward_ClearTicket>();
-		for (int i = 0; i < count; i++)
+		for (int i = 0; i <= count; i++)
 		{
 			SReward_ClearTicket run = new SReward_ClearTicket();
 			run.iCount = i + 1;
-			run.listReward_Item = new List<SItem> { a.AddItem(StandInModeData.ClearTicketItemPID, 1) };
+			run.listReward_Item = i < count ? new List<SItem> { a.AddItem(StandInModeData.ClearTicketItemPID, 1) } : new List<SItem>();
 			rpy.listDrop_Item.Add(run);
 		}
 		rpy.byRet = (byte)SRRmi.FLAG.SUCCESS;
@@ -662,6 +682,31 @@ internal partial class StandInGameServer
 		rpy.iUserExp = a.Exp;
 		rpy.iStamina = a.Stamina;
 		rpy.iClearTicket = a.ClearTicket;
+	}
+
+	// Gives back the clear tickets whose time has come; below the cap the clock runs (a ticket every
+	// ClearTicketRefillSeconds), at or over it it stops.
+	private static void RefillClearTickets(StandInAccount a)
+	{
+		StandInModeState m = ModesOf(a);
+		long now = StandInServers.Now();
+		if (a.ClearTicket < StandInModeData.ClearTicketMax && m.ClearTicketNextTime == 0)
+			m.ClearTicketNextTime = now + StandInModeData.ClearTicketRefillSeconds;
+		while (a.ClearTicket < StandInModeData.ClearTicketMax && m.ClearTicketNextTime <= now)
+		{
+			a.ClearTicket++;
+			m.ClearTicketNextTime += StandInModeData.ClearTicketRefillSeconds;
+		}
+		if (a.ClearTicket >= StandInModeData.ClearTicketMax)
+			m.ClearTicketNextTime = 0;
+	}
+
+	// Every reply that tells the tickets (login, sweep, roulette) tells when the next one comes, as the client
+	// counts the refill from it (Info_User.SClearTicket).
+	static partial void SyncClearTickets(object rpy, StandInAccount a)
+	{
+		RefillClearTickets(a);
+		StandInReplies.SetField(rpy, "lClearTicketNextTime", ModesOf(a).ClearTicketNextTime);
 	}
 
 	// ---- chapter star rewards ----
@@ -938,5 +983,95 @@ internal partial class StandInGameServer
 		m.TrainingUsedCost = 0;
 		m.TrainingRivalPID = 0;
 		rpy.byResetCnt = (byte)m.TrainingResets;
+	}
+
+	// ---- friend match ----
+
+	// The friend's side: a real friend's first deck and its cards, a made-up friend's summoner and cards at its level.
+	private void FriendArenaStart(Session s, Req_Friend_Arena_Start req, ref Rpy_Friend_Arena_Start rpy)
+	{
+		StandInAccount a = s.Account;
+		rpy.lstMatchUser_CardList = new List<SCard>();
+		rpy.lstMatchUser_Spell = new List<SSpell>();
+		rpy.lstMatchUser_GuildBattleBuff = new List<SGuild_Buff>();
+		rpy.lstDeckSlot = new List<DeckSlot>();
+		rpy.lst_MyGuildBattleBuff = new List<SGuild_Buff>();
+		StandInAccount friend = AccountOf(req.lFriendUserNo);
+		int madeUp = MadeUpPlayer(req.lFriendUserNo);
+		List<DeckSlot> deck;
+		if (!a.Social.Friends.Contains(req.lFriendUserNo) || madeUp < 0 && friend == null)
+		{
+			rpy.byRet = 0;	// not a friend
+			return;
+		}
+		if (friend != null && friend.Decks.TryGetValue((byte)Def.EDECK_TYPE.CAMPAIGN_NORMAL, out deck))
+		{
+			foreach (DeckSlot slot in deck)
+			{
+				int card = friend.Cards.FindIndex(c => c.lCard_UID == slot.lUID);
+				int spell = friend.Spells.FindIndex(c => c.lSpell_UID == slot.lUID);
+				if (slot.byDeckSlotType == (byte)Def.EDECKSLOT_TYPE.CARD && card >= 0)
+					rpy.lstMatchUser_CardList.Add(friend.Cards[card]);
+				else if (slot.byDeckSlotType == (byte)Def.EDECKSLOT_TYPE.SPELL && spell >= 0)
+					rpy.lstMatchUser_Spell.Add(friend.Spells[spell]);
+				else
+					continue;
+				rpy.lstDeckSlot.Add(slot);
+			}
+		}
+		else if (madeUp >= 0)
+		{
+			object[,] p = StandInSocialGuilds.Players;
+			int level = (int)p[madeUp, 1];
+			int cards = StandInModeData.FriendMatchCards + level / 10;
+			for (int i = 0; i <= cards; i++)
+			{
+				SArenaMatchChar c = MatchChar(i == 0 ? (int)p[madeUp, 2] : StandInModeData.RivalCards[(madeUp + i - 1) % StandInModeData.RivalCards.Length], 10 * level);
+				SCard card = new SCard();
+				card.lCard_UID = i + 1;
+				card.iChar_PID = c.iChar_PID;
+				card.iExp = c.iExp;
+				card.byEvolution = c.byEvolution;
+				card.list_Artifact_PID = new List<int>();
+				card.list_Artifact_EnhancePoint = new List<int>();
+				card.list_Skill_Level = new List<byte>();
+				rpy.lstMatchUser_CardList.Add(card);
+				DeckSlot slot = new DeckSlot();
+				slot.lUID = card.lCard_UID;
+				slot.byDeckSlotType = (byte)Def.EDECKSLOT_TYPE.CARD;
+				rpy.lstDeckSlot.Add(slot);
+			}
+		}
+		ModesOf(a).FriendMatchNo = req.lFriendUserNo;
+		s.BattleMode = (byte)Def.EGAME_MODE_TYPE.FRIEND_MATCH;
+		s.BattleStage = 0;
+		rpy.byRet = (byte)NET_ERROR_CODE.NEC_SUCCESS;
+	}
+
+	// A win gives the roulette's battle points (up to the client's cap); both results are counted. The reply
+	// carries the points held now (the client shows what they grew by).
+	private void FriendArenaFinish(Session s, Req_Friend_Arena_Finish req, ref Rpy_Friend_Arena_Finish rpy)
+	{
+		StandInAccount a = s.Account;
+		StandInModeState m = ModesOf(a);
+		if (s.BattleMode != (byte)Def.EGAME_MODE_TYPE.FRIEND_MATCH || m.FriendMatchNo == 0)
+		{
+			rpy.byRet = 0;
+			return;
+		}
+		if (req.byGamemodeResult == (byte)Def.EGAME_MODE_RESULT.SUCCESS)
+		{
+			m.FriendMatchWins++;
+			a.Shell.RouletteBattlePoint = Math.Min(Info_User.ROULETTE_BATTLE_BONUS_POINT_MAX, a.Shell.RouletteBattlePoint + StandInModeData.FriendMatchBattlePoint);
+		}
+		else
+		{
+			m.FriendMatchLosses++;
+		}
+		m.FriendMatchNo = 0;
+		s.BattleMode = 0;
+		rpy.byRet = (byte)NET_ERROR_CODE.NEC_SUCCESS;
+		rpy.byGamemodeResult = req.byGamemodeResult;
+		rpy.iBattlePoint = a.Shell.RouletteBattlePoint;
 	}
 }

@@ -71,6 +71,8 @@ internal partial class StandInGameServer : StandInServer
 	partial void BeforeRequest(Session s, string name, ref bool dropped);
 	// The stamina refill and its next time, into every reply (StandInGameServer.System.cs).
 	static partial void SyncStamina(object rpy, StandInAccount a);
+	// The clear tickets' refill time (StandInGameServer.Modes.cs).
+	static partial void SyncClearTickets(object rpy, StandInAccount a);
 	// The lobby shell's part of every reply (StandInGameServer.LobbyShell.cs): amends a reply and its header before
 	// it goes out, and pushes what the server sends on its own after it.
 	partial void LobbyShellReplying(Session s, string name, ref object rpy, _CommonHeader hd);
@@ -276,6 +278,7 @@ internal partial class StandInGameServer : StandInServer
 	private static void SyncTotals(object rpy, StandInAccount a)
 	{
 		SyncStamina(rpy, a);
+		SyncClearTickets(rpy, a);
 		StandInReplies.SetField(rpy, "iGold", a.Gold);
 		StandInReplies.SetField(rpy, "iDia", a.Dia);
 		StandInReplies.SetField(rpy, "iStamina", a.Stamina);

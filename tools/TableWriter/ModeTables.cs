@@ -1,7 +1,8 @@
-// Tables of the game modes: the normal campaign's stages 4 and 5, the heroic campaign's, daily dungeons' and raid's
-// stages (added to Map/Stage_Table), the first chapter's star rewards (added to Mission_Table), the raid boss's pattern and rewards, arena tiers and their rewards and summoner's training rewards (both saved by
-// ProgressTables), and the modes' screen texts; the chaos tower's, heavenly island's and guild dungeon's tables are
-// written empty, a valid table that their Data_Init loads.
+// Tables of the game modes: the normal campaign's stages 4 and 5, the heroic campaign's, daily dungeons', raid's,
+// arena's, friend match's and summoner's training's stages (added to Map/Stage_Table), the first chapter's star rewards
+// (added to Mission_Table), the raid boss's pattern and rewards, arena tiers and their rewards and summoner's training
+// rewards (both saved by ProgressTables), and the modes' screen texts; the chaos tower's, heavenly island's and guild
+// dungeon's tables are written empty, a valid table that their Data_Init loads.
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -13,6 +14,8 @@ public static class ModeTables
 	const int DECK_WEAK = 1, DECK_MID = 2, DECK_STRONG = 3;
 	// The raid stage (StandInModeData.RaidPID) and its boss pattern (Raid_Table, Boss_Damage_Pattern_Table).
 	const int RAID_STAGE = 1, RAID_PATTERN = 1;
+	// The stages of the arena's and friend match's battles (UI_ArenaUser, UI_Friend_Cell).
+	const int ARENA_STAGE = 101, FRIEND_MATCH_STAGE = 102;
 	// The normal campaign's stages 4 and 5 (chapter 1 after MapTables' stages 1..3).
 	const int STAGE_4 = 4, STAGE_5 = 5;
 	// The star rewards of the normal campaign's first chapter (Mission_Table CLEAR_CHAPTER; StandInModeData.ChapterMissions).
@@ -60,6 +63,15 @@ public static class ModeTables
 		StringTables.Text("Toast76", "No resets are left.");
 		StringTables.Text("Item_Name284", "Clear ticket");
 		StringTables.Text("HeavenlyIsland7", "Stamina");
+		// The battles' results and the sweep's runs (modes).
+		StringTables.Text("SummonTraining1", "Summoner's Training");
+		StringTables.Text("SummonTraining9", "Below {0} cost");
+		StringTables.Text("SummonTraining10", "{0} cost or more");
+		StringTables.Text("Raid_Aka_Result1", "Your first mark on the warlord! You are on the ranking now.");
+		StringTables.Text("Raid_Aka_Result2", "The warlord staggers! You climbed the ranking.");
+		StringTables.Text("Raid_Aka_Result3", "The warlord still stands. Your place holds.");
+		StringTables.Text("Adventure11", "Sweep bonus");
+		StringTables.Text("Adventure12", "Sweep");
 		Tables.Save("ChaosTower_Boss_Table", new List<Info_ChaosTower.TowerBossData>());
 
 		// The raid boss's pattern (RAID_PATTERN, the main pattern of the raid stage): four skills used in turn, its
@@ -254,6 +266,14 @@ public static class ModeTables
 		raid.iRaidPatternPIDs = new[] { RAID_PATTERN };
 		raid.Monster.fBossScale = 2f;
 		stages.Add(raid);
+
+		// Arena, friend match and summoner's training (modes): the stages their battles open, by the PIDs the client
+		// opens them with (UI_ArenaUser and UI_ArenaManager 101, UI_Friend_Cell 102, the training board's stages
+		// 1..15); the rival's cards come with the start reply, so a stage gives the map and the level.
+		stages.Add(Stage(Def.EGAME_MODE_TYPE.ARENA, ARENA_STAGE, -1, 0, "Arena", "Defeat the rival's summoner.", 10, 1, 0, 0));
+		stages.Add(Stage(Def.EGAME_MODE_TYPE.FRIEND_MATCH, FRIEND_MATCH_STAGE, -1, 0, "Friendly Match", "Defeat your friend's summoner.", 10, 1, 0, 0));
+		for (int step = 1; step <= 15; step++)
+			stages.Add(Stage(Def.EGAME_MODE_TYPE.SUMMON_TRAINING, step, -1, step - 1, "Training " + step, "Defeat the rival with the fewest summons.", 5 + step, 1, 0, 0));
 
 		Dungeon(stages, Def.EGAME_MODE_TYPE.DIMENSIONAL_RIFT1, 1, "Rift of Embers", CharTables.GOBLIN);
 		Dungeon(stages, Def.EGAME_MODE_TYPE.DIMENSIONAL_RIFT2, 9, "Rift of Tides", CharTables.GOBLIN_ARCHER);
