@@ -27,6 +27,7 @@ public static partial class Prefabs
 		EngineHost.RegisterPrefab("Prefab/Map/Stage/Stage_Forest", BuildStageMap);
 		EngineHost.RegisterPrefab("Prefab/Char_3D/*", BuildCharSprite);
 		EngineHost.RegisterPrefab("Prefab/UI/InGame/Panel/Panel_Pause", BuildPause);
+		EngineHost.RegisterPrefab("Prefab/UI/InGame/Popup_ResultTotalDamage", BuildTotalDamage);
 		foreach (string result in new string[] { "Panel_DefaultResult", "Panel_TutorialResult", "Panel_ArenaResult", "Panel_RaidResult", "Panel_DungeonResult" })
 		{
 			Type type = typeof(CachingMonoBehaviour).Assembly.GetType(result);
@@ -488,6 +489,19 @@ public static partial class Prefabs
 		Placeholders.Set(p, "Button_ChapterReward", Placeholders.Button(go, "Button_ChapterReward", p, "OnClickChapterReward").gameObject);
 		Placeholders.Set(p, "Label_Button_Home", Placeholders.Label(go, "_Button_Home/Label_Button_Home"));
 		Placeholders.Button(go, "Button_TotalDamage", p, "OnClickTotalDamage");
+	}
+
+	// The result's total damage popup (Panel_Result_WithTotalDamage): a list of each side's units with the damage
+	// they dealt, made from a hidden row (the unit's icon, the damage and its bar), and the close button.
+	static void BuildTotalDamage(GameObject go)
+	{
+		go.layer = Scenes.MainUILayer;
+		UI_InGameUI_TotalDamage p = go.AddComponent<UI_InGameUI_TotalDamage>();
+		GameObject row = Placeholders.Child(go, "TotalDamageItem");
+		Placeholders.Fill(row.AddComponent<UI_InGameUI_TotalDamage_Item>());
+		Placeholders.Set(p, "gTotalDamageItem", Hidden(row));
+		Placeholders.Fill(p);
+		Placeholders.Button(go, "Button_Close", p, "OnCloseThisPopup");
 	}
 
 	// The motions of a character sprite: clip name, motion, seconds, looping, and the attack event a clip fires

@@ -64,9 +64,10 @@ public sealed class BattleFixture : IDisposable
 }
 
 // The battle jobs of a new user, from the lobby: the campaign's stage info and the deck screen (27), the start
-// (28), the battle scene (29), the stage with its spawns and mana (30), a card summoned by a tap (31), its skill
-// fired by a tap (33), the fight (32) with its HP bars and damage numbers (34), the battle's system menu (35), the won battle's result and the way back to the lobby (36); then a
-// battle given up from the pause menu.
+// (28), the battle scene (29), the stage with its spawns and mana (30), the summoner's tap at low MP (34), a card
+// summoned by a tap (31), its skill fired by a tap (33), the fight (32) with its HP bars and damage numbers (34), the
+// battle's system menu (35), the won battle's result with each unit's damage and the way back to the lobby (36);
+// then a battle given up from the pause menu, and the next stage's story (37).
 [Collection("EngineHost")]
 [TestCaseOrderer("ByNameOrderer", "Tests")]
 public class JobsBattleTests : IClassFixture<BattleFixture>
@@ -119,6 +120,9 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 		string ui = Run.Dump(host, BattleRun.InGame);
 		Run.Has(ui, "Label_StageName  \"Forest Edge\"");
 		Run.Has(ui, "Label_Name  \"Knight\"");				// the first card in hand
+		// The summoner's skill needs more MP than has filled yet: a tap says so.
+		Run.Click(host, BattleRun.InGame + "Bottom/Summoner", 5);
+		Run.Has(Run.Dump(host, BattleRun.Hand + "_uiGuideToolTip"), "label  \"Not enough MP.\"");
 		string world = BattleRun.World(host);
 		Run.Has(world, "Stage_Forest(Clone)");				// the stage's map
 		Run.Has(world, "SpawnObject_Monster_Char_590_0");		// the enemy summoner and its goblins
@@ -205,6 +209,14 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 		Dictionary<int, SStageState> cleared = a.ClearedStagesOf((byte)Def.EGAME_MODE_TYPE.CAMPAIGN_NORMAL);
 		Assert.True(cleared.ContainsKey(1) && cleared[1].byStar_Count > 0);
 
+		// The total damage button lists the damage each unit of the battle dealt: the knight and the summoner on
+		// the player's side, the goblins on the other.
+		Run.Click(host, BattleRun.Result + "Button_TotalDamage");
+		string damage = Run.Dump(host, BattleRun.Result + "Popup_ResultTotalDamage");
+		Assert.Matches("AllyList\n(.*\n)*? +Tex_Char  texture=icon_char_106\n(.*\n)*? +Label_TotalDamage  \"[1-9][0-9]*\"", damage);
+		Assert.Matches("EnermyList\n(.*\n)*? +Tex_Char  texture=icon_char_501\n(.*\n)*? +Label_TotalDamage  \"[1-9][0-9]*\"", damage);
+		Run.Click(host, BattleRun.Result + "Popup_ResultTotalDamage/Button_Close");
+
 		host.Send("click " + BattleRun.Result + "_Button_Home");
 		host.WaitFor("[scene] SR_Lobby");
 		host.Send("wait 30");
@@ -232,5 +244,25 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 		host.Send("wait 30");
 		host.WaitFor("waited 30 frames");
 		Run.Has(Run.Dump(host, BattleRun.Adventure + "Stage_Info"), "Label_Chapter");
+	}
+
+	[Fact]
+	public void G_TheNextStageOpensWithItsStoryWhoseLinesMoveOnAtATap()
+	{
+		Run.Click(host, BattleRun.Adventure + "Map/Chapter1(Clone)/Stage_2/Stage_Icon", 20);
+		Run.Click(host, BattleRun.StageInfo + "Button_Start", 20);
+		host.Send("click " + BattleRun.Deck + "Button_Start");
+		host.WaitFor("[scene] SR_Game");
+		string box = DialogRun.WaitForLine(host, "Who dares to walk the Goblin Trail?");
+		Run.Has(box, "Label_Name  \"Goblin Chief\"");
+		Run.Click(host, DialogRun.Box, 5);
+		Run.Has(Run.Dump(host, DialogRun.Box), "We do. Stand aside, goblin!");
+		Run.Click(host, DialogRun.Box, 5);
+		Run.Has(Run.Dump(host, DialogRun.Box), "is not active");
+
+		Run.Click(host, BattleRun.SysMenu + "Button_Pause");
+		Run.Click(host, BattleRun.Pause + "_ToMapSelect");
+		host.Send("click UI_PopupManager/UI_MsgBox_OK_CANCEL/Button_Yes");
+		host.WaitFor("[scene] SR_Lobby");
 	}
 }

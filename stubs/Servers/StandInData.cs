@@ -108,9 +108,19 @@ public static class StandInData
 		return level;
 	}
 
-	// 1 skips the tutorial battle after User_Create (Rpy_Member_Check.bySkipTuto), 1 skips the lobby guides.
-	public static byte SkipTutorial = 1;
-	public static byte SkipNavigation = 1;
+	// 1 skips the tutorial battle after User_Create (Rpy_Member_Check.bySkipTuto), 1 skips the guides (the login
+	// lists the guides of NavigationPIDs as done). The settings SRNET_SKIP_TUTORIAL and SRNET_SKIP_NAVIGATION
+	// (environment variables, 0 or 1) replace them.
+	public static byte SkipTutorial = Setting("SRNET_SKIP_TUTORIAL", 1);
+	public static byte SkipNavigation = Setting("SRNET_SKIP_NAVIGATION", 1);
+	// The guides of Navigation_Master_Table that follow the login (the client counts the tutorial's, 1, done itself).
+	public static int[] NavigationPIDs = { 23 };
+
+	static byte Setting(string name, byte value)
+	{
+		string s = System.Environment.GetEnvironmentVariable(name);
+		return string.IsNullOrEmpty(s) ? value : byte.Parse(s);
+	}
 
 	public static string CountryCode = "TW";
 	public static string ChannelName = "Stand-in";

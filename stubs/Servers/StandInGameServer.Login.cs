@@ -104,6 +104,10 @@ internal partial class StandInGameServer
 		rpy.byUserType = (byte)(a.LastLoginTime == 0 ? DEF_USER_TYPE.NEW : DEF_USER_TYPE.EXISTING);
 		rpy.iMiliege = a.Mileage;
 		rpy.lst_NavigationComp = new List<int>(a.NavigationComp);
+		if (StandInData.SkipNavigation != 0)
+			foreach (int pid in StandInData.NavigationPIDs)
+				if (!rpy.lst_NavigationComp.Contains(pid))
+					rpy.lst_NavigationComp.Add(pid);
 		a.LastLoginTime = now;
 	}
 

@@ -132,16 +132,17 @@ public static class CharTables
 		const E_RARITY_TYPE NORMAL = E_RARITY_TYPE.NORMAL, RARE = E_RARITY_TYPE.RARE, HERO = E_RARITY_TYPE.HERO;
 
 		Tables.Save("Char_Table", Tables.Dic(c => c.PID,
-			// Summoners: they stay at the base and cast; their cards are the summoner select screen's.
+			// Summoners: they stay at the base and cast (Smite when their MP allows); their cards are the summoner select
+			// screen's.
 			Card(SUMMONER_ALDRIC, "Aldric", "A paladin of the light.", HERO, 0, E_TRIBE.HUMAN, Def.E_ATTRIBUTE.LIGHT,
 				E_MAIN_STAT.INT, E_ATTACK_TYPE.SUPPORT, REAR, Stats(10, 8, 14, 1500, 20, 40, 15, 15, 0, 2.0f), 450,
-				SkillTables.SUMMONER_BOLT, 0, true, summoner: true),
+				SkillTables.SUMMONER_BOLT, SkillTables.SMITE, true, summoner: true),
 			Card(SUMMONER_SELENE, "Selene", "An elven tidecaller.", HERO, 0, E_TRIBE.ELF, Def.E_ATTRIBUTE.WATER,
 				E_MAIN_STAT.INT, E_ATTACK_TYPE.SUPPORT, REAR, Stats(8, 10, 14, 1400, 20, 42, 12, 18, 0, 2.0f), 450,
-				SkillTables.SUMMONER_BOLT, 0, true, summoner: true),
+				SkillTables.SUMMONER_BOLT, SkillTables.SMITE, true, summoner: true),
 			Card(SUMMONER_MORGAN, "Morgan", "A scholar of forbidden arts.", HERO, 0, E_TRIBE.HUMAN, Def.E_ATTRIBUTE.DARK,
 				E_MAIN_STAT.INT, E_ATTACK_TYPE.NECROMANCER, REAR, Stats(9, 8, 15, 1400, 20, 45, 12, 15, 0, 2.0f), 450,
-				SkillTables.SUMMONER_BOLT, 0, true, summoner: true),
+				SkillTables.SUMMONER_BOLT, SkillTables.SMITE, true, summoner: true),
 
 			// The player's unit cards.
 			Card(SQUIRE, "Squire", "A young swordsman who holds the line.", NORMAL, 2, E_TRIBE.HUMAN, Def.E_ATTRIBUTE.FIRE,

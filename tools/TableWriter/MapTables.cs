@@ -80,11 +80,17 @@ public static class MapTables
 
 		Master_Stage tutorial = Stage(STAGE_TUTORIAL, -1, 0, "First Battle", 1, DECK_1);
 		tutorial.iUse_Stemina = 0;
+		// The tutorial deck's cards are no cards of the user (no card UID): their unit skills (the summoner's Smite)
+		// take the stage's skill levels, as monsters do.
+		tutorial.Monster.bySkillLevels = new byte[] { 1 };
+		// Stage 2 opens with its story (Scenario_Table).
+		Master_Stage trail = Stage(STAGE_2, 0, 1, "Goblin Trail", 2, DECK_2, CharTables.GOBLIN, CharTables.GOBLIN_ARCHER);
+		trail.iScenario_PID = TextTables.SCENARIO_GOBLIN_TRAIL;
 
 		Tables.Save("Map/Stage_Table", new List<Master_Stage>
 		{
 			Stage(STAGE_1, 0, 0, "Forest Edge", 1, DECK_1, CharTables.GOBLIN),
-			Stage(STAGE_2, 0, 1, "Goblin Trail", 2, DECK_2, CharTables.GOBLIN, CharTables.GOBLIN_ARCHER),
+			trail,
 			Stage(STAGE_3, 0, 2, "Goblin Camp", 3, DECK_3, CharTables.SKELETON, CharTables.GOBLIN, CharTables.GOBLIN_ARCHER),
 			tutorial,
 		});

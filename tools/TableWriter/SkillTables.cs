@@ -10,8 +10,9 @@ public static class SkillTables
 {
 	// Basic attacks (Master_Char.BaseSkillPID).
 	public const int MELEE_ATTACK = 1001, ARROW_SHOT = 1002, MAGIC_BOLT = 1003, SUMMONER_BOLT = 1004;
-	// Unit skills (Master_Char.UnitSkillPIDs).
-	public const int POWER_STRIKE = 2001, PIERCING_SHOT = 2002, FIREBALL = 2003;
+	// Unit skills (Master_Char.UnitSkillPIDs); the summoners' needs MP (iSkillNeedUseGauge, of Char.c_MAX_MP).
+	public const int POWER_STRIKE = 2001, PIERCING_SHOT = 2002, FIREBALL = 2003, SMITE = 2004;
+	const int SMITE_MP = 300;
 	// Spell skills: spell PID * 100 + evolution in the low five digits (Info_Spell.ConvSkillToSpellPID).
 	public const int FLAME_BURST = 3000101, FROST_SHARD = 3000201;
 
@@ -100,6 +101,10 @@ public static class SkillTables
 		const eSKILL_USE_TYPE BASIC = eSKILL_USE_TYPE.NONE, ACTIVE = eSKILL_USE_TYPE.ACTIVE_SKILL, SPELL = eSKILL_USE_TYPE.ACCOUNT_SKILL;
 		const eDAMAGE_STYLE PHYSIC = eDAMAGE_STYLE.PHYSIC, MAGIC = eDAMAGE_STYLE.MAGIC;
 
+		Master_Skill smite = Damage(SMITE, "Smite", "The summoner calls down light on an enemy.", ACTIVE, eSKILL_RANGE_TYPE.HOMING_RANGE,
+			eTARGET_TYPE.ENEMY_ONCE, 450, MAGIC, Val(2f, 20), 10f, 0, EFX_BOLT, EFX_BOLT_HIT, 0, SpriteAniName.E_TYPE.Skill1);
+		Tables.Set(smite, "iSkillNeedUseGauge", SMITE_MP);
+
 		Tables.Save("Skill/Skill_Table", Tables.Dic(s => s.iPID,
 			Damage(MELEE_ATTACK, "Attack", "Strikes the nearest enemy.", BASIC, eSKILL_RANGE_TYPE.AREA, eTARGET_TYPE.ENEMY_ONCE,
 				40, PHYSIC, Val(1f, 0), 0f, EFX_SLASH, 0, EFX_ARROW_HIT, AREA_MELEE),
@@ -116,6 +121,7 @@ public static class SkillTables
 				400, PHYSIC, Val(2f, 10), 8f, 0, EFX_ARROW, EFX_ARROW_HIT, 0, SpriteAniName.E_TYPE.Skill1),
 			Damage(FIREBALL, "Fireball", "A ball of fire that burns an enemy.", ACTIVE, eSKILL_RANGE_TYPE.HOMING_RANGE, eTARGET_TYPE.ENEMY_ONCE,
 				350, MAGIC, Val(2.2f, 10), 10f, 0, EFX_BOLT, EFX_EXPLOSION, 0, SpriteAniName.E_TYPE.Skill1),
+			smite,
 
 			Damage(FLAME_BURST, "Flame Burst", "Flames burst among all enemies.", SPELL, eSKILL_RANGE_TYPE.AREA_TARGET_ALL, eTARGET_TYPE.ENEMY_ALL,
 				ushort.MaxValue, MAGIC, Val(0f, 80), 0f, EFX_FLAMES, 0, EFX_BOLT_HIT, AREA_WIDE, SpriteAniName.E_TYPE.Cast_Once),

@@ -259,13 +259,13 @@ public static class StringTables
 			"Info24", "(%)");
 
 		// Battle HUD, pause and result (UI_InGameUI_GuideTooltip, Panel_Pause, Panel_DefaultResult, ResultManager).
-		Add("InGame2", "Drag a card onto the field to summon it.",
-			"InGame3", "Mana fills over time.",
-			"InGame19", "Tap your summoner to use a skill.",
-			"InGame20", "Use spell cards on the field.",
-			"InGame21", "Defeat the enemy summoner to win.",
-			"InGame5", "Not enough mana.",
-			"InGame6", "Cannot summon here.",
+		Add("InGame2", "Not enough MP.",
+			"InGame3", "Not enough mana.",
+			"InGame19", "Cannot summon now.",
+			"InGame20", "The skill cannot be used now.",
+			"InGame21", "The spell cannot be used now.",
+			"InGame5", "Tap to summon.",
+			"InGame6", "Tap to use the skill.",
 			"Result4", "Campaign",
 			"Result20", "Leave the battle? It counts as a loss.",
 			"Result21", "Leave the battle? Your progress on the island is kept.",
@@ -282,6 +282,14 @@ public static class StringTables
 			{ 2, "Welcome, summoner. Your cards await." },
 			{ 3, "Floor {0}: the guardian appears!" },
 			{ 4, "Let us fight!" },
+			// The tutorial's guides and the story of stage 2 (TextTables).
+			{ 5, "Goblin Chief" },
+			{ 10, "Your first battle! Defeat the enemy summoner on the right." },
+			{ 11, "Mana fills over time: here is some to start. Tap a card to summon it." },
+			{ 12, "Welcome to the lobby, summoner. A gift waits for you: tap the mail button." },
+			{ 13, "Open the mail and collect what it holds." },
+			{ 14, "Who dares to walk the Goblin Trail?" },
+			{ 15, "We do. Stand aside, goblin!" },
 		});
 
 		// Event text by number (Info_Event.Event_NeedValue_Text).

@@ -1,5 +1,6 @@
-// Loading tips, guides, tutorial deck, scenario, dialog, help and event tables. The guide (navigation) tables are
-// empty, so no guide runs (the stand-in servers skip the guides too); the others hold a row or two.
+// Loading tips, guides, tutorial deck, scenario, dialog, help and event tables: a row or two each. The guides are the
+// tutorial battle's and the first lobby guide (the stand-in servers count them done unless SRNET_SKIP_NAVIGATION
+// is 0); the story of stage 2 is the one scenario.
 using System.Collections.Generic;
 
 public static class TextTables
@@ -33,6 +34,31 @@ public static class TextTables
 		});
 	}
 
+	// The scenario of stage 2 and the dialog templates of the guides and the story.
+	public const int SCENARIO_GOBLIN_TRAIL = 1;
+	const int DIALOG_TUTORIAL_START = 10, DIALOG_TUTORIAL_SUMMON = 11, DIALOG_LOBBY_HOME = 12, DIALOG_LOBBY_MAIL = 13,
+		DIALOG_STORY_CHIEF = 14, DIALOG_STORY_GUIDE = 15;
+
+	static Info_NavigationData.InGameNaviData InGameStep(int pid, int step, int dialog, Info_NavigationData.ECONDITION_INGAME_TYPE condition,
+		Info_NavigationData.EINGAME_DIRECT_TYPE direct)
+	{
+		return Tables.Row<Info_NavigationData.InGameNaviData>(new { iPID = pid, iStep = step, iPickingObjectPID = 0, iDialogTemplatePID = dialog,
+			Condition_Type = condition, Direction_Type = direct, delayTime = 0f });
+	}
+
+	static Info_NavigationData.LobbyNaviData LobbyStep(int pid, int step, int dialog, PanelManager.EPANEL location, Info_NavigationData.ECONDITION_LOBBY_TYPE condition)
+	{
+		return Tables.Row<Info_NavigationData.LobbyNaviData>(new { iPID = pid, iStep = step, iPickingObjectPID = -1, iPickingObjectIndex = 0,
+			iDialogTemplatePID = dialog, Direct_Type = Info_NavigationData.ELOBBY_DIRECT_TYPE.NONE, Location_Type = location, Condition_Type = condition });
+	}
+
+	// A normal dialog line (it moves on at a tap, or by itself after a while): speaker and text numbers.
+	static Info_Dialog.DialogTemplateData Line(int pid, int speaker, int text, Info_Dialog.EDIALOG_DIRECTION direction = Info_Dialog.EDIALOG_DIRECTION.LEFT)
+	{
+		return Tables.Row<Info_Dialog.DialogTemplateData>(new { _iPID = pid, _type = Info_Dialog.EDIALOG_TYPE.NORMAL, _direction = direction,
+			_iDialogCharID = speaker, _iDialogTextID = text, _PickingCamera = false });
+	}
+
 	public static void Write()
 	{
 		// Tips of the loading screen; game mode 99 in the first slot shows a tip in every mode.
@@ -49,14 +75,32 @@ public static class TextTables
 				strCharName = StringTables.Text("LoadingChar_1", "Guide") } },
 		});
 
-		// Lobby guides: only the first guide (23), which LobbyNaviSystem marks done for a player past level 2 (it has
-		// no steps, so no guide plays).
+		// Guides: the tutorial battle's (Info_NavigationData.TUTORIAL_NAVI_PID, on the tutorial stage) and the first
+		// lobby guide (23), which LobbyNaviSystem starts for a player up to level 2 and marks done for one past it.
 		Tables.Save("Navigation_Master_Table", new Dictionary<int, Info_NavigationData.NavigationMasterData>
 		{
+			{ 1, Tables.Row<Info_NavigationData.NavigationMasterData>(new { iPID = 1, NaviType = Info_NavigationData.ENAVIGATION_TYPE.INGAME,
+				condition_Type = Info_NavigationData.ENAVIGATION_CONDITION.AT_STAGE, iCondition_Value = MapTables.STAGE_TUTORIAL }) },
 			{ 23, Tables.Row<Info_NavigationData.NavigationMasterData>(new { iPID = 23, NaviType = Info_NavigationData.ENAVIGATION_TYPE.LOBBY_NAVI }) },
 		});
-		Tables.Save("Navigation_InGame_Table", new Dictionary<int, List<Info_NavigationData.InGameNaviData>>());
-		Tables.Save("Navigation_Lobby_Table", new Dictionary<int, List<Info_NavigationData.LobbyNaviData>>());
+		// The tutorial battle: a word when the battle starts, then mana to summon the first card with.
+		Tables.Save("Navigation_InGame_Table", new Dictionary<int, List<Info_NavigationData.InGameNaviData>>
+		{
+			{ 1, new List<Info_NavigationData.InGameNaviData>
+			{
+				InGameStep(1, 0, DIALOG_TUTORIAL_START, Info_NavigationData.ECONDITION_INGAME_TYPE.START_GAME, Info_NavigationData.EINGAME_DIRECT_TYPE.NONE),
+				InGameStep(1, 1, DIALOG_TUTORIAL_SUMMON, Info_NavigationData.ECONDITION_INGAME_TYPE.NONE, Info_NavigationData.EINGAME_DIRECT_TYPE.ADD_COST_5),
+			} },
+		});
+		// The first lobby guide: a word on the home screen, then one in the mailbox once it lists a mail.
+		Tables.Save("Navigation_Lobby_Table", new Dictionary<int, List<Info_NavigationData.LobbyNaviData>>
+		{
+			{ 23, new List<Info_NavigationData.LobbyNaviData>
+			{
+				LobbyStep(23, 0, DIALOG_LOBBY_HOME, PanelManager.EPANEL.HOME, Info_NavigationData.ECONDITION_LOBBY_TYPE.USER_LEVEL_1),
+				LobbyStep(23, 1, DIALOG_LOBBY_MAIL, PanelManager.EPANEL.MAIL, Info_NavigationData.ECONDITION_LOBBY_TYPE.MAIL_RECV_ABLE),
+			} },
+		});
 
 		// The deck of the tutorial battle: the first summoner and three of the starting cards.
 		List<Info_NavigationData.TutorialDeckData> tutorialDeck = new List<Info_NavigationData.TutorialDeckData>();
@@ -71,18 +115,29 @@ public static class TextTables
 		}
 		Tables.Save("Tutorial_Char_Info", tutorialDeck);
 
-		// No stage names a scenario (Master_Stage.iScenario_PID is 0).
-		Tables.Save("Scenario_Table", new Dictionary<int, Info_Scenario.Scenario_Data>());
+		// The story of stage 2 (MapTables): two lines when the battle starts.
+		Info_Scenario.Scenario_Data story = new Info_Scenario.Scenario_Data(SCENARIO_GOBLIN_TRAIL);
+		story.AddStep(0, DIALOG_STORY_CHIEF, (byte)Info_NavigationData.ECONDITION_INGAME_TYPE.START_GAME);
+		story.AddStep(1, DIALOG_STORY_GUIDE, (byte)Info_NavigationData.ECONDITION_INGAME_TYPE.START_GAME);
+		Tables.Save("Scenario_Table", new Dictionary<int, Info_Scenario.Scenario_Data> { { SCENARIO_GOBLIN_TRAIL, story } });
 
 		// Dialog speakers and templates; text numbers are Taiwan/DialogString_Table's.
 		Tables.Save("DialogChar_Table", new Dictionary<int, Info_Dialog.DialogCharData>
 		{
 			{ 1, Tables.Row<Info_Dialog.DialogCharData>(new { _iPID = 1, _iNameStringPID = 1,
 				_strImagePath_FullSize = "Icon/Char/FullBodyImage/1", _strImagePath_SmallSize = "Icon/Char/1" }) },
+			{ 2, Tables.Row<Info_Dialog.DialogCharData>(new { _iPID = 2, _iNameStringPID = 5,
+				_strImagePath_FullSize = "Icon/Char/FullBodyImage/590", _strImagePath_SmallSize = "Icon/Char/590" }) },
 		});
 		Tables.Save("DialogTemplate_Table", new Dictionary<int, Info_Dialog.DialogTemplateData>
 		{
 			{ 1, Tables.Row<Info_Dialog.DialogTemplateData>(new { _iPID = 1, _iDialogCharID = 1, _iDialogTextID = 2, _PickingCamera = false }) },
+			{ DIALOG_TUTORIAL_START, Line(DIALOG_TUTORIAL_START, 1, 10) },
+			{ DIALOG_TUTORIAL_SUMMON, Line(DIALOG_TUTORIAL_SUMMON, 1, 11) },
+			{ DIALOG_LOBBY_HOME, Line(DIALOG_LOBBY_HOME, 1, 12) },
+			{ DIALOG_LOBBY_MAIL, Line(DIALOG_LOBBY_MAIL, 1, 13) },
+			{ DIALOG_STORY_CHIEF, Line(DIALOG_STORY_CHIEF, 2, 14, Info_Dialog.EDIALOG_DIRECTION.RIGHT) },
+			{ DIALOG_STORY_GUIDE, Line(DIALOG_STORY_GUIDE, 1, 15) },
 		});
 
 		// Help pages by panel (PanelBase.OnHelp): a title and lines each, a tip and the guide's picture.
