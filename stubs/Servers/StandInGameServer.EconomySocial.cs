@@ -756,8 +756,8 @@ internal partial class StandInGameServer
 	}
 }
 
-// A guild the stand-in keeps: the made-up ones and those its players make.
-public class StandInGuild
+// A guild the stand-in keeps: the made-up ones and those its players make (its journey: StandInGameServer.GuildJourney.cs).
+public partial class StandInGuild
 {
 	public long GuildNo;
 	public string Name;
