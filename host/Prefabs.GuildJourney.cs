@@ -3,7 +3,7 @@
 // the member's place and tries, and who plays it now), the info (the areas and their stages, clear and rank rewards,
 // the rankings) and the list of the members who gave up their share; each with the components and children the
 // UI_Guild_Journey* scripts take from it, its lists' cells (with a cell size and a clipped view) and its buttons wired
-// to the handlers the code names.
+// to the handlers the code names; and the result panel of its battles.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,9 +13,29 @@ public static partial class Prefabs
 	// The map's dungeons (their PIDs in GuildDungeon_Master_Table).
 	static readonly int[] s_JourneyDungeons = { 1, 2 };
 
+	static bool s_GuildJourneyConfigured;
+
 	static partial void RegisterGuildJourney()
 	{
+		if (!s_GuildJourneyConfigured)
+		{
+			s_GuildJourneyConfigured = true;
+			// The member's share is a row of its own (below), not a group of the script's object.
+			Placeholders.Skip(typeof(UI_Guild_JourneyInfo_ClearReward), "_curMyReward");
+		}
 		ModePanelPrefab(PanelManager.EPANEL.GUILD_JOURNEY, BuildGuildJourney);
+		EngineHost.RegisterPrefab("Prefab/UI/InGame/Panel/Panel_DungeonResult", BuildDungeonResult);
+	}
+
+	// The guild dungeon's result: the member's damage and place before and after, the battle's total damage and
+	// the way back to the lobby.
+	static void BuildDungeonResult(GameObject go)
+	{
+		go.layer = Scenes.MainUILayer;
+		Panel_DungeonResult p = go.AddComponent<Panel_DungeonResult>();
+		Placeholders.Fill(p);
+		ModeButton(go, "Button_TotalDamage", p, "OnClickTotalDamage", "Total damage");
+		ModeButton(go, "_Button_Home", p, "OnClickHome", "OK");
 	}
 
 	// A list's cell template: its cell component, set up by before (the lists it holds), then filled; a cell takes taps.
@@ -147,16 +167,17 @@ public static partial class Prefabs
 		Placeholders.Set(reward, "_toggle_ClearReward", JourneyTab(reward.gameObject, "Tab_ClearReward", reward, "OnClickClearReward", "Clear", 42));
 		Placeholders.Set(reward, "_toggle_RankReward", JourneyTab(reward.gameObject, "Tab_RankReward", reward, "OnClickRankReward", "By rank", 42));
 
-		// Clear rewards: a row a time bracket and the member's share (an item card each); the give-up buttons.
+		// Clear rewards: a row a time bracket (an item card each).
 		UI_Guild_JourneyInfo_ClearReward clear = Placeholders.Add<UI_Guild_JourneyInfo_ClearReward>(reward.gameObject, "ClearReward");
 		Placeholders.Set(reward, "_clearRewardUI", clear);
 		List<UI_Guild_JourneyInfo_ClearReward.ClearRewardInfo> rows = new List<UI_Guild_JourneyInfo_ClearReward.ClearRewardInfo>();
 		for (int i = 0; i < 3; i++)
 			rows.Add(JourneyClearRow(clear.gameObject, "Reward_" + i));
 		Placeholders.Set(clear, "lstClearReward", rows);
-		Placeholders.Set(clear, "_curMyReward", JourneyClearRow(clear.gameObject, "_curMyReward"));
+		// A member's share and the give-up buttons show for a member of the guild.
 		GameObject members = Placeholders.Child(clear.gameObject, "Members");
 		Placeholders.Set(clear, "guildMemberContentsGO", members);
+		Placeholders.Set(clear, "_curMyReward", JourneyClearRow(members, "MyReward"));
 		Placeholders.Set(clear, "_label_CurState", Placeholders.Label(members, "Label_CurState"));
 		GameObject donate = ModeButton(members, "Button_Donation", clear, "OnClickDonation");
 		Placeholders.Set(clear, "_label_DonationBtn", Placeholders.Label(donate, "Label"));

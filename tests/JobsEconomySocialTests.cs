@@ -97,7 +97,8 @@ public sealed class SocialFixture : IDisposable
 // The economy and social jobs of a grown user: the special package, markets, the cash shop with its chests, a
 // real-money purchase (refused), level packages, VIP goods, a diamond refill, a coupon (refused), friends, the
 // guild (join, donate, leave, create and manage) and the chat; each checked on the screen and in the account. Then
-// the limits: refills a day, VIP grades, sold-out goods, guild level-up points and donations beyond the gold held.
+// the limits: refills a day, VIP grades, sold-out goods, guild level-up points and donations beyond the gold held;
+// last, the guild journey of the guild made.
 [Collection("EngineHost")]
 [TestCaseOrderer("ByNameOrderer", "Tests")]
 public class JobsEconomySocialTests : IClassFixture<SocialFixture>
@@ -485,6 +486,62 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		Assert.Equal(donations, servers.GameRequestCount("P_Req_Guild_Donate"));
 		Assert.Equal(gold, Account.Gold);
 		Run.Click(host, joined + "guild_Donation/Button_Close");
+		SocialRun.BackHome(host);
+	}
+
+	// The guild journey of the guild made above, given the points to open its first stage: the master opens it (the
+	// points are spent), fights its battle, and the guild's stage keeps the damage dealt: the result shows it and
+	// the stage's progress shows on the return.
+	[Fact]
+	public void P_GuildJourneyStageOpenedFoughtAndKeptForTheGuild()
+	{
+		string journey = SocialRun.Anchor + "Panels/Panel_GUILD_JOURNEY/";
+		string stages = journey + "Dungeon/List/Scroll_Stages/ScrollRoot/Cell[0]";
+		string result = SocialRun.Anchor + "ResultManager/Panel_DungeonResult/";
+		StandInGuild guild = Account.Social.OwnGuild;
+		lock (servers.Accounts.SyncRoot)
+			guild.Donate = StandInGuildJourneyData.Costs[1];
+		Run.Click(host, SocialRun.Home + "Button_GUILD_JOURNEY", 30);
+		Run.Has(Run.Dump(host, journey + "Map/Dungeon_1"), "Label_Name  \"Goblin Warrens\"");
+		Run.Click(host, journey + "Map/Dungeon_1", 30);
+		Run.Has(Run.Dump(host, stages), "Label_State  \"Closed(Guild points 50)\"");
+		Run.Click(host, journey + "Dungeon/List/Stage/Button_Enter");
+		SocialRun.Answer(host, "Button_Yes");
+		Assert.Equal(0L, guild.Donate);
+		Run.Has(Run.Dump(host, stages), "Label_State  \"Progress 0.00%\"");
+
+		Run.Click(host, journey + "Dungeon/List/Stage/Button_Enter", 30);
+		ModesRun.StartBattle(host);
+		host.WaitFor("[scene] SR_Game");
+		Run.Wait(host, 90);
+		Run.Click(host, BattleRun.Hand + "Card_Unit", 30);
+		host.Send("fast on");
+		host.WaitFor("fast on");
+		string panel = null;
+		for (int i = 0; i < 40 && panel == null; i++)
+		{
+			Run.Wait(host, 120);
+			string dump = Run.Dump(host, result);
+			if (dump.Contains("_Button_Home"))
+				panel = dump;
+		}
+		host.Send("fast off");
+		host.WaitFor("fast off");
+		Assert.NotNull(panel);
+		StandInGuildStage stage = guild.Journey.Stages[1];
+		int damage = stage.Damage[Account.UserNo];
+		Assert.True(damage > 0);
+		Run.Has(panel, "Label_CurrScore  \"" + damage.ToString("N0", System.Globalization.CultureInfo.InvariantCulture) + "\"");
+		Assert.Equal(1, stage.Tries[Account.UserNo]);
+		Assert.Contains(stage.MonsterHp, hp => hp >= 0);
+
+		host.Send("click " + result + "_Button_Home");
+		host.WaitFor("[scene] SR_Lobby");
+		Run.Wait(host, 30);
+		string back = Run.Dump(host, stages);
+		Run.Has(back, "Label_State  \"Progress ");
+		Run.HasNot(back, "Progress 0.00%");
+		Run.Has(Run.Dump(host, journey + "Dungeon/List/Stage/PlayerInfo"), "Label_MyTryCnt  \"1\"");
 		SocialRun.BackHome(host);
 	}
 }

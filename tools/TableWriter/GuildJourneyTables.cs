@@ -102,21 +102,23 @@ public static class GuildJourneyTables
 			StringTables.Text(keyText[i], keyText[i + 1]);
 	}
 
-	// The stages' battles: the Goblin Chief (a summoner without a deck) and his guardians, far stronger than the
-	// campaign's, so that a guild wears them down over several battles.
+	// The stages' battles: the Goblin Chief (a summoner without a deck) and his guardians, with several times the
+	// campaign's HP, so that a guild wears them down over several battles.
 	public static void AddStages(List<Master_Stage> stages)
 	{
-		AddStage(stages, STAGE_1, 0, "Warren Gate", 24, CharTables.GOBLIN, CharTables.GOBLIN_ARCHER);
-		AddStage(stages, STAGE_2, 1, "Chief's Den", 28, CharTables.GOBLIN_ARCHER, CharTables.SKELETON);
-		AddStage(stages, STAGE_3, 0, "Crypt Stair", 28, CharTables.SKELETON, CharTables.GOBLIN);
-		AddStage(stages, STAGE_4, 1, "Bone Throne", 32, CharTables.SKELETON, CharTables.GOBLIN_ARCHER, CharTables.GOBLIN);
+		AddStage(stages, STAGE_1, 0, "Warren Gate", 24, 4f, CharTables.GOBLIN, CharTables.GOBLIN_ARCHER);
+		AddStage(stages, STAGE_2, 1, "Chief's Den", 28, 5f, CharTables.GOBLIN_ARCHER, CharTables.SKELETON);
+		AddStage(stages, STAGE_3, 0, "Crypt Stair", 28, 5f, CharTables.SKELETON, CharTables.GOBLIN);
+		AddStage(stages, STAGE_4, 1, "Bone Throne", 32, 6f, CharTables.SKELETON, CharTables.GOBLIN_ARCHER, CharTables.GOBLIN);
 	}
 
-	static void AddStage(List<Master_Stage> stages, int pid, int index, string name, int level, params int[] guardians)
+	static void AddStage(List<Master_Stage> stages, int pid, int index, string name, int level, float hpRate, params int[] guardians)
 	{
 		Master_Stage stage = ModeTables.Stage(Def.EGAME_MODE_TYPE.GUILD_DUNGEON, pid, -1, index, name, "Wear the guardians down with your guild.",
 			level, (int)Def.ECONTENTS_NEEDLEVEL.GUILD, 0, 0, guardians);
 		stage.Monster.SpawnMonsters[0].isSummoner = true;
+		SizeFixedArray<float> rates = stage.Monster.StatRates;	// by index: the stat-named indexer only reads
+		rates[(int)Info_Stat.ESTAGE_MOB_STAT.HP] = hpRate;
 		stages.Add(stage);
 	}
 }
