@@ -42,6 +42,7 @@ public static class Panels
 		{ PanelManager.EPANEL.ATTENDANCE_7DAY, typeof(UI_7DayAttend_Panel) },
 		{ PanelManager.EPANEL.GUILD_JOURNEY, typeof(UI_Guild_Journey) },
 		{ PanelManager.EPANEL.SEASON, typeof(UI_SeasonManager) },
+		{ PanelManager.EPANEL.DEBUG, typeof(PanelBase) },
 	};
 
 	// Panels drawn over the current one (closed by Esc first); the background and top bar are their own layers;

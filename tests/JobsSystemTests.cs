@@ -38,7 +38,8 @@ public sealed class SystemLobby : IDisposable
 
 // Jobs 67, 74, 75, 77 and 79 as the running program shows them in the lobby: its music and button sounds and the
 // settings' sound switch, a toast, the stamina refill in the top bar and the daily reset's countdown, and requests
-// that a network fault loses (sent again after the reconnect, or after the retry of the network message box).
+// that a network fault loses (sent again after the reconnect, or after the retry of the network message box); and
+// the DEBUG log panel.
 [Collection("EngineHost")]
 public class JobsSystemTests : IClassFixture<SystemLobby>
 {
@@ -140,6 +141,28 @@ public class JobsSystemTests : IClassFixture<SystemLobby>
 		}
 	}
 
+	// The home's DEBUG button: the log panel shows the lines the chat connection logged so far (the notice of a card
+	// from a free hero chest, which the chat server tells every player); its exit closes it and home is back.
+	[Fact]
+	public void TheDebugPanelShowsTheChatLogAndItsExitGoesHome()
+	{
+		const string shop = HostSession.Anchor + "Panels/Panel_BM_SHOP/";
+		const string debug = HostSession.Anchor + "Panels/Panel_DEBUG/Debug/";
+		Run.Click(host, Buttons + "Button_BM_SHOP", 20);
+		Run.Click(host, shop + "productScroll/ScrollRoot/New Game Object[0]/Cell[1]/btnBuy");
+		Run.Click(host, shop + "paymentPopup/Button_Buy", 60);
+		Run.Click(host, shop + "resultPopup/_result_1/btnGroupTR/btnGroupTR/btnOkGO");
+		Run.Back(host, 20);
+
+		Run.Click(host, Buttons + "Button_DEBUG", 20);
+		Assert.Contains("Label  \"[ffd700]" + SystemLobby.Nick + "[-], [ffa500]1★ Cleric[-] came out of a chest!\"", Dump(debug + "TextList"));
+		Assert.DoesNotContain("Panel_HOME", Dump(HostSession.Anchor + "Panels"));
+		Run.Click(host, debug + "Button_Exit", 20);
+		string panels = Dump(HostSession.Anchor + "Panels");
+		Assert.DoesNotContain("Panel_DEBUG", panels);
+		Assert.Contains("Button_DEBUG", panels);
+	}
+
 	// Job 75: a toast message.
 	[Fact]
 	public void ALockedButtonShowsAToastThatGoesAwayByItself()
@@ -189,13 +212,17 @@ public class JobsSystemTests : IClassFixture<SystemLobby>
 	public void TheDailyMissionsCountDownToMidnightWhereTheServerIs()
 	{
 		const string label = HostSession.Anchor + "Panels/Panel_MISSION/Label_dailyInitTime";
+		// The reset is at 0:00 in the server's time zone (UTC+8); a run that would meet it waits until it has passed.
+		DateTime soon = DateTime.UtcNow.AddHours(8);
+		double toReset = (soon.Date.AddDays(1) - soon).TotalSeconds;
+		if (toReset < 30)
+			System.Threading.Thread.Sleep(TimeSpan.FromSeconds(toReset + 2));
 		host.Send("click " + Buttons + "Button_DAY_MISSION");
 		host.WaitFor("clicked ");
 		string shown = null;
 		Assert.True(FramesUntil(() => (shown = Dump(label)).Contains(":"), 5), shown);
 		Assert.StartsWith("Label_dailyInitTime  \"Resets in", shown);
 
-		// The daily reset is at 0:00 in the server's time zone (UTC+8).
 		DateTime server = DateTime.UtcNow.AddHours(8);
 		double due = (server.Date.AddDays(1) - server).TotalSeconds;
 		int left = Seconds(shown, "Label_dailyInitTime");
