@@ -27,6 +27,10 @@ public sealed class ServersFixture : IDisposable
 		// do not meet.
 		Servers = StandInServers.Start(0, 0, 0, 0, 0);
 		Servers.Log = null;
+		// The runs start on the home screen: no attendance or special package opens on entering the lobby (the tests
+		// of that entry turn them on).
+		StandInData.AttendanceAlarms = false;
+		StandInSocialData.SpecialPackageOnOffer = false;
 		Environment.SetEnvironmentVariable("SRNET_ACCOUNT_PORT", Servers.AccountPort.ToString());
 		Environment.SetEnvironmentVariable("SRNET_CHANNEL_PORT", Servers.ChannelPort.ToString());
 	}

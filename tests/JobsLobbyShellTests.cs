@@ -313,10 +313,15 @@ public class JobsLobbyShellEntryTests
 	}
 
 	// Job 12: with attendance due, entering the lobby opens the newcomer's gifts, then the month's (claimed on its
-	// own), then the events on the newcomers' login event; back after each brings the next, and home at the end.
+	// own), then the events on the newcomers' login event; back after each brings the next, and home at the end. The
+	// day's attendance claimed, the next entry that day lands on the home screen.
 	[Fact]
 	public void FirstEntryOpensAttendanceThenEvents()
 	{
+		// The server's day ends at its midnight: a run that would meet it waits until it has passed.
+		double toMidnight = (DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds;
+		if (toMidnight < 120)
+			System.Threading.Thread.Sleep(TimeSpan.FromSeconds(toMidnight + 2));
 		string data = HostSession.NewDataFolder();
 		bool alarms = StandInData.AttendanceAlarms;
 		StandInData.AttendanceAlarms = true;
@@ -341,6 +346,14 @@ public class JobsLobbyShellEntryTests
 				Assert.True(ShellRun.IsShown(host, ShellRun.Home + "Buttons"));
 				Assert.False(ShellRun.IsShown(host, ShellRun.Panels + "Panel_ATTENDANCE"));
 				Assert.False(ShellRun.IsShown(host, ShellRun.Panels + "Panel_EVENT"));
+			}
+			using (HostProcess host = new HostProcess(data))
+			{
+				host.WaitFor("[scene] SR_Lobby");
+				Run.Wait(host, 120);
+				Assert.True(ShellRun.IsShown(host, ShellRun.Home + "Buttons"));
+				Assert.False(ShellRun.IsShown(host, ShellRun.Panels + "Panel_ATTENDANCE_7DAY"));
+				Assert.False(ShellRun.IsShown(host, ShellRun.Panels + "Panel_ATTENDANCE"));
 			}
 		}
 		finally

@@ -123,9 +123,10 @@ public static class StandInData
 	// MaintenanceEndTime (Unix seconds) lies ahead the service is closed for maintenance.
 	public static string MinAppVersion = string.Empty;
 	public static long MaintenanceEndTime = 0;
-	// Whether the reply headers carry the attendance alarms, which open the newcomer and monthly attendance panels
-	// when the lobby is entered (off: a session starts on the home screen; the panels open from their buttons).
-	public static bool AttendanceAlarms = false;
+	// Whether the reply headers carry the attendance alarms while the day's attendance is unclaimed, which open the
+	// newcomer and monthly attendance panels when the lobby is entered (off: a session starts on the home screen; the
+	// panels open from their buttons).
+	public static bool AttendanceAlarms = true;
 
 	public static short MaxUsers = 1000;
 	public static int ChatChannelCount = 1;
