@@ -318,7 +318,7 @@ public static partial class Prefabs
 	static void ConfigureGuild()
 	{
 		Placeholders.SetListCount(typeof(UI_Guild_Main_Contents), "_uiTabButtons", 2);
-		Placeholders.SetListCount(typeof(UI_Guild_Activity), "lstTab", 2);
+		Placeholders.SetListCount(typeof(UI_Guild_Activity), "lstTab", 4);
 
 		// Not in a guild: the list, create and search tabs.
 		Placeholders.AfterFill(typeof(UI_Guild_Joinable), c =>
@@ -458,6 +458,16 @@ public static partial class Prefabs
 		Placeholders.AfterFill(typeof(UI_Guild_Activity), c =>
 		{
 			EsObject(c, "Guild_MemeberInfo_Prefab").SetActive(false);
+			// The tabs in the order of its EGUILD_ACTIVITY_TAB: each tap sorts the list by its tab.
+			List<UIToggle> tabs = (List<UIToggle>)Placeholders.Get(c, "lstTab");
+			string[] names = { "LastLogin", "WeeklyPoints", "TotalPoints", "Donations" };
+			string[] texts = { "Last login", "Weekly points", "Total points", "Donations" };
+			for (int i = 0; i < tabs.Count; i++)
+			{
+				tabs[i].name = "Tab_" + names[i];
+				EsToggleWire(tabs[i], null, null, 42, texts[i]);
+				Placeholders.Button(tabs[i].gameObject, "", (MonoBehaviour)c, "SetTabButton", tabs[i]);
+			}
 		});
 		Placeholders.AfterFill(typeof(UI_Guild_LogInfo), c => EsObject(c, "GuildLog_Prefab").SetActive(false));
 		Placeholders.AfterFill(typeof(UI_Guild_LevelUp), c =>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SRNet;
+using UnityEngine;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
@@ -95,8 +96,8 @@ public sealed class SocialFixture : IDisposable
 }
 
 // The economy and social jobs of a grown user: the special package, markets, the cash shop with its chests, a
-// real-money purchase (refused), level packages, VIP goods, a diamond refill, a coupon (refused), friends, the
-// guild (join, donate, leave, create and manage) and the chat; each checked on the screen and in the account. Then
+// real-money purchase (refused), level packages, VIP goods, a diamond refill, a coupon, friends, the guild (join,
+// donate, its activity, leave, create and manage) and the chat; each checked on the screen and in the account. Then
 // the limits: refills a day, VIP grades, sold-out goods, guild level-up points and donations beyond the gold held.
 [Collection("EngineHost")]
 [TestCaseOrderer("ByNameOrderer", "Tests")]
@@ -284,18 +285,28 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		SocialRun.BackHome(host);
 	}
 
-	// A coupon of the right length that the server does not know is refused.
+	// A coupon the server knows sends its reward by mail, once: the second try is refused as used, and a coupon of
+	// the right length that the server does not know is refused.
 	[Fact]
-	public void I_WrongCouponIsRefused()
+	public void I_CouponGivesItsRewardOnceAndAWrongOneIsRefused()
 	{
 		string option = SocialRun.Popups + "UI_Option_Popup/";
 		Run.Click(host, SocialRun.Home + "Button_OPTION");
 		Run.Click(host, option + "TabButtons/TabButton[1]");
-		Run.Click(host, option + "Tabs/Tab_GameInfo/Button_Coupon");
-		Run.Type(host, option + "SubPopups/CouponInput/Input_CouponNumber", "ABCD1234EFGH5678");
-		Run.Click(host, option + "SubPopups/CouponInput/Button_OK", 20);
-		Run.Has(Run.Dump(host, "UI_PopupManager"), "This coupon is not valid.");
-		SocialRun.Answer(host, "Button_OK");
+		int mails = Account.Mails.Count;
+		string[,] tries = { { "SUMMONERGIFT0001", "The coupon's reward has been sent to your mailbox." },
+			{ "SUMMONERGIFT0001", "This coupon has been used already." }, { "ABCD1234EFGH5678", "This coupon is not valid." } };
+		for (int i = 0; i < tries.GetLength(0); i++)
+		{
+			Run.Click(host, option + "Tabs/Tab_GameInfo/Button_Coupon");
+			Run.Type(host, option + "SubPopups/CouponInput/Input_CouponNumber", tries[i, 0]);
+			Run.Click(host, option + "SubPopups/CouponInput/Button_OK", 20);
+			Run.Has(Run.Dump(host, "UI_PopupManager"), tries[i, 1]);
+			SocialRun.Answer(host, "Button_OK");
+			Assert.Equal(mails + 1, Account.Mails.Count);
+		}
+		SAppendItem reward = Account.Mails.Last().lstAppendItem.Single();
+		Assert.Equal(StandInSocialData.Coupons["SUMMONERGIFT0001"], new[] { reward.iAdd_PID, reward.iAdd_Qty });
 		Run.Click(host, option + "Button_Close");
 		SocialRun.BackHome(host);
 	}
@@ -349,6 +360,17 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		SocialRun.Answer(host, "Button_OK");
 		Run.Has(Run.Dump(host, joined + "guild_Main/Label_TodayContribution"), ": 10");
 		Run.Click(host, joined + "guild_Donation/Button_Close");
+
+		// The activity of the members, by the tab of donations: the donor first.
+		Run.Click(host, joined + "guild_Main/Button_Setting");
+		Run.Click(host, joined + "guild_Setting/Button_Activity", 20);
+		Run.Click(host, joined + "guild_Activity/Tab_Donations");
+		string activity = Run.Dump(host, joined + "guild_Activity/Scroll_MemberActivity");
+		Run.Has(activity, "Label_Name  \"Brannoc\"");
+		Assert.StartsWith("Label_Name  \"" + Nick + "\"", activity.Split('\n').First(l => l.Contains("Label_Name")).Trim());
+		Run.Has(activity, "Label_Donation_Point  \"1 tries\"");
+		Run.Back(host);
+		Run.Back(host);
 
 		Run.Click(host, joined + "guild_Main/Button_Out");
 		SocialRun.Answer(host, "Button_Yes");
@@ -404,7 +426,9 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		SocialRun.BackHome(host);
 	}
 
-	// A line in the world chat reaches the channel; a line in the guild chat reaches the guild.
+	// A line in the world chat reaches the channel; a line in the guild chat reaches the guild. A friend match's
+	// result that another player's client broadcasts (NetManager_CS, run here in this process) reaches the player it
+	// names, and not the sender, whom it does not name.
 	[Fact]
 	public void M_ChatLinesReachTheWorldAndTheGuild()
 	{
@@ -418,7 +442,62 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		string guild = Run.Dump(host, SocialRun.Chat + "_uiChatTextList");
 		Run.Has(guild, "Hello guild");
 		Assert.DoesNotContain("Hello world", guild);
+
+		Run.Click(host, SocialRun.Chat + "_tabNormalChat/_uiToggle");
+		Assert.Equal(0, BroadcastFromAnotherClient("Rowan won against " + Nick + "!"));
+		Run.Wait(host, 20);
+		Run.Has(Run.Dump(host, SocialRun.Chat + "_uiChatTextList"), "\nRowan won against " + Nick + "!");
 		SocialRun.BackHome(host);
+	}
+
+	// Logs a client of this process into the chat server and broadcasts the text as the friend match's result does
+	// (Info_Chat.Send_Ntf_CS_ClientBroadcasting); returns the lines that reached its own world chat.
+	int BroadcastFromAnotherClient(string text)
+	{
+		Environment.SetEnvironmentVariable("SRNET_SERVER_ADDR", "127.0.0.1");
+		EngineHost.Reset();
+		EngineHost.LogToConsole = false;
+		EngineHost.RegisterScene("ChatBroadcast", 0, () => { new UnityEngine.GameObject("InGameManager"); });
+		EngineHost.Start("ChatBroadcast");
+		NetCS cs = null;
+		try
+		{
+			DefAddr addr = Singleton<DefAddr>.instance;
+			addr.SetAddr();
+			addr.NET_CHAT_SERVER_PORT = servers.ChatPort;
+			Info_Manager im = MonoSingleton<Info_Manager>.instance;
+			if (im.User == null)
+				im.Init();
+			im.User.sUser.lUserNo = 999001;
+			cs = MonoSingleton<NetCS>.instance;
+			EngineHost.Step(1);
+			Singleton<NetManager_CS>.instance.iChatChannelMax = 0;
+			Singleton<NetManager_CS>.instance.Send_Req_CS_Login();
+			Assert.True(StepUntil(() => Singleton<NetManager_CS>.instance.iChatChannelMax > 0), "no chat login");
+			im.Chatting.Send_Ntf_CS_ClientBroadcasting(im.User.sUser.lUserNo, text);
+			StepUntil(() => false, 1000);
+			return im.Chatting.NormalChat.Count;
+		}
+		finally
+		{
+			if (cs != null)
+				cs.NetDisconnect(false);
+			EngineHost.Reset();
+			Environment.SetEnvironmentVariable("SRNET_SERVER_ADDR", null);
+		}
+	}
+
+	static bool StepUntil(Func<bool> done, int ms = 10000)
+	{
+		System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
+		while (!done())
+		{
+			if (sw.ElapsedMilliseconds > ms)
+				return false;
+			EngineHost.Step(1);
+			System.Threading.Thread.Sleep(2);
+		}
+		return true;
 	}
 
 	// The day's stamina refills cost more each time and stop at the grade's limit; a VIP good of a higher grade and

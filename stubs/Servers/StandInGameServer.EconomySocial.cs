@@ -47,6 +47,8 @@ public class StandInSocialState
 	public List<long> StaminaReceivedFrom = new List<long>();
 	// Whether the made-up proposer has asked this account to be friends.
 	public bool AskedByMadeUp;
+	// The coupon codes this account has used.
+	public List<string> CouponsUsed = new List<string>();
 }
 
 // The stand-in's own data of the economy and social jobs.
@@ -125,10 +127,23 @@ public static class StandInSocialData
 	public static readonly int[] CashProducts = { 2, 3, 19, 29 };
 
 	// The special package on offer (TBM_Product): it is sold for money only, so it can never be bought here. While one
-	// is offered the client opens it on entering the lobby (off: a session starts on the home screen).
-	public static bool SpecialPackageOnOffer = false;
+	// is offered the client opens it on entering the lobby (off: a session starts on the home screen). Its event, cash
+	// product (Market_Cash_Table), prices, the seconds the offer has left, and the goods it holds (item PID, quantity).
+	public static bool SpecialPackageOnOffer = true;
 	public const long SpecialEventUID = 1;
 	public const int SpecialPackagePID = 36;
+	public const float SpecialPackageDollars = 4.99f;
+	public const int SpecialPackageWon = 5500;
+	public const long SpecialPackageSeconds = 7 * 24 * 3600;
+	public static readonly int[,] SpecialPackageGoods = { { (int)Def.ENONE_ITEM_PID.DIA, 300 }, { 2001, 20 } };
+
+	// Coupon codes (16 characters, as the coupon popup asks for) and the reward each sends by mail once to a user:
+	// item PID (Def.ENONE_ITEM_PID for currencies), quantity.
+	public static readonly Dictionary<string, int[]> Coupons = new Dictionary<string, int[]>
+	{
+		{ "SUMMONERGIFT0001", new[] { (int)Def.ENONE_ITEM_PID.DIA, 100 } },
+		{ "SUMMONERGIFT0002", new[] { 1001, 5 } },
+	};
 }
 
 internal partial class StandInGameServer
@@ -167,7 +182,10 @@ internal partial class StandInGameServer
 	partial void EconomySocialReplying(Session s, string name, object rpy)
 	{
 		if (s.Account != null && name != "P_Req_Login" && rpy != null)
+		{
 			GuildBuffsInto(s, rpy);
+			Announce(s.Account, rpy);
+		}
 		Rpy_Login login = rpy as Rpy_Login;
 		if (name != "P_Req_Login" || login == null || s.Account == null || login.byRet != (byte)ERROR_LOGIN.REF_ERROR_LOGIN_OK)
 			return;
@@ -729,22 +747,34 @@ internal partial class StandInGameServer
 		if (!StandInSocialData.SpecialPackageOnOffer)
 			return;
 		product.lBMEventUID = StandInSocialData.SpecialEventUID;
-		product.lRemainTime = 7 * 24 * 3600;
+		product.lRemainTime = StandInSocialData.SpecialPackageSeconds;
 		TBM_Reward reward = new TBM_Reward();
 		reward.iBM_PID = StandInSocialData.SpecialPackagePID;
-		reward.fValueCost_Dollar = 4.99f;
-		reward.iValueCost_Won = 5500;
+		reward.fValueCost_Dollar = StandInSocialData.SpecialPackageDollars;
+		reward.iValueCost_Won = StandInSocialData.SpecialPackageWon;
 		reward.lst_Reward = new List<SReward_Value>();
-		SReward_Value dia = new SReward_Value();
-		dia.iItemPID = (int)Def.ENONE_ITEM_PID.DIA;
-		dia.iQty = 300;
-		reward.lst_Reward.Add(dia);
-		SReward_Value stones = new SReward_Value();
-		stones.iItemPID = 2001;
-		stones.iQty = 20;
-		reward.lst_Reward.Add(stones);
+		for (int i = 0; i < StandInSocialData.SpecialPackageGoods.GetLength(0); i++)
+		{
+			SReward_Value good = new SReward_Value();
+			good.iItemPID = StandInSocialData.SpecialPackageGoods[i, 0];
+			good.iQty = StandInSocialData.SpecialPackageGoods[i, 1];
+			reward.lst_Reward.Add(good);
+		}
 		product.lst_BM_Product.Add(reward);
 		rpy.tBM_ProductInfo = product;
+	}
+
+	// What every player in chat hears of (Ntf_CS_PlayerGet): a card evolved (its new grade) or enhanced (its new
+	// enhance), and a card summoned from a chest (its grade).
+	private void Announce(StandInAccount a, object rpy)
+	{
+		if (rpy is Rpy_Card_Evolution evolution && evolution.byRet == (byte)RESULT_ITEM.SUCCESS)
+			m_owner.Chat.PlayerGet(ENoticeType.eNoticeType_Card_Evolution, evolution.byEvolution, evolution.iCard_PID, a.NickName);
+		else if (rpy is Rpy_Card_Enhance enhance && enhance.byRet == (byte)RESULT_ITEM.SUCCESS)
+			m_owner.Chat.PlayerGet(ENoticeType.eNoticeType_Card_Enhance, enhance.byEnhance, enhance.iCard_PID, a.NickName);
+		else if (rpy is Rpy_MainShop_Buy buy && buy.byRet == (byte)RESULT_ITEM.SUCCESS && buy.lstCard != null)
+			foreach (SCard card in buy.lstCard)
+				m_owner.Chat.PlayerGet(ENoticeType.eNoticeType_Card_Chest, card.byEvolution, card.iChar_PID, a.NickName);
 	}
 
 	// A level package's reward goes only to a buyer of the package, and none is ever bought (billing answers unpaid).

@@ -1,5 +1,5 @@
 // Stand-in for the game server (GS), part 2: what the lobby and a battle change in the account: decks, battle
-// start and result, items, mail, guides; purchases with real money are refused (billing answers unpaid). Card
+// start and result, items, mail, guides, coupons; purchases with real money are refused (billing answers unpaid). Card
 // enhance and evolution, item use and equipping are in StandInGameServer.Collection.cs.
 using System;
 using System.Collections.Generic;
@@ -253,9 +253,27 @@ internal partial class StandInGameServer
 		rpy.byRet = (byte)EN_Network_Result.InvalidPurchaseToken;
 	}
 
-	// The stand-in issues no coupons.
+	// A coupon of StandInSocialData.Coupons sends its reward by mail, once to each user; a code used already
+	// (ERR_4) or unknown (ERR_3) is refused.
 	private void Coupon(Session s, Req_Coupon req, ref Rpy_Coupon rpy)
 	{
-		rpy.byRet = (byte)RESULT_COUPON.ERR_3;
+		StandInAccount a = s.Account;
+		string code = (req.strCouponNum ?? string.Empty).Trim();
+		int[] reward;
+		if (!StandInSocialData.Coupons.TryGetValue(code, out reward))
+		{
+			rpy.byRet = (byte)RESULT_COUPON.ERR_3;
+			return;
+		}
+		if (a.Social.CouponsUsed.Contains(code))
+		{
+			rpy.byRet = (byte)RESULT_COUPON.ERR_4;
+			return;
+		}
+		a.Social.CouponsUsed.Add(code);
+		SMail mail = NewMail(a, "Coupon", "The reward of coupon " + code + ".");
+		mail.lstAppendItem.Add(new SAppendItem { iAdd_PID = reward[0], iAdd_Qty = reward[1] });
+		a.Mails.Add(mail);
+		rpy.byRet = (byte)RESULT_COUPON.SUCCESS;
 	}
 }

@@ -17,6 +17,9 @@ public sealed class StandInServers : IDisposable
 	// The accounts that User_Create made.
 	public StandInAccounts Accounts { get; private set; }
 
+	// The chat server, which the game server has announce what players got.
+	internal StandInChatServer Chat { get { return m_cs; } }
+
 	// Bound ports (the given ones, or the free ones picked for 0).
 	public int AccountPort { get { return m_as.Port; } }
 	public int ChannelPort { get { return m_chs.Port; } }

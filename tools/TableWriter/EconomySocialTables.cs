@@ -239,6 +239,7 @@ public static class EconomySocialTables
 
 		// Coupons (UI_CouponInputPopup, NetManager_GS.ErrorMessage_Coupon).
 		Text("Popup87", "This coupon is not valid.",
+			"Popup91", "The coupon's reward has been sent to your mailbox.",
 			"Popup90", "This coupon has been used already.",
 			"Popup102", "This coupon cannot be used again.");
 
@@ -321,7 +322,11 @@ public static class EconomySocialTables
 		// Chat (UI_ChatManager, UI_NormalChat, Info_Chat).
 		Text("Login12", "Channel",
 			"Explore33", "Join a guild to use guild chat.",
-			"Toast22", "Choose a channel from {0} to {1}.");
+			"Toast22", "Choose a channel from {0} to {1}.",
+			// What players got, as the chat notices tell it (Info_Chat.Recv_Ntf_CS_PlayerGet).
+			"NetworkMsg317", "evolved!",
+			"NetworkMsg318", "was enhanced!",
+			"NetworkMsg372", "came out of a chest!");
 
 		// Diamond refills and resets (UI_UseDiaPopup, UI_PopupManager.OpenBuy*, NetManager_GS.ErrorMessage_VIP).
 		Text("Cash9", "Purchases left today:",
