@@ -49,6 +49,8 @@ public class StandInAccount
 	public StandInSocialState Social = new StandInSocialState();
 	// The explore farms digging, one a slot (StandInGameServer.Explore.cs).
 	public List<SFarmUser> Farms = new List<SFarmUser>();
+	// The heavenly island's rewards won and decks (StandInGameServer.HeavenlyIsland.cs).
+	public StandInIslandState Island = new StandInIslandState();
 
 	[System.Text.Json.Serialization.JsonInclude]
 	private long m_nextUID = 1;

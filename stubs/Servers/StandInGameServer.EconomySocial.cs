@@ -917,9 +917,9 @@ internal partial class StandInGameServer
 
 	private static int UserLevel(StandInAccount a)
 	{
-		// Exp_User_Table: level L (of 35) needs 20 * L experience.
+		// Exp_User_Table: level L (of 50) needs 20 * L experience.
 		int level = 1, exp = a.Exp;
-		while (exp >= 20 * level && level < 35)
+		while (exp >= 20 * level && level < 50)
 		{
 			exp -= 20 * level;
 			level++;

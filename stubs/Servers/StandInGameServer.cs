@@ -58,6 +58,7 @@ internal partial class StandInGameServer : StandInServer
 		RegisterModes();
 		RegisterEconomySocial();
 		RegisterExplore();
+		RegisterHeavenlyIsland();
 	}
 
 	// The handlers of each group of the game's jobs, each in its own StandInGameServer.<Group>.cs.
@@ -66,6 +67,7 @@ internal partial class StandInGameServer : StandInServer
 	partial void RegisterModes();
 	partial void RegisterEconomySocial();
 	partial void RegisterExplore();
+	partial void RegisterHeavenlyIsland();
 
 	// Before a request is handled (StandInGameServer.System.cs): dropped = the link was cut and it gets no answer.
 	partial void BeforeRequest(Session s, string name, ref bool dropped);
@@ -77,6 +79,8 @@ internal partial class StandInGameServer : StandInServer
 	partial void LobbyShellReplied(Session s, string name);
 	// The economy and social part of a reply (StandInGameServer.EconomySocial.cs): the login's VIP, market and guild state.
 	partial void EconomySocialReplying(Session s, string name, object rpy);
+	// The heavenly island's part after a reply (StandInGameServer.HeavenlyIsland.cs): the open notice of a new opening.
+	partial void HeavenlyIslandReplied(Session s, string name);
 
 	protected override void Attach(NetServer server)
 	{
@@ -248,7 +252,10 @@ internal partial class StandInGameServer : StandInServer
 		callArgs[ps.Length - 1] = rpy;
 		reply.Invoke(m_proxy, callArgs);
 		lock (m_accounts.SyncRoot)
+		{
 			LobbyShellReplied(s, name);
+			HeavenlyIslandReplied(s, name);
+		}
 		return true;
 	}
 

@@ -26,7 +26,7 @@ public static class CharTables
 	/// <summary>
 	/// Base stats of a card; HP also grows by 18 a point of STR, attack by the main stat (see Info_Stat).
 	/// </summary>
-	static Info_Stat.CharStat_Values Stats(float str, float agi, float intl, float hp, float atk, float matk, float def, float mdef,
+	internal static Info_Stat.CharStat_Values Stats(float str, float agi, float intl, float hp, float atk, float matk, float def, float mdef,
 		float moveSpeed, float atkDelay)
 	{
 		Info_Stat.CharStat_Values values = new Info_Stat.CharStat_Values();
@@ -64,7 +64,7 @@ public static class CharTables
 		return rates;
 	}
 
-	static Master_Char Card(int pid, string name, string desc, E_RARITY_TYPE rarity, int cost, E_TRIBE tribe, Def.E_ATTRIBUTE attr,
+	internal static Master_Char Card(int pid, string name, string desc, E_RARITY_TYPE rarity, int cost, E_TRIBE tribe, Def.E_ATTRIBUTE attr,
 		E_MAIN_STAT main, E_ATTACK_TYPE atkType, E_POSITION_PREFIX position, Info_Stat.CharStat_Values stats, int attackRange,
 		int baseSkill, int unitSkill, bool userChar, int rewardGold = 0, bool summoner = false, bool summonerMonster = false)
 	{
@@ -204,8 +204,8 @@ public static class CharTables
 		Tables.Save("Exp_Char_Table", Levels<LevelData>(30, 30, null));
 
 		// User levels: level L needs 20 * L experience; higher levels allow higher card levels and give stamina.
-		// Up to 35, the explore farms' level (Def.ECONTENTS_NEEDLEVEL.MODE_EXPLORE).
-		Tables.Save("Exp_User_Table", Levels<UserLevelData>(35, 20, (row, level) =>
+		// Up to 50, the black market's level (Def.ECONTENTS_NEEDLEVEL.MARKET_BALCK).
+		Tables.Save("Exp_User_Table", Levels<UserLevelData>(50, 20, (row, level) =>
 		{
 			Tables.Set(row, "Max_Char_Level", 10 + 2 * level);
 			Tables.Set(row, "LevelUp_Bonus_Stamina", 10);

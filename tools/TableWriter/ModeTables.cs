@@ -1,7 +1,7 @@
 // Tables of the game modes: the normal campaign's stages 4 and 5, the heroic campaign's, daily dungeons' and raid's
 // stages (added to Map/Stage_Table), the first chapter's star rewards (added to Mission_Table), the raid boss's pattern and rewards, arena tiers and their rewards and summoner's training rewards (both saved by
-// ProgressTables), and the modes' screen texts; the chaos tower's, heavenly island's and guild dungeon's tables are
-// written empty, a valid table that their Data_Init loads.
+// ProgressTables), and the modes' screen texts; the chaos tower's and guild dungeon's tables are written
+// empty (the heavenly island's are HeavenlyIslandTables'), a valid table that their Data_Init loads.
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -87,10 +87,6 @@ public static class ModeTables
 			RaidReward(11, 100, 50, 60),
 		});
 		Tables.Save("Raid/Raid_Guild_Reward_Table", new List<Info_Raid.RaidReward>());
-
-		Tables.Save("HeavenlyIsland/HeavenlyIsland_Table", new Dictionary<int, Info_HeavenlyIsland.HeavenlyIslandData>());
-		Tables.Save("HeavenlyIsland/HeavenlyIsland_Reward_Table", new Dictionary<int, Info_HeavenlyIsland.Island_RewardData>());
-		Tables.Save("HeavenlyIsland/HeavenlyIsland_Raid_Table", new Dictionary<int, Info_Raid.RaidInfo>());
 
 		Tables.Save("GuildDungeon/GuildDungeon_Stage_Table", new Dictionary<int, Info_GuildJourney.GuildDungeon_Stage>());
 		Tables.Save("GuildDungeon/GuildDungeon_Master_Table", new Dictionary<int, Info_GuildJourney.GuildDungeon_Master>());
@@ -187,7 +183,7 @@ public static class ModeTables
 	}
 
 	// A stage of a mode: the Goblin Chief leads (with a summoner's deck), the guardians follow.
-	static Master_Stage Stage(Def.EGAME_MODE_TYPE mode, int pid, int chapter, int index, string name, string desc, int monsterLevel,
+	internal static Master_Stage Stage(Def.EGAME_MODE_TYPE mode, int pid, int chapter, int index, string name, string desc, int monsterLevel,
 		int requireLevel, int stamina, int summonDeck, params int[] guardians)
 	{
 		List<Master_SpawnMonster> spawns = new List<Master_SpawnMonster> { Spawn(CharTables.GOBLIN_CHIEF, summonDeck) };

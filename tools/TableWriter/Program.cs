@@ -23,6 +23,7 @@ public static partial class Program
 		ModeTables.Write();
 		WriteLobbyShell();
 		WriteEconomySocial();
+		WriteHeavenlyIsland();
 		// Last: the other groups add the names of their rows to the string table.
 		StringTables.Write();
 
@@ -45,4 +46,5 @@ public static partial class Program
 	// The tables (or rows) of each group of the game's jobs, each in its own <Group>Tables.cs.
 	static partial void WriteLobbyShell();
 	static partial void WriteEconomySocial();
+	static partial void WriteHeavenlyIsland();
 }
