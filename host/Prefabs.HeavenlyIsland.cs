@@ -1,14 +1,22 @@
 // The prefab of the heavenly island's panel: the three difficulty toggles (each its collider, widget, toggle and
 // stamina label, in EISLAND_DIFFICULTY order), the boss's name, story and preview (a tap plays its touch motion),
 // the island's countdown, the help box, the boss's skills, the definite and probable reward lists (item cards), and
-// the deck button.
+// the deck button; and the icon cells of the deck screen's recommended deck.
 using System.Collections.Generic;
 using UnityEngine;
 
 public static partial class Prefabs
 {
+	static bool s_IslandConfigured;
+
 	static partial void RegisterHeavenlyIsland()
 	{
+		// The deck screen's recommended deck (the island's, the raid's) lists its cards in icon cells.
+		if (!s_IslandConfigured)
+		{
+			s_IslandConfigured = true;
+			Placeholders.AfterFill(typeof(UI_RecommendDeck), c => ScrollCell(Field<UIScrollPanel>(c, "scrollPanel"), typeof(UI_RecommendDeck_Icon)));
+		}
 		ModePanelPrefab(PanelManager.EPANEL.HEAVENLY_ISLAND, BuildHeavenlyIsland);
 	}
 

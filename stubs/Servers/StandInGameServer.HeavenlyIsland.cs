@@ -1,15 +1,14 @@
 // Stand-in for the game server (GS), the heavenly island: the island it holds open all day, every day a new
 // opening (whose first-clear rewards are won again), in the login reply and the island's info (open, island, time
-// left, the rewards whose first clear was won this opening, a recommended deck a stage: the one of the player's
-// last win there); a battle start (the island's level, a stage of the island, the difficulty before it cleared,
-// its stamina) and finish (a win gives user and card exp, the first clear's diamonds once an opening, the definite
+// left, the rewards whose first clear was won this opening, a recommended deck a stage: the cards of the player's
+// last win there); a battle start (the island's level, a stage of the island, the difficulty before it cleared, its
+// stamina) and finish (a win gives user and card exp, the first clear's diamonds once an opening, the definite
 // rewards and one of the probable ones); and the open notice to a signed-in client when a new opening begins.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Nettention.Proud;
 using SRNet;
-using Difficulty = Info_HeavenlyIsland.EISLAND_DIFFICULTY;
 
 // What the stand-in keeps of one account's heavenly island (saved with the account).
 public class StandInIslandState
@@ -18,7 +17,7 @@ public class StandInIslandState
 	public long Opening;
 	// The reward PIDs whose first clear was won this opening.
 	public List<int> ClearedRewards = new List<int>();
-	// The deck of the player's last win, by stage PID.
+	// The cards and spells (by PID) of the player's last win, by stage PID.
 	public Dictionary<int, List<DeckSlot>> WonDecks = new Dictionary<int, List<DeckSlot>>();
 }
 
@@ -76,7 +75,7 @@ internal partial class StandInGameServer
 
 	private void IslandLogin(Session s, Req_Login req, ref Rpy_Login rpy)
 	{
-		if (rpy.byRet != (byte)ERROR_LOGIN.REF_ERROR_LOGIN_OK)
+		if (rpy.byRet != (byte)ERROR_LOGIN.REF_ERROR_LOGIN_OK || s.Account == null)
 			return;
 		rpy.byHeavenlyIsland_Open = 1;
 		rpy.iHeavenlyIsland_UID = StandInHeavenlyIslandData.IslandPID;
@@ -171,12 +170,29 @@ internal partial class StandInGameServer
 			int[] probable = StandInHeavenlyIslandData.Probable;
 			int pick = 2 * m_islandRandom.Next(probable.Length / 2);
 			rpy.listItem.Add(a.AddItem(probable[pick], probable[pick + 1]));
-			st.WonDecks[req.iStage_PID] = new List<DeckSlot>(s.BattleDeck);
+			st.WonDecks[req.iStage_PID] = RecommendedDeck(a, s.BattleDeck);
 		}
 		rpy.byRet = (byte)NET_ERROR_CODE.NEC_SUCCESS;
 		rpy.iUserDia = a.Dia;
 		s.BattleDeck.Clear();
 		s.BattleMode = 0;
+	}
+
+	// A recommended deck names its cards and spells by PID (in lUID), as UI_RecommendDeck_Icon reads it.
+	private static List<DeckSlot> RecommendedDeck(StandInAccount a, List<DeckSlot> deck)
+	{
+		List<DeckSlot> list = new List<DeckSlot>();
+		foreach (DeckSlot slot in deck)
+		{
+			long pid = 0;
+			if (slot.byDeckSlotType == (byte)Def.EDECKSLOT_TYPE.CARD && a.CardIndex(slot.lUID) >= 0)
+				pid = a.Cards[a.CardIndex(slot.lUID)].iChar_PID;
+			else if (slot.byDeckSlotType == (byte)Def.EDECKSLOT_TYPE.SPELL)
+				pid = a.Spells.Find(sp => sp.lSpell_UID == slot.lUID).iSpell_PID;
+			if (pid > 0)
+				list.Add(new DeckSlot { lUID = pid, byDeckSlotType = slot.byDeckSlotType });
+		}
+		return list;
 	}
 
 	// After a reply to a signed-in client: a new opening since the one it was told of is announced.

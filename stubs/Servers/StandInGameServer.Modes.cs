@@ -139,7 +139,8 @@ internal partial class StandInGameServer
 		return (long)(DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds;
 	}
 
-	// A handler run after the one registered before for the request (on the reply it made).
+	// A handler run after the one registered before for the request (on the reply it made); it needs a signed-in
+	// account when that one does.
 	private void After<TReq, TRpy>(string name, Handler<TReq, TRpy> handler)
 	{
 		Route before;
@@ -149,7 +150,7 @@ internal partial class StandInGameServer
 			if (before != null)
 				rpy = (TRpy)before.Run(s, req, rpy);
 			handler(s, req, ref rpy);
-		});
+		}, before == null || before.NeedsAccount);
 	}
 
 	private static StandInModeState ModesOf(StandInAccount a)

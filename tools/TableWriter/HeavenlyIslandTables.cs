@@ -27,7 +27,7 @@ public static class HeavenlyIslandTables
 	// By difficulty (EASY, NORMAL, HARD): the stage PID (= its reward PID), its stamina, monster level and the
 	// summoner's deck, the first clear's diamonds, the definite rewards (item PID, qty) and the probable ones.
 	static readonly int[] s_Stamina = { 10, 12, 15 };
-	static readonly int[] s_MonsterLevel = { 3, 6, 9 };
+	static readonly int[] s_MonsterLevel = { 1, 3, 5 };
 	static readonly int[] s_Deck = { DECK_WEAK, DECK_MID, DECK_STRONG };
 	static readonly int[] s_FirstDia = { 100, 200, 300 };
 	static readonly int[][] s_Definite =
@@ -93,6 +93,8 @@ public static class HeavenlyIslandTables
 			stage.Monster.SpawnMonsters[0].iPID = BOSS;
 			stage.Monster.iBossPID = BOSS;
 			stage.Monster.fBossScale = 1.5f;
+			// The level of each unit skill slot of the stage's monsters (the boss's skill is in slot 1).
+			stage.Monster.bySkillLevels = new byte[] { 1, 1, 1, 1 };
 			stage.iRaidPatternPIDs = new[] { 10 * pid + 1, 10 * pid + 2 };
 			stages.Add(stage);
 			patterns.Add(10 * pid + 1, Pattern(10 * pid + 1, 12 - 2 * i));
@@ -118,7 +120,7 @@ public static class HeavenlyIslandTables
 			chars = (Dictionary<int, Info_Char.Master_Char>)new BinaryFormatter().Deserialize(fs);
 		Info_Char.Master_Char boss = CharTables.Card(BOSS, "Storm Warden", "A winged sentinel of the sky island, wreathed in lightning.",
 			Info_Char.E_RARITY_TYPE.HERO, 0, Info_Char.E_TRIBE.NORMAL_BEAST, Def.E_ATTRIBUTE.LIGHT, Info_Char.E_MAIN_STAT.STR,
-			Info_Char.E_ATTACK_TYPE.ATTACK, Info_Char.E_POSITION_PREFIX.REAR, CharTables.Stats(12, 8, 6, 1300, 28, 20, 10, 8, 0, 2.0f), 450,
+			Info_Char.E_ATTACK_TYPE.ATTACK, Info_Char.E_POSITION_PREFIX.REAR, CharTables.Stats(12, 8, 6, 1000, 28, 20, 10, 8, 0, 2.0f), 450,
 			SkillTables.SUMMONER_BOLT, SkillTables.POWER_STRIKE, false, CharTables.GOLD_BOSS, summonerMonster: true);
 		Tables.Set(boss, "heavenlyIslandSummonMonster", true);
 		chars[BOSS] = boss;

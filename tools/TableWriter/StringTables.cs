@@ -149,7 +149,7 @@ public static class StringTables
 			"NetworkMsg391", "The shop is not ready yet.",
 			"HeavenlyIsland5", "Sky Island is closed",
 			"HeavenlyIsland6", "Sky Island is open",
-			"HeavenlyIsland9", "Sky Island is not open now.",
+			"HeavenlyIsland9", "Sky Island cannot be entered yet.",
 			"Mission2", "Daily missions",
 			"Guild24", "Guild rewards reset",
 			"DailyDungeon1", "Daily dungeons reset",
@@ -173,9 +173,9 @@ public static class StringTables
 			"Explore4", "Expedition",
 			"Explore6", "Experience expedition",
 			"Explore7", "Stamina expedition",
-			"DailyDungeon21", "Rift deck",
-			"DailyDungeon22", "Trial deck",
-			"DailyDungeon23", "Hero hunt deck",
+			"DailyDungeon21", "Easy",
+			"DailyDungeon22", "Normal",
+			"DailyDungeon23", "Hard",
 			"HeavenlyIsland1", "Sky Island deck");
 
 		// Deck screen (UI_DeckSetting, UI_Setting_Card, UI_Setting_Deck, UI_DeckList, NetManager_GS deck errors).
