@@ -156,7 +156,8 @@ internal partial class StandInGameServer
 		return (long)(DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds;
 	}
 
-	// A handler run after the one registered before for the request (on the reply it made).
+	// A handler run after the one registered before for the request (on the reply it made); it needs a signed-in
+	// account when that one does.
 	private void After<TReq, TRpy>(string name, Handler<TReq, TRpy> handler)
 	{
 		Route before;

@@ -1,8 +1,9 @@
 // Tables of the game modes: the normal campaign's stages 4 and 5, the heroic campaign's, daily dungeons', raid's,
 // arena's, friend match's and summoner's training's stages (added to Map/Stage_Table), the first chapter's star rewards
 // (added to Mission_Table), the raid boss's pattern and rewards, arena tiers and their rewards and summoner's training
-// rewards (both saved by ProgressTables), and the modes' screen texts; the chaos tower's and heavenly island's tables
-// are written empty, a valid table that their Data_Init loads (the guild dungeon's are GuildJourneyTables').
+// rewards (both saved by ProgressTables), and the modes' screen texts; the chaos tower's tables are written empty, a
+// valid table that their Data_Init loads (the guild dungeon's are GuildJourneyTables', the heavenly island's
+// HeavenlyIslandTables').
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -99,10 +100,6 @@ public static class ModeTables
 			RaidReward(11, 100, 50, 60),
 		});
 		Tables.Save("Raid/Raid_Guild_Reward_Table", new List<Info_Raid.RaidReward>());
-
-		Tables.Save("HeavenlyIsland/HeavenlyIsland_Table", new Dictionary<int, Info_HeavenlyIsland.HeavenlyIslandData>());
-		Tables.Save("HeavenlyIsland/HeavenlyIsland_Reward_Table", new Dictionary<int, Info_HeavenlyIsland.Island_RewardData>());
-		Tables.Save("HeavenlyIsland/HeavenlyIsland_Raid_Table", new Dictionary<int, Info_Raid.RaidInfo>());
 
 		GuildJourneyTables.Write();
 	}
