@@ -193,7 +193,7 @@ public class JobsSystemTests : IClassFixture<SystemLobby>
 		host.WaitFor("clicked ");
 		string shown = null;
 		Assert.True(FramesUntil(() => (shown = Dump(label)).Contains(":"), 5), shown);
-		Assert.StartsWith("Label_dailyInitTime  \"Resets in", shown);
+		Assert.StartsWith("Label_dailyInitTime  \"Reset in", shown);
 
 		// The daily reset is at 0:00 in the server's time zone (UTC+8).
 		DateTime server = DateTime.UtcNow.AddHours(8);

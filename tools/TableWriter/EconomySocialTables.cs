@@ -41,6 +41,7 @@ public static class EconomySocialTables
 			ItemSubType = (sbyte)subType,
 			Value1 = value1,
 			Value2 = value2,
+			Retention_limit = 999,
 			ItemRarityType = rarity,
 			iStatValues = new Info_Stat.ItemStat_Values(),
 			SellPrice = sellPrice,
@@ -49,17 +50,13 @@ public static class EconomySocialTables
 		});
 	}
 
-	// Adds the shop's goods to the Item_Table that ItemTables wrote, and gives gold the holding limit the gold shop
-	// checks (UI_BMShop.Send_MainShop_Buy) when it has none.
+	// Adds the shop's goods to the Item_Table that ItemTables wrote.
 	static void AddItems()
 	{
 		string path = Path.Combine(Tables.OutDir, "Item_Table.bytes");
 		Dictionary<int, Master_Item> items;
 		using (FileStream fs = File.OpenRead(path))
 			items = (Dictionary<int, Master_Item>)new BinaryFormatter().Deserialize(fs);
-		Master_Item gold;
-		if (items.TryGetValue((int)Def.ENONE_ITEM_PID.GOLD, out gold) && gold.Retention_limit == 0)
-			Tables.Set(gold, "Retention_limit", 999999999);
 		const EITEM_TYPE CONSUMABLE = EITEM_TYPE.CONSUMABLE;
 		const int CHEST = (int)EITEMSUB_CONSUMABLE_TYPE.CHEST_BOX;
 		foreach (Master_Item item in new[]
@@ -276,7 +273,7 @@ public static class EconomySocialTables
 			"Guild90", "Reset {0}? {1} points come back.",
 			"Guild91", "No buff points left.",
 			"Guild93", "No more buff points can be bought.",
-			"Guild97", " points",
+			"Guild97", "points",
 			"Guild99", "Sub-master",
 			"Guild102", "Hand the guild to {0}?",
 			"Guild103", "Make {0} a sub-master?",

@@ -17,7 +17,8 @@ public static class ItemTables
 	public const int STEEL_FRAGMENT = 4001, ENHANCE_STONE = 5001;
 
 	static Master_Item Item(int pid, string name, string desc, EITEM_TYPE type, int subType, int value1, ERARITY_TYPE rarity,
-		int sellPrice, int retentionLimit = 999, int recipePID = 0, Info_Stat.ItemStat_Values stats = null, int enhancePoint = 0, int value2 = 0)
+		int sellPrice, int retentionLimit = 999, int recipePID = 0, Info_Stat.ItemStat_Values stats = null, int enhancePoint = 0, int value2 = 0,
+		string stat = null)
 	{
 		return Tables.Row<Master_Item>(new
 		{
@@ -35,6 +36,8 @@ public static class ItemTables
 			SellPrice = sellPrice,
 			EnhancePoint = enhancePoint,
 			Description_Item = StringTables.Text("ItemDesc_" + pid, desc),
+			// The value line (Master_Item.GetItemStateDesc fills {0} with the item's value).
+			Description_Stat = stat == null ? string.Empty : StringTables.Text("ItemStat_" + pid, stat),
 			AppearPlace = EITEM_APPEARPLACE.REWARDBOX_NORMAL_ADV,
 		});
 	}
@@ -61,13 +64,17 @@ public static class ItemTables
 		Tables.Save("Item_Table", Tables.Dic(i => i.PID,
 			// Currencies by Def.ENONE_ITEM_PID.
 			Item((int)Def.ENONE_ITEM_PID.DIA, "Diamond", "Buys anything in the shop.", EITEM_TYPE.COIN, (int)EITEMSUB_COIN_TYPE.DIA, 0, ERARITY_TYPE.RARE, 0),
-			Item((int)Def.ENONE_ITEM_PID.GOLD, "Gold", "Pays for enhancing and shopping.", EITEM_TYPE.COIN, (int)EITEMSUB_COIN_TYPE.GOLD, 0, ERARITY_TYPE.NORMAL, 0),
+			// Gold's holding limit, which the gold shop checks before it sells gold (UI_BMShop.Send_MainShop_Buy).
+			Item((int)Def.ENONE_ITEM_PID.GOLD, "Gold", "Pays for enhancing and shopping.", EITEM_TYPE.COIN, (int)EITEMSUB_COIN_TYPE.GOLD, 0, ERARITY_TYPE.NORMAL, 0,
+				retentionLimit: 999999999),
 			Item((int)Def.ENONE_ITEM_PID.USER_EXP, "Experience", "Raises your level.", EITEM_TYPE.USER_EXP, 0, 0, ERARITY_TYPE.NORMAL, 0),
 			Item((int)Def.ENONE_ITEM_PID.STAMINA, "Stamina", "Spent to enter a stage.", EITEM_TYPE.STAMINA, (int)EITEMSUB_STAMINA_TYPE.USER_STAMINA, 0, ERARITY_TYPE.NORMAL, 0),
 
 			// Items of a new user.
-			Item(EXP_POTION, "Small Experience Potion", "Gives a card {0} experience.", EITEM_TYPE.CONSUMABLE, (int)EITEMSUB_CONSUMABLE_TYPE.CHAR_EXP, 100, ERARITY_TYPE.NORMAL, 10),
-			Item(STAMINA_POTION, "Stamina Potion", "Restores {0} stamina.", EITEM_TYPE.CONSUMABLE, (int)EITEMSUB_CONSUMABLE_TYPE.USER_STAMINA, 20, ERARITY_TYPE.MAGIC, 10),
+			Item(EXP_POTION, "Small Experience Potion", "Gives a card experience.", EITEM_TYPE.CONSUMABLE, (int)EITEMSUB_CONSUMABLE_TYPE.CHAR_EXP, 100, ERARITY_TYPE.NORMAL, 10,
+				stat: "Experience +{0}"),
+			Item(STAMINA_POTION, "Stamina Potion", "Restores stamina.", EITEM_TYPE.CONSUMABLE, (int)EITEMSUB_CONSUMABLE_TYPE.USER_STAMINA, 20, ERARITY_TYPE.MAGIC, 10,
+				stat: "Stamina +{0}"),
 			// A ticket for a hero card of the user's choice (Value1: by rarity, Value2: the rarity).
 			Item(HERO_TICKET, "Hero Card Ticket", "Pick a hero card.", EITEM_TYPE.CONSUMABLE, (int)EITEMSUB_CONSUMABLE_TYPE.CARD_SELECTION,
 				(int)UI_Inventory_CharSelection.SELECT_CHAR_TYPE.RARITY, ERARITY_TYPE.UNIQUE, 10, value2: (int)Info_Char.E_RARITY_TYPE.HERO),
@@ -76,8 +83,8 @@ public static class ItemTables
 			Item(CLERIC_STONE, "Cleric Soul Stone", "Collect them to summon or evolve the Cleric.", EITEM_TYPE.SUMMON_STONE, 0, CharTables.CLERIC, ERARITY_TYPE.NORMAL, 10,
 				retentionLimit: 999, recipePID: CharTables.CLERIC),
 			Item(STEEL_FRAGMENT, "Steel Fragment", "Crafts a Steel Sword with an Iron Sword.", EITEM_TYPE.PIECE, (int)EITEMSUB_PIECE_TYPE.EQUIP_PIECE, 0, ERARITY_TYPE.NORMAL, 5),
-			Item(ENHANCE_STONE, "Enhance Stone", "Gives an equipped artifact {0} enhance points.", EITEM_TYPE.CONSUMABLE, (int)EITEMSUB_CONSUMABLE_TYPE.ARTIFACT_ENHANCE, 0, ERARITY_TYPE.NORMAL, 10,
-				enhancePoint: 10),
+			Item(ENHANCE_STONE, "Enhance Stone", "Gives an equipped artifact enhance points.", EITEM_TYPE.CONSUMABLE, (int)EITEMSUB_CONSUMABLE_TYPE.ARTIFACT_ENHANCE, 0, ERARITY_TYPE.NORMAL, 10,
+				enhancePoint: 10, stat: "Enhance points +{0}"),
 
 			// The six artifacts of the card enhance recipe, one a slot.
 			Artifact(IRON_SWORD, "Iron Sword", 0, ItemStat.ATK, 5),

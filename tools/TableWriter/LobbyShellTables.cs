@@ -61,8 +61,8 @@ public static partial class Program
 			"Mission8", "Received",
 			"Mission10", "Not purchased",
 			"Popup57", "Buy",
-			"TestTower10", "Resets in",
-			"Explore18", "",
+			"TestTower10", "Reset",
+			"Explore18", "in",
 			// Quests (UI_Quest_Popup, Info_Quest).
 			"Quest_Popup2", "Finish every quest to win {0}!",
 			"Popup73", "required",
