@@ -192,6 +192,8 @@ public static partial class Prefabs
 		Placeholders.SetListCount(typeof(UI_BMShop), "lstToggle", s_ShopTabs.Length);
 		// Ten places a ten-chest result lays its cards on.
 		Placeholders.SetListCount(typeof(UI_ChestResultPop_Chest10), "lstEffect", 10);
+		// The VIP benefits show a grade's four daily rewards (UI_BMShop_Benefit.SetlstReward).
+		Placeholders.SetListCount(typeof(UI_BMShop_Benefit), "lstItemCard_Slot", 4);
 		Placeholders.AfterFill(typeof(UI_BMShop), c =>
 		{
 			UI_BMShop p = (UI_BMShop)c;
@@ -262,6 +264,14 @@ public static partial class Prefabs
 			EsButton(c, "Button_Next", "OnClickNext");
 			EsButton(c, "Button_Prev", "OnClickPrev");
 			EsButton(c, "Button_Close", "ClosePopup");
+			// Reward slots Slot1..Slot4 (OnItemSlotPress reads the number) with their quantity labels.
+			System.Collections.IList slots = (System.Collections.IList)Placeholders.Get(c, "lstItemCard_Slot");
+			for (int i = 0; i < slots.Count; i++)
+			{
+				GameObject slot = ((Component)slots[i]).gameObject;
+				slot.name = "Slot" + (i + 1);
+				Placeholders.Label(slot, "Label_Qty");
+			}
 			c.gameObject.SetActive(false);
 		});
 	}

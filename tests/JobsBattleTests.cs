@@ -66,7 +66,7 @@ public sealed class BattleFixture : IDisposable
 // The battle jobs of a new user, from the lobby: the campaign's stage info and the deck screen (27), the start
 // (28), the battle scene (29), the stage with its spawns and mana (30), a card summoned by a tap (31), its skill
 // fired by a tap (33), the fight (32) with its HP bars and damage numbers (34), the battle's system menu (35), the won battle's result and the way back to the lobby (36); then a
-// battle given up from the pause menu.
+// battle given up from the pause menu, and an item's "where to find" moving to the cleared stage that drops it.
 [Collection("EngineHost")]
 [TestCaseOrderer("ByNameOrderer", "Tests")]
 public class JobsBattleTests : IClassFixture<BattleFixture>
@@ -232,5 +232,23 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 		host.Send("wait 30");
 		host.WaitFor("waited 30 frames");
 		Run.Has(Run.Dump(host, BattleRun.Adventure + "Stage_Info"), "Label_Chapter");
+	}
+
+	[Fact]
+	public void G_AnItemsWhereToFindMovesToTheClearedStageThatDropsIt()
+	{
+		// The iron sword drops in stage 1-1 (cleared in E): a tap on it in the sword's details opens the campaign with
+		// the stage marked.
+		Run.Back(host, 30);
+		CollectionRun.BackHome(host);
+		Run.Click(host, CollectionRun.Home + "Button_INVENTORY", 20);
+		string desc = CollectionRun.Inventory + "_itemDesc/";
+		Run.Click(host, CollectionRun.CellOf(host, CollectionRun.Inventory + "_itemScrollPanel/ScrollRoot", CollectionRun.Icon(3001)));
+		Run.Click(host, desc + "Button_Info");
+		string find = desc + "_rootPopups/_popupDetailInfo/InfoScroll/_prefabDetailInfo(Clone)[2]/itemList/_prefab[0]";
+		Run.Has(Run.Dump(host, find), CollectionRun.Name("Forest Edge"));
+		Run.Click(host, find, 30);
+		Run.Has(Run.Dump(host, BattleRun.Adventure + "Map/Chapter1(Clone)/Stage_1"), "Arrow");
+		Run.Has(Run.Dump(host, CollectionRun.Inventory), "is not active");
 	}
 }

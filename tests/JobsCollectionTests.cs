@@ -137,6 +137,7 @@ public class JobsCollectionTests : IClassFixture<CollectionFixture>
 		string info = Run.Dump(host, CollectionRun.CardInfo);
 		Run.Has(info, "Label_Name  \"Squire\"");
 		Run.Has(info, "Label_Level  \"Lv.1\"");
+		Run.Has(info, "Label_Exp  \"0 / 30\"");
 		Run.Has(info, "Label_NowSummonStone  \"10\"");
 		// The stone tab lists the stages that drop the Squire's stones.
 		Run.Click(host, CollectionRun.CardInfo + "TabInfo/TabButton_List/Button_Tab_2");
@@ -155,7 +156,9 @@ public class JobsCollectionTests : IClassFixture<CollectionFixture>
 
 		Assert.Equal(200, CollectionRun.Card(Account, CharTablesPIDs.Archer).iExp);
 		Assert.Equal(3, Run.Qty(Account, 1001));
-		Run.Has(Run.Dump(host, CollectionRun.CardInfo + "script_PropertyTab"), "Label_Level  \"Lv.4\"");
+		string tab = Run.Dump(host, CollectionRun.CardInfo + "script_PropertyTab");
+		Run.Has(tab, "Label_Level  \"Lv.4\"");
+		Run.Has(tab, "Label_Exp  \"20 / 120\"");
 	}
 
 	[Fact]
@@ -221,12 +224,18 @@ public class JobsCollectionTests : IClassFixture<CollectionFixture>
 	[Fact]
 	public void C2_AFragmentShowsWhatItCraftsAndOffersNoFuse()
 	{
-		// The fragment's button is Info (SetItemButton never picks the fuse): its details name the steel sword.
+		// The fragment's button is Info (SetItemButton never picks the fuse): its details name the steel sword, and
+		// where to find it the stages whose reward box drops it; a stage not cleared yet is not moved to.
 		Run.Click(host, CollectionRun.Home + "Button_INVENTORY", 20);
 		string desc = CollectionRun.Inventory + "_itemDesc/";
 		Run.Click(host, CollectionRun.CellOf(host, CollectionRun.Inventory + "_itemScrollPanel/ScrollRoot", CollectionRun.Icon(4001)));
 		Run.Click(host, desc + "Button_Info");
-		Run.Has(Run.Dump(host, desc + "_rootPopups/_popupDetailInfo"), CollectionRun.Name("Steel Sword"));
+		string detail = Run.Dump(host, desc + "_rootPopups/_popupDetailInfo");
+		Run.Has(detail, CollectionRun.Name("Steel Sword"));
+		Run.Has(detail, CollectionRun.Name("Goblin Trail"));
+		Run.Has(detail, CollectionRun.Name("Goblin Camp"));
+		Run.Has(Run.Click(host, desc + "_rootPopups/_popupDetailInfo/InfoScroll/_prefabDetailInfo(Clone)[2]/itemList/_prefab[0]"),
+			"[message] UI_PopupManager/UI_MsgBox_TOAST");
 		Run.Has(Run.Dump(host, desc + "_rootPopups/_popupPieceFuse"), "is not active");
 	}
 
@@ -315,7 +324,8 @@ public class JobsCollectionTests : IClassFixture<CollectionFixture>
 		Assert.Equal(stamina + 60, Account.Stamina);
 		Assert.Equal(0, Run.Qty(Account, 1002));
 
-		// The ticket for a hero card: the Knight is held already (and has no stones), the Paladin is new.
+		// The ticket for a hero card lists every hero card of its row: the Knight is held already (and has no
+		// stones), the summoner Selene is new.
 		Run.Click(host, CollectionRun.CellOf(host, grid, CollectionRun.Icon(1003)));
 		Run.Click(host, desc + "Button_Info");
 		string cards = popups + "_popupSelection/mScroll_Card/ScrollRoot";
@@ -326,11 +336,11 @@ public class JobsCollectionTests : IClassFixture<CollectionFixture>
 		Run.Click(host, CollectionRun.Home + "Button_INVENTORY", 20);
 		Run.Click(host, CollectionRun.CellOf(host, grid, CollectionRun.Icon(1003)));
 		Run.Click(host, desc + "Button_Info");
-		Run.Click(host, CollectionRun.CellOf(host, cards, CollectionRun.Name("Paladin")));
+		Run.Click(host, CollectionRun.CellOf(host, cards, CollectionRun.Name("Selene")));
 		Run.Click(host, popups + "_popupSelection/mButton_OK", 60);
-		Assert.Equal(1, Account.Cards.Count(c => c.iChar_PID == CharTablesPIDs.Paladin));
+		Assert.Equal(1, Account.Cards.Count(c => c.iChar_PID == CharTablesPIDs.Selene));
 		Assert.Equal(0, Run.Qty(Account, 1003));
-		Run.Has(Run.Dump(host, CollectionRun.Popups + "UIGetCard_Popup/_card"), "Label_Name  \"Paladin\"");
+		Run.Has(Run.Dump(host, CollectionRun.Popups + "UIGetCard_Popup/_card"), "Label_Name  \"Selene\"");
 		Run.Click(host, CollectionRun.Popups + "UIGetCard_Popup/Button_EventClose", 20);
 
 		// Selling one of the three exp potions left.
@@ -479,5 +489,5 @@ public class JobsCollectionGrownTests : IClassFixture<GrownCollectionFixture>
 // The card PIDs of the tables (tools/TableWriter/CharTables.cs).
 static class CharTablesPIDs
 {
-	public const int Squire = 101, Archer = 102, Knight = 106, Wolf = 104, Cleric = 107, Paladin = 108;
+	public const int Selene = 2, Squire = 101, Archer = 102, Knight = 106, Wolf = 104, Cleric = 107;
 }

@@ -69,7 +69,7 @@ public sealed class SocialFixture : IDisposable
 		StandInAccount a = Run.Account(servers, Nick);
 		lock (servers.Accounts.SyncRoot)
 		{
-			a.Exp = 8700;
+			a.Exp = 8701;
 			a.Gold = 400000;
 			a.Dia = 3000;
 		}
@@ -249,7 +249,8 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		SocialRun.BackHome(host);
 	}
 
-	// A VIP good for diamonds (once a day), and the one a higher grade needs stays locked.
+	// A VIP good for diamonds (once a day), and the one a higher grade needs stays locked; the VIP benefits list each
+	// grade's daily rewards.
 	[Fact]
 	public void G_VipGoodsSellForDiamondsOnceADay()
 	{
@@ -263,12 +264,16 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		Assert.Equal(dia - 100, Account.Dia);
 		Assert.Equal(potions + 5, Run.Qty(Account, 1002));
 		Run.Has(Run.Dump(host, SocialRun.Cell2(root, 0)), "Sprite_SoldOut");
+		Run.Click(host, SocialRun.Shop + "vipInfoGO/Button_Benefit");
+		Run.Click(host, SocialRun.Shop + "benefitPopup/Button_Next");
+		Run.Has(Run.Dump(host, SocialRun.Shop + "benefitPopup/Slot1"), "Label_Qty  \"x1,000\"");
+		Run.Click(host, SocialRun.Shop + "benefitPopup/Button_Close");
 		SocialRun.BackHome(host);
 	}
 
-	// The stamina of the top bar bought with diamonds at the price of the day's first purchase.
+	// The stamina of the top bar bought with diamonds at the price of the day's first purchase, and a pouch of gold.
 	[Fact]
-	public void H_StaminaRefillForDiamonds()
+	public void H_StaminaAndGoldRefillForDiamonds()
 	{
 		Run.Click(host, SocialRun.Top + "TopInfoRoot/Top_ESTAMINA");
 		string popup = SocialRun.Popups + "UIPopup_UseDia/";
@@ -281,6 +286,16 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		Assert.Equal(stamina + 120, Account.Stamina);
 		Assert.Equal(1, Account.Social.BuyStaminaCount);
 		Run.Has(Run.Dump(host, SocialRun.Top + "TopInfoRoot/Top_EDIA"), "Label_Value  \"" + Account.Dia.ToString("N0") + "\"");
+		SocialRun.BackHome(host);
+
+		Run.Click(host, SocialRun.Home + "Button_BM_SHOP", 20);
+		Run.Click(host, SocialRun.Shop + "liveTabGO/Tab_GOLD/toggle", 20);
+		dia = Account.Dia;
+		int gold = Account.Gold;
+		Run.Click(host, SocialRun.Cell2(SocialRun.Shop + "productScroll/ScrollRoot", 0) + "/btnBuy");
+		Run.Click(host, SocialRun.Shop + "paymentPopup/Button_Buy", 20);
+		Assert.Equal(dia - 100, Account.Dia);
+		Assert.Equal(gold + 20000, Account.Gold);
 		SocialRun.BackHome(host);
 	}
 

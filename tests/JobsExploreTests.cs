@@ -29,7 +29,7 @@ public class JobsExploreTests
 				first.DumpAndQuit(Button);
 			StandInAccount a = Run.Account(servers, nick);
 			lock (servers.Accounts.SyncRoot)
-				a.Exp = 11900;
+				a.Exp = 11901;
 			using (HostProcess host = new HostProcess(data))
 			{
 				host.WaitFor("[scene] SR_Lobby");

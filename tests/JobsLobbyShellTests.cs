@@ -158,7 +158,7 @@ public class JobsLobbyShellTests : IClassFixture<LobbyShellFixture>
 	}
 
 	// Job 63: the claimed mission finished the first quest: the check popup shows its rewards (sent by mail), the
-	// quest box moves on to the next quest, and the quest button opens it.
+	// quest box moves on to the next quest, and the quest button opens it. The reward's chest opens from the inventory.
 	[Fact]
 	public void D_QuestLineMovesOnAfterAMission()
 	{
@@ -178,6 +178,25 @@ public class JobsLobbyShellTests : IClassFixture<LobbyShellFixture>
 		Run.Click(host, ShellRun.Popups + "UI_Quest_Popup/trans_Close");
 		Run.Click(host, ShellRun.Home + "Buttons/Button_QUEST", 20);
 		Run.Has(Run.Dump(host, ShellRun.Popups + "UI_Quest_Popup"), "Label_QuestName  \"Into the Woods\"");
+		Run.Click(host, ShellRun.Popups + "UI_Quest_Popup/trans_Close");
+
+		// The quest's hero chest is taken from its mail into the inventory, where it opens as the shop's hero chest
+		// does: the Cleric joins the cards.
+		Run.Has(check, "texture=icon_item_" + StandInSocialData.HeroChest);
+		Run.Click(host, ShellRun.Home + "Buttons/Button_MAIL", 20);
+		Run.Click(host, ShellRun.Panels + "Panel_MAIL/MailList/ScrollList/ScrollRoot/UIMail");
+		Run.Click(host, ShellRun.Panels + "Panel_MAIL/MailContent/Button_Recv", 20);
+		Assert.Equal(1, Run.Qty(Account, StandInSocialData.HeroChest));
+		Run.Back(host);
+		Run.Click(host, ShellRun.Home + "Buttons/Button_INVENTORY", 20);
+		Run.Click(host, CollectionRun.CellOf(host, CollectionRun.Inventory + "_itemScrollPanel/ScrollRoot", CollectionRun.Icon(StandInSocialData.HeroChest)));
+		Run.Click(host, CollectionRun.Inventory + "_itemDesc/Button_Info", 30);
+		Assert.Equal(0, Run.Qty(Account, StandInSocialData.HeroChest));
+		Assert.Contains(Account.Cards, c => c.iChar_PID == CharTablesPIDs.Cleric);
+		Run.Has(Run.Dump(host, ShellRun.Popups + "UIGetCard_Popup/_card"), "Label_Name  \"Cleric\"");
+		Run.Click(host, ShellRun.Popups + "UIGetCard_Popup/Button_EventClose", 20);
+		Run.HasNot(Run.Dump(host, CollectionRun.Inventory + "_itemScrollPanel"), CollectionRun.Icon(StandInSocialData.HeroChest));
+		CollectionRun.BackHome(host);
 	}
 
 	// Jobs 64 and 13: today's monthly reward is claimed on opening (the daily check-in mission's toast follows) and

@@ -54,8 +54,9 @@ public static class StandInData
 	public static Dictionary<int, int> ItemCardExp = new Dictionary<int, int> { { 1001, 100 } };
 	// Stamina a stamina potion gives, by item PID.
 	public static Dictionary<int, int> ItemStamina = new Dictionary<int, int> { { 1002, 20 } };
-	// The cards a selection ticket lets the user pick from (the hero unit cards), by item PID.
-	public static Dictionary<int, int[]> SelectionCards = new Dictionary<int, int[]> { { 1003, new[] { 106, 108 } } };
+	// The cards a selection ticket lets the user pick from, by item PID: the cards its row names (the hero ticket: every
+	// user card of hero rarity, the three summoners, the Knight and the Paladin).
+	public static Dictionary<int, int[]> SelectionCards = new Dictionary<int, int[]> { { 1003, new[] { 1, 2, 3, 106, 108 } } };
 	// The card each summon stone summons and evolves.
 	public static Dictionary<int, int> SummonStoneCards = new Dictionary<int, int> { { 2001, 101 }, { 2002, 107 } };
 	// Stones and gold of each evolution step, from the summon (step 0) on.
@@ -96,11 +97,11 @@ public static class StandInData
 		return (100 + 50 * slot) * level;
 	}
 
-	// A card's level by its exp: level L needs 30 * L exp to reach L + 1.
+	// A card's level by its exp, as Exp_Char_Table has it: level L takes 30 * L exp, one more reaches L + 1.
 	public static int CardLevel(int exp)
 	{
 		int level = 1;
-		while (exp >= 30 * level)
+		while (exp > 30 * level)
 		{
 			exp -= 30 * level;
 			level++;

@@ -411,8 +411,8 @@ internal partial class StandInGameServer
 
 	// Uses an item for what it does: an exp potion on each target card (its count of potions each), stamina
 	// potions (the count of the one target), a selection ticket for the card its target names by PID (a card held
-	// already comes as its summon stones instead). The targets come back as they are now (a card with its exp, the
-	// stamina target with the stamina).
+	// already comes as its summon stones instead; one with no stones is refused), a chest opened once as the shop
+	// opens it. The targets come back as they are now (a card with its exp, the stamina target with the stamina).
 	private void ItemUse(Session s, Req_Item_Use req, ref Rpy_Item_Use rpy)
 	{
 		StandInAccount a = s.Account;
@@ -487,13 +487,13 @@ internal partial class StandInGameServer
 						stone = kv.Key;
 				if (stone < 0)
 				{
-					rpy.byRet = NotHeld;
+					rpy.byRet = (byte)RESULT_ITEM.ERR_5;
 					return;
 				}
 				rpy.lst_RewardItem.Add(a.AddItem(stone, StandInData.EvolutionCosts[0, 0]));
 			}
 		}
-		else
+		else if (count != 1 || !OpenChest(a, pid, 0, rpy.lst_RewardItem, rpy.lst_RewardCard))
 		{
 			rpy.byRet = NotHeld;
 			return;

@@ -665,12 +665,11 @@ internal partial class StandInGameServer
 		switch (pid)
 		{
 		case StandInSocialData.GoldChest:
-			GiveGoods(a, StandInSocialData.GoldChestGoods, st.ShopBuys[pid] - 1, 1, rpy.lstItem);
+			OpenChest(a, pid, st.ShopBuys[pid] - 1, rpy.lstItem, rpy.lstCard);
 			break;
 		case StandInSocialData.HeroChest:
 		case StandInSocialData.HeroChest10:
-			ChestCard(a, rpy.lstItem, rpy.lstCard);
-			GiveGoods(a, StandInSocialData.HeroChestGoods, 0, qty - 1, rpy.lstItem);
+			OpenChest(a, pid, 0, rpy.lstItem, rpy.lstCard);
 			// Diamonds spent on hero chests count as mileage.
 			if (!free)
 				a.Mileage += price;
@@ -706,11 +705,35 @@ internal partial class StandInGameServer
 		}
 	}
 
-	// The chest's card: the Cleric while she is not owned, else her soul stones.
+	// Gives what a chest holds (bought in the shop or used from the inventory), false for an item that is no chest:
+	// the gold chest one of its goods in turn from row first, a hero chest its card and the goods of the rest of its
+	// chests (the quantity of its shop row).
+	private static bool OpenChest(StandInAccount a, int pid, int first, List<SItem> items, List<SCard> cards)
+	{
+		switch (pid)
+		{
+		case StandInSocialData.GoldChest:
+			GiveGoods(a, StandInSocialData.GoldChestGoods, first, 1, items);
+			return true;
+		case StandInSocialData.HeroChest:
+		case StandInSocialData.HeroChest10:
+			ChestCard(a, items, cards);
+			GiveGoods(a, StandInSocialData.HeroChestGoods, first, StandInSocialData.ShopProducts[ShopRow(pid), 3] - 1, items);
+			return true;
+		}
+		return false;
+	}
+
+	// The chest's card: the Cleric while she is not owned, else her soul stones, marked as the card turned into stones
+	// (SItem.byGetCard: the result popups show them as the card).
 	private static void ChestCard(StandInAccount a, List<SItem> items, List<SCard> cards)
 	{
 		if (a.Cards.Exists(c => c.iChar_PID == StandInSocialData.ChestCard))
-			items.Add(a.AddItem(StandInSocialData.ChestCardStone, StandInSocialData.ChestCardStones));
+		{
+			SItem stones = a.AddItem(StandInSocialData.ChestCardStone, StandInSocialData.ChestCardStones);
+			stones.byGetCard = 1;
+			items.Add(stones);
+		}
 		else
 			cards.Add(a.AddCard(StandInSocialData.ChestCard));
 	}
@@ -917,9 +940,9 @@ internal partial class StandInGameServer
 
 	private static int UserLevel(StandInAccount a)
 	{
-		// Exp_User_Table: level L (of 35) needs 20 * L experience.
+		// Exp_User_Table: level L (of 35) takes 20 * L experience, one more point reaches L + 1.
 		int level = 1, exp = a.Exp;
-		while (exp >= 20 * level && level < 35)
+		while (exp > 20 * level && level < 35)
 		{
 			exp -= 20 * level;
 			level++;

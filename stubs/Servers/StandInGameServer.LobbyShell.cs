@@ -89,7 +89,7 @@ internal partial class StandInGameServer
 	// The quest line: one mission a quest; when it is done the rewards come by mail and the next quest begins.
 	private static readonly QuestDef[] s_Quests =
 	{
-		new QuestDef(1, 2, Counter.MissionClaims, 0, 1, new int[,] { { (int)Def.ENONE_ITEM_PID.GOLD, 500 }, { (int)Def.ENONE_ITEM_PID.DIA, 20 }, { 1001, 2 } }),
+		new QuestDef(1, 2, Counter.MissionClaims, 0, 1, new int[,] { { (int)Def.ENONE_ITEM_PID.GOLD, 500 }, { (int)Def.ENONE_ITEM_PID.DIA, 20 }, { StandInSocialData.HeroChest, 1 } }),
 		new QuestDef(2, 3, Counter.Stage, 1, 1, new int[,] { { (int)Def.ENONE_ITEM_PID.GOLD, 1000 }, { (int)Def.ENONE_ITEM_PID.DIA, 30 }, { 1002, 1 } }),
 		new QuestDef(3, 0, Counter.Stage, 3, 1, new int[,] { { (int)Def.ENONE_ITEM_PID.GOLD, 2000 }, { (int)Def.ENONE_ITEM_PID.DIA, 50 }, { 2001, 10 } }),
 	};

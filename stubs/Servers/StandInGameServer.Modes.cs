@@ -485,12 +485,13 @@ internal partial class StandInGameServer
 		}
 	}
 
-	// The user level of an experience total, by the client's user level table (20 * L experience for level L).
+	// The user level of an experience total, by the client's user level table (level L takes 20 * L experience, one
+	// more point reaches L + 1).
 	private static int Level(int exp)
 	{
 		int level = 1;
 		int need = 20;
-		while (exp >= need && level < 30)
+		while (exp > need && level < 30)
 		{
 			exp -= need;
 			level++;

@@ -78,11 +78,11 @@ internal partial class StandInGameServer
 	}
 
 	// The user level of an experience total, as the client's user level table (Exp_User_Table) has it: level L takes
-	// 20 * L more experience, up to level 35.
+	// 20 * L more experience and one more point reaches L + 1, up to level 35.
 	private static int UserLevel(int exp)
 	{
 		int level = 1;
-		while (exp >= 20 * level && level < 35)
+		while (exp > 20 * level && level < 35)
 		{
 			exp -= 20 * level;
 			level++;

@@ -200,7 +200,7 @@ public static class CharTables
 			Tables.Row<Master_SummonerChar>(new { iCharPID = SUMMONER_SELENE, strDesc = StringTables.Text("SummonerDesc_2", "Selene's tides wear down any foe.") }),
 			Tables.Row<Master_SummonerChar>(new { iCharPID = SUMMONER_MORGAN, strDesc = StringTables.Text("SummonerDesc_3", "Morgan trades caution for raw power.") })));
 
-		// Card levels: level L needs 30 * L experience to reach L + 1.
+		// Card levels: level L takes 30 * L experience; one more point reaches L + 1 (StandInData.CardLevel).
 		Tables.Save("Exp_Char_Table", Levels<LevelData>(30, 30, null));
 
 		// User levels: level L needs 20 * L experience; higher levels allow higher card levels and give stamina.
@@ -240,8 +240,11 @@ public static class CharTables
 	}
 
 	/// <summary>
-	/// Levels 1..count in ascending order (the level lookups walk the rows in order): level L needs perLevel * L
-	/// experience, and starts where the one before ends.
+	/// Levels 1..count in ascending order (the level lookups walk the rows in order): level L takes perLevel * L
+	/// experience, and the next level starts at the first point past it. Rows are read as LevelData.FormatExpString
+	/// shows them: a level above 1 counts its StartExp as its first point ("1 / need"), level 1 shows NeedExp - 1 as
+	/// its need, so level 1 spans 0 .. perLevel (NeedExp perLevel + 1) and level L starts at the sum of the levels
+	/// before it plus one. NeedExp is the span of a row, EndExp its last point.
 	/// </summary>
 	static Dictionary<int, T> Levels<T>(int count, int perLevel, System.Action<T, int> more) where T : LevelData, new()
 	{
@@ -249,7 +252,7 @@ public static class CharTables
 		int start = 0;
 		for (int level = 1; level <= count; level++)
 		{
-			int need = perLevel * level;
+			int need = perLevel * level + (level == 1 ? 1 : 0);
 			T row = Tables.Row<T>(new { Level = level, NeedExp = need, StartExp = start, EndExp = start + need - 1 });
 			if (more != null)
 				more(row, level);

@@ -22,7 +22,7 @@ public static class MapTables
 		return new Master_SpawnMonster { iPID = charPID, isSummoner = summonDeck > 0, iSummonDeck_Index = summonDeck };
 	}
 
-	static Master_Stage Stage(int pid, int chapter, int index, string name, int level, int summonDeck, params int[] guardians)
+	static Master_Stage Stage(int pid, int chapter, int index, string name, int level, int summonDeck, int rewardBox, params int[] guardians)
 	{
 		List<Master_SpawnMonster> spawns = new List<Master_SpawnMonster> { Spawn(CharTables.GOBLIN_CHIEF, summonDeck) };
 		foreach (int guardian in guardians)
@@ -55,7 +55,7 @@ public static class MapTables
 			Reward = new Master_StageReward
 			{
 				iUser_Exp = 10,
-				iRewardBox_PIDs = new[] { ProgressTables.BOX_STAGE },
+				iRewardBox_PIDs = rewardBox > 0 ? new[] { rewardBox } : new int[0],
 				iFirstClearRewardBox_PID = ProgressTables.BOX_FIRST_CLEAR,
 			},
 		};
@@ -78,14 +78,15 @@ public static class MapTables
 	{
 		StringTables.Text("Chapter1", "The Goblin Woods");
 
-		Master_Stage tutorial = Stage(STAGE_TUTORIAL, -1, 0, "First Battle", 1, DECK_1);
+		// The tutorial stage drops nothing, so no item names it as a place to find it.
+		Master_Stage tutorial = Stage(STAGE_TUTORIAL, -1, 0, "First Battle", 1, DECK_1, 0);
 		tutorial.iUse_Stemina = 0;
 
 		Tables.Save("Map/Stage_Table", new List<Master_Stage>
 		{
-			Stage(STAGE_1, 0, 0, "Forest Edge", 1, DECK_1, CharTables.GOBLIN),
-			Stage(STAGE_2, 0, 1, "Goblin Trail", 2, DECK_2, CharTables.GOBLIN, CharTables.GOBLIN_ARCHER),
-			Stage(STAGE_3, 0, 2, "Goblin Camp", 3, DECK_3, CharTables.SKELETON, CharTables.GOBLIN, CharTables.GOBLIN_ARCHER),
+			Stage(STAGE_1, 0, 0, "Forest Edge", 1, DECK_1, ProgressTables.BOX_STAGE, CharTables.GOBLIN),
+			Stage(STAGE_2, 0, 1, "Goblin Trail", 2, DECK_2, ProgressTables.BOX_STAGE_2, CharTables.GOBLIN, CharTables.GOBLIN_ARCHER),
+			Stage(STAGE_3, 0, 2, "Goblin Camp", 3, DECK_3, ProgressTables.BOX_STAGE_3, CharTables.SKELETON, CharTables.GOBLIN, CharTables.GOBLIN_ARCHER),
 			tutorial,
 		});
 

@@ -5,8 +5,8 @@ using System.Collections.Generic;
 
 public static class ProgressTables
 {
-	// Reward boxes (Reward_Box_Table) the stages name.
-	public const int BOX_STAGE = 1, BOX_FIRST_CLEAR = 2;
+	// Reward boxes (Reward_Box_Table) the stages name: what the three stages of chapter 1 drop, and the first clear's.
+	public const int BOX_STAGE = 1, BOX_FIRST_CLEAR = 2, BOX_STAGE_2 = 3, BOX_STAGE_3 = 4;
 	// Spells of a new user.
 	public const int SPELL_FLAME_BURST = 1, SPELL_FROST_SHARD = 2;
 
@@ -88,8 +88,16 @@ public static class ProgressTables
 		});
 	}
 
-	static Info_VIP.Master_VIP Vip(int needDia, int staminaBuys, int skillPointBuys, int maxSkillPoint, int caves)
+	// A VIP grade: its diamonds, limits and the four slots of its daily rewards (PID, quantity; PID 0 leaves a slot
+	// empty; UI_BMShop_Benefit shows all four).
+	static Info_VIP.Master_VIP Vip(int needDia, int staminaBuys, int skillPointBuys, int maxSkillPoint, int caves, params int[] rewards)
 	{
+		List<Info_VIP.Master_VIP.SVIP_Reward> lstReward = new List<Info_VIP.Master_VIP.SVIP_Reward>();
+		for (int i = 0; i < 4; i++)
+		{
+			bool set = 2 * i + 1 < rewards.Length;
+			lstReward.Add(new Info_VIP.Master_VIP.SVIP_Reward { iPID = set ? rewards[2 * i] : 0, iQty = set ? rewards[2 * i + 1] : 0 });
+		}
 		return Tables.Row<Info_VIP.Master_VIP>(new
 		{
 			iNeed_Dia = needDia,
@@ -101,7 +109,7 @@ public static class ProgressTables
 			iMax_Cave_Cnt = caves,
 			iClearTicket_DailyCnt = 5,
 			bTF_Use_Clearticket = true,
-			lstReward = new List<Info_VIP.Master_VIP.SVIP_Reward>(),
+			lstReward,
 		});
 	}
 
@@ -114,11 +122,20 @@ public static class ProgressTables
 	{
 		int gold = (int)Def.ENONE_ITEM_PID.GOLD, dia = (int)Def.ENONE_ITEM_PID.DIA;
 
-		// What a stage may drop (chance 0..1), and what its first clear gives.
+		// What a stage may drop (chance 0..1), and what its first clear gives. The artifacts of the first enhance step,
+		// the steel fragment and the enhance stone each drop in a stage, which their "where to find" lists
+		// (Master_Item.TryGetAppearStagePIDs).
 		Tables.Save("Reward_Box_Table", new Dictionary<int, Info_Reward.SRewardBox>
 		{
 			{ BOX_STAGE, new Info_Reward.SRewardBox { iBoxPID = BOX_STAGE, iPerType = 0, sListItemBox = new List<Info_Reward.SItemBox>
-				{ Drop(ItemTables.EXP_POTION, 0.3f, 1), Drop(ItemTables.SQUIRE_STONE, 0.5f, 2) } } },
+				{ Drop(ItemTables.EXP_POTION, 0.3f, 1), Drop(ItemTables.SQUIRE_STONE, 0.5f, 2), Drop(ItemTables.IRON_SWORD, 0.1f, 1),
+					Drop(ItemTables.LEATHER_ARMOR, 0.1f, 1) } } },
+			{ BOX_STAGE_2, new Info_Reward.SRewardBox { iBoxPID = BOX_STAGE_2, iPerType = 0, sListItemBox = new List<Info_Reward.SItemBox>
+				{ Drop(ItemTables.EXP_POTION, 0.3f, 1), Drop(ItemTables.WOODEN_SHIELD, 0.1f, 1), Drop(ItemTables.BRONZE_RING, 0.1f, 1),
+					Drop(ItemTables.STEEL_FRAGMENT, 0.3f, 1) } } },
+			{ BOX_STAGE_3, new Info_Reward.SRewardBox { iBoxPID = BOX_STAGE_3, iPerType = 0, sListItemBox = new List<Info_Reward.SItemBox>
+				{ Drop(ItemTables.CLOTH_BOOTS, 0.1f, 1), Drop(ItemTables.OLD_AMULET, 0.1f, 1), Drop(ItemTables.STEEL_FRAGMENT, 0.3f, 1),
+					Drop(ItemTables.ENHANCE_STONE, 0.3f, 1) } } },
 			{ BOX_FIRST_CLEAR, new Info_Reward.SRewardBox { iBoxPID = BOX_FIRST_CLEAR, iPerType = 0, sListItemBox = new List<Info_Reward.SItemBox>
 				{ Drop(ItemTables.STAMINA_POTION, 1f, 1) } } },
 		});
@@ -202,8 +219,8 @@ public static class ProgressTables
 		Tables.Save("Taiwan/VIP_Table", new Dictionary<int, Info_VIP.Master_VIP>
 		{
 			{ 0, Vip(0, 3, 3, 10, 3) },
-			{ 1, Vip(100, 5, 5, 20, 4) },
-			{ 2, Vip(500, 8, 8, 30, 5) },
+			{ 1, Vip(100, 5, 5, 20, 4, gold, 1000, ItemTables.STAMINA_POTION, 1) },
+			{ 2, Vip(500, 8, 8, 30, 5, gold, 2000, ItemTables.STAMINA_POTION, 2, ItemTables.EXP_POTION, 2) },
 		});
 		Dictionary<int, Info_VIP.Master_VIPCost> vipCost = new Dictionary<int, Info_VIP.Master_VIPCost>();
 		for (int n = 1; n <= 8; n++)
@@ -223,7 +240,7 @@ public static class ProgressTables
 		// The quest line: a mission each, then the first stages of the campaign; three rewards each, the last one of the
 		// last quest its special reward. The stand-in game server counts the missions (MissionClaims, stage cleared).
 		Tables.Save("Quest_Table", Tables.Dic(q => q.iQuestPID,
-			Quest(1, 2, "First Steps", "Complete {0} mission.", 1, Info_Quest.EQUEST_MISSION_LOCATION.MISSION, gold, 500, dia, 20, ItemTables.EXP_POTION, 2),
+			Quest(1, 2, "First Steps", "Complete {0} mission.", 1, Info_Quest.EQUEST_MISSION_LOCATION.MISSION, gold, 500, dia, 20, EconomySocialTables.HERO_CHEST, 1),
 			Quest(2, 3, "Into the Woods", "Clear stage 1 ({0} time).", 1, Info_Quest.EQUEST_MISSION_LOCATION.ADVENTURE_NORMAL, gold, 1000, dia, 30, ItemTables.STAMINA_POTION, 1),
 			Quest(3, 0, "The Goblin Camp", "Clear stage 3 ({0} time).", 1, Info_Quest.EQUEST_MISSION_LOCATION.ADVENTURE_NORMAL, gold, 2000, dia, 50, ItemTables.SQUIRE_STONE, 10)));
 
