@@ -2,12 +2,12 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Job 47 and the black market, from the home screen. A new user (level 1) gets the heavenly island's level toast;
-// grown to level 45 (levels 1..44 take 20 * L experience each, Exp_User_Table) it opens the island the stand-in
-// server holds open, with its boss, countdown and stages' stamina; the easy stage's battle (its stamina spent on the
-// server) is won with the cards summoned by taps, its result shows the first clear's diamonds, the account holds
-// them and the definite rewards, and the result leads back to the island in the lobby. A user grown to level 50
-// opens the black market for diamonds and buys one of its goods.
+// Job 47 and the black market, from the home screen. A new user (level 1) gets the heavenly island's level toast; grown
+// to level 45 (levels 1..44 take 20 * L experience each and one point more, Exp_User_Table) it opens the island the
+// stand-in server holds open, with its boss, countdown and stages' stamina; the easy stage's battle (its stamina spent
+// on the server) is won with the cards summoned by taps, its result shows the first clear's diamonds, the account holds
+// them and the definite rewards, and the result leads back to the island in the lobby. A user grown to level 50 opens
+// the black market for diamonds and buys one of its goods.
 [Collection("EngineHost")]
 public class JobsHeavenlyIslandTests
 {
@@ -52,7 +52,7 @@ public class JobsHeavenlyIslandTests
 		string data = HostSession.NewDataFolder();
 		try
 		{
-			using (HostProcess host = Grown(data, nick, 19800,
+			using (HostProcess host = Grown(data, nick, 19801,
 				first => Run.Has(Run.Click(first, Home + "Button_HEAVENLY_ISLAND"), "Opens at level 45.")))
 			{
 				StandInAccount a = Run.Account(servers, nick);
@@ -116,7 +116,7 @@ public class JobsHeavenlyIslandTests
 		string data = HostSession.NewDataFolder();
 		try
 		{
-			using (HostProcess host = Grown(data, nick, 24500, first => { }))
+			using (HostProcess host = Grown(data, nick, 24501, first => { }))
 			{
 				StandInAccount a = Run.Account(servers, nick);
 				Run.Click(host, Home + "Button_MARKET_BLACK");

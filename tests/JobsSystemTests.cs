@@ -221,7 +221,7 @@ public class JobsSystemTests : IClassFixture<SystemLobby>
 		host.WaitFor("clicked ");
 		string shown = null;
 		Assert.True(FramesUntil(() => (shown = Dump(label)).Contains(":"), 5), shown);
-		Assert.StartsWith("Label_dailyInitTime  \"Resets in", shown);
+		Assert.StartsWith("Label_dailyInitTime  \"Reset in", shown);
 
 		DateTime server = DateTime.UtcNow.AddHours(8);
 		double due = (server.Date.AddDays(1) - server).TotalSeconds;

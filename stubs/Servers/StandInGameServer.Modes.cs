@@ -440,33 +440,33 @@ internal partial class StandInGameServer
 			for (int i = 0; i < StandInModeData.RivalNames.Length; i++)
 			{
 				SArenaMatchUser u = Rival(i, 0, 0);
-				SRank r = RankRow(u.strName, (int)u.lArenaPoint, Level(u.iExp), u.iCharIconPID, u.lUser_UID);
+				SRank r = RankRow(u.strName, (int)u.lArenaPoint, UserLevel(u.iExp), u.iCharIconPID, u.lUser_UID);
 				r.iBattlePower = u.iBattle_Power;
 				r.lstMatchChar = u.lstMatchChar;
 				rows.Add(r);
 			}
 			foreach (StandInAccount a in m_accounts.All())
-				rows.Add(RankRow(a.NickName, ModesOf(a).ArenaPoint, Level(a.Exp), a.CharIconPID, a.UserNo));
+				rows.Add(RankRow(a.NickName, ModesOf(a).ArenaPoint, UserLevel(a.Exp), a.CharIconPID, a.UserNo));
 			break;
 		case ERANK_TYPE.CARD_EVOLUTION:
 			// The evolution stars of each player's best card.
 			for (int i = 0; i < StandInModeData.RivalNames.Length; i++)
-				rows.Add(RankRow(StandInModeData.RivalNames[i], 5 - i / 2, Level(StandInModeData.RivalExp[i]), StandInModeData.RivalSummoners[i], StandInModeData.RivalUIDBase + i + 1));
+				rows.Add(RankRow(StandInModeData.RivalNames[i], 5 - i / 2, UserLevel(StandInModeData.RivalExp[i]), StandInModeData.RivalSummoners[i], StandInModeData.RivalUIDBase + i + 1));
 			foreach (StandInAccount a in m_accounts.All())
 			{
 				int best = 0;
 				foreach (SCard c in a.Cards)
 					best = Math.Max(best, c.byEvolution);
-				rows.Add(RankRow(a.NickName, best, Level(a.Exp), a.CharIconPID, a.UserNo));
+				rows.Add(RankRow(a.NickName, best, UserLevel(a.Exp), a.CharIconPID, a.UserNo));
 			}
 			break;
 		case ERANK_TYPE.RAID:
 			// The best damage on the raid boss.
 			for (int i = 0; i < StandInModeData.RivalNames.Length; i++)
-				rows.Add(RankRow(StandInModeData.RivalNames[i], StandInModeData.RivalRaidDamage[i], Level(StandInModeData.RivalExp[i]), StandInModeData.RivalSummoners[i], StandInModeData.RivalUIDBase + i + 1));
+				rows.Add(RankRow(StandInModeData.RivalNames[i], StandInModeData.RivalRaidDamage[i], UserLevel(StandInModeData.RivalExp[i]), StandInModeData.RivalSummoners[i], StandInModeData.RivalUIDBase + i + 1));
 			foreach (StandInAccount a in m_accounts.All())
 				if (ModesOf(a).RaidBestDamage > 0)
-					rows.Add(RankRow(a.NickName, ModesOf(a).RaidBestDamage, Level(a.Exp), a.CharIconPID, a.UserNo));
+					rows.Add(RankRow(a.NickName, ModesOf(a).RaidBestDamage, UserLevel(a.Exp), a.CharIconPID, a.UserNo));
 			break;
 		case ERANK_TYPE.ARENA_SEASON:
 			// iBattlePower carries the season number.
@@ -476,7 +476,7 @@ internal partial class StandInGameServer
 				for (int i = 0; i < StandInModeData.RivalNames.Length; i++)
 				{
 					int j = (i + season) % StandInModeData.RivalNames.Length;
-					SRank r = RankRow(StandInModeData.RivalNames[j], StandInModeData.RivalPoints[i] - 50 * season, Level(StandInModeData.RivalExp[j]), StandInModeData.RivalSummoners[j], StandInModeData.RivalUIDBase + j + 1);
+					SRank r = RankRow(StandInModeData.RivalNames[j], StandInModeData.RivalPoints[i] - 50 * season, UserLevel(StandInModeData.RivalExp[j]), StandInModeData.RivalSummoners[j], StandInModeData.RivalUIDBase + j + 1);
 					r.iBattlePower = season;
 					one.Add(r);
 				}
@@ -502,20 +502,6 @@ internal partial class StandInGameServer
 			r.iRank = i + 1;
 			rows[i] = r;
 		}
-	}
-
-	// The user level of an experience total, by the client's user level table (20 * L experience for level L).
-	private static int Level(int exp)
-	{
-		int level = 1;
-		int need = 20;
-		while (exp >= need && level < 30)
-		{
-			exp -= need;
-			level++;
-			need = 20 * level;
-		}
-		return level;
 	}
 
 	// ---- daily dungeons and clear tickets ----
