@@ -96,7 +96,6 @@ public static class GuildJourneyTables
 			"Guild_Dungeon28", "Progress",
 			"Guild_Dungeon30", "Given up",
 			"Guild_Dungeon31", "Give up your share of the clear reward?",
-			"Stat48", "Damage",
 		};
 		for (int i = 0; i < keyText.Length; i += 2)
 			StringTables.Text(keyText[i], keyText[i + 1]);
