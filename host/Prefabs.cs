@@ -52,6 +52,7 @@ public static partial class Prefabs
 		RegisterSystem();
 		RegisterExplore();
 		RegisterTutorial();
+		RegisterChaosTower();
 	}
 
 	// The prefabs of each group of the game's jobs, each in its own Prefabs.<Group>.cs (registered last, so a
@@ -65,6 +66,7 @@ public static partial class Prefabs
 	static partial void RegisterSystem();
 	static partial void RegisterExplore();
 	static partial void RegisterTutorial();
+	static partial void RegisterChaosTower();
 
 	// The card objects SRCardObjectCreator builds by type (Prefab/UI/Common/SRCardObject/<name>); a creator placed in
 	// the editor already holds its card object as a child.

@@ -975,8 +975,11 @@ public class Info_Map : InfoType
 		return state;
 	}
 
+	// The chaos tower keeps its highest cleared floor (Info_ChaosTower) instead of stage records.
 	public bool IsClearStage(Def.EGAME_MODE_TYPE gameMode, int iStagePID)
 	{
+		if (gameMode == Def.EGAME_MODE_TYPE.CHAOS_TOWER)
+			return MonoSingleton<Info_Manager>.instance.ChaosTower.IsClearFloor(iStagePID);
 		return GetStageClearInfo(iStagePID, gameMode).iStage_PID != 0;
 	}
 

@@ -74,7 +74,8 @@ public sealed class ModesUser : IDisposable
 }
 
 // Jobs 38 to 46 from the home screen: each mode's screen shows what the stand-in server answers from the account,
-// and its battle start reaches the loading of the battle, with the try or ticket it costs taken on the server.
+// and its battle start reaches the loading of the battle, with the try or ticket it costs taken on the server; job
+// 48, the chaos tower, from an item's "where to find", through its battle and result.
 [Collection("EngineHost")]
 public class JobsModesTests
 {
@@ -244,6 +245,80 @@ public class JobsModesTests
 			Assert.Equal(StandInModeData.TrainingRivals[0], Account(user).Modes.TrainingRivalPID);
 			Run.Click(host, training + "_popupMatchChar/Button_Battle", 20);
 			ModesRun.StartBattle(host);
+		}
+	}
+
+	// Job 48: a chaos shard's "where to find" lists the tower floors that drop it; a floor not cleared only toasts, a
+	// cleared one opens the tower there. The floor above, open, is fought and won: the server records it (the next
+	// floor opens) and gives the floor's drop, and the way back leads to the tower in the lobby.
+	[Fact]
+	public void ChaosTowerFromAnItemsWhereToFind()
+	{
+		using (ModesUser user = new ModesUser("ModesTower"))
+		{
+			int shard = StandInChaosTowerData.LowerDropPID;
+			lock (servers.Accounts.SyncRoot)
+			{
+				Account(user).AddItem(shard, 1);
+				Account(user).Tower.ClearFloor = 1;
+			}
+			user.SignInAgain();
+			HostProcess host = user.Host;
+			string desc = CollectionRun.Inventory + "_itemDesc/", tower = ModesRun.Panels + "Panel_CHAOSTOWER/";
+			string rows = desc + "_rootPopups/_popupDetailInfo/InfoScroll/_prefabDetailInfo(Clone)[2]/itemList/";
+			Run.Click(host, ModesRun.Home + "Button_INVENTORY", 20);
+			Run.Click(host, CollectionRun.CellOf(host, CollectionRun.Inventory + "_itemScrollPanel/ScrollRoot", CollectionRun.Icon(shard)));
+			Run.Click(host, desc + "Button_Info");
+			Run.Has(Run.Dump(host, rows + "_prefab[1]"), "Label_Name  \"Chaos Tower 2F\"");
+			Run.Has(Run.Click(host, rows + "_prefab[1]"), "\"Clear this floor of the chaos tower first.\"");
+			Run.Click(host, rows + "_prefab[0]", 30);
+			Run.Has(Run.Dump(host, tower + "Label_Floor"), "\"1F\"");
+			Run.Click(host, tower + "Button_FloorUp");
+			Run.Has(Run.Dump(host, tower + "Label_Floor"), "\"2F\"");
+			Run.Click(host, tower + "Button_Start", 20);
+			ModesRun.StartBattle(host);
+			host.WaitFor("[scene] SR_Game");
+			Assert.Equal(StandInChaosTowerData.Tries - 1, Account(user).Tower.Tries);
+
+			// Every card costs 1: the four cards of the hand are summoned as they are dealt (a tap on one ready; a
+			// summoned one turns into its skill), then the battle runs to its end.
+			for (int i = 0, summoned = 0; i < 20 && summoned < 4; i++)
+			{
+				string[] cards = Run.Dump(host, BattleRun.Hand.TrimEnd('/')).Split("\n  Card_Unit");
+				int ready = Array.FindIndex(cards, 1, c => c.Contains("Efx_SummonReady"));
+				if (ready < 0)
+				{
+					Run.Wait(host, 30);
+					continue;
+				}
+				Run.Click(host, BattleRun.Hand + "Card_Unit[" + (ready - 1) + "]", 20);
+				summoned++;
+			}
+			host.Send("fast on");
+			host.WaitFor("fast on");
+			string result = null;
+			for (int i = 0; i < 60 && result == null; i++)
+			{
+				Run.Wait(host, 60);
+				string panel = Run.Dump(host, BattleRun.Result);
+				if (panel.Contains("_Lable_StageName"))
+					result = panel;
+			}
+			host.Send("fast off");
+			host.WaitFor("fast off");
+			Assert.NotNull(result);
+			Run.Has(result, "_Object_Win");
+			// The drop shows once the result has played.
+			Run.Wait(host, 90);
+			Run.Has(Run.Dump(host, BattleRun.Result + "_Object_Win/Result_Item"), "texture=icon_item_" + shard);
+			Assert.Equal(2, Account(user).Tower.ClearFloor);
+			Assert.Equal(2, Run.Qty(Account(user), shard));
+
+			host.Send("click " + BattleRun.Result + "_Button_Home");
+			host.WaitFor("[scene] SR_Lobby");
+			Run.Wait(host, 30);
+			Run.Has(Run.Dump(host, tower + "Label_Floor"), "\"3F\"");
+			Run.Has(Run.Dump(host, tower + "Button_Start"), "OnObjects_0");
 		}
 	}
 }

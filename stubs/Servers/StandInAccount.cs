@@ -49,6 +49,8 @@ public class StandInAccount
 	public StandInSocialState Social = new StandInSocialState();
 	// The explore farms digging, one a slot (StandInGameServer.Explore.cs).
 	public List<SFarmUser> Farms = new List<SFarmUser>();
+	// The chaos tower's cleared floors and tries (StandInGameServer.ChaosTower.cs).
+	public StandInChaosTowerState Tower = new StandInChaosTowerState();
 
 	[System.Text.Json.Serialization.JsonInclude]
 	private long m_nextUID = 1;

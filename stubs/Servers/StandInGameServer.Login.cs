@@ -98,6 +98,7 @@ internal partial class StandInGameServer
 		rpy.iCharIcon_PID = a.CharIconPID;
 		rpy.iClearTicket = a.ClearTicket;
 		rpy.lRaidCoin = a.RaidCoin;
+		rpy.iChaosTower_ClearPID = TowerOf(a).ClearFloor;
 		// A chat block that ended already (the client parses this text as a time).
 		rpy.strChatBlockEndTime = System.DateTime.Now.ToString();
 		rpy.strGuildNotice = string.Empty;

@@ -58,6 +58,7 @@ internal partial class StandInGameServer : StandInServer
 		RegisterModes();
 		RegisterEconomySocial();
 		RegisterExplore();
+		RegisterChaosTower();
 	}
 
 	// The handlers of each group of the game's jobs, each in its own StandInGameServer.<Group>.cs.
@@ -66,6 +67,7 @@ internal partial class StandInGameServer : StandInServer
 	partial void RegisterModes();
 	partial void RegisterEconomySocial();
 	partial void RegisterExplore();
+	partial void RegisterChaosTower();
 
 	// Before a request is handled (StandInGameServer.System.cs): dropped = the link was cut and it gets no answer.
 	partial void BeforeRequest(Session s, string name, ref bool dropped);

@@ -1,7 +1,7 @@
 // Tables of the game modes: the normal campaign's stages 4 and 5, the heroic campaign's, daily dungeons' and raid's
 // stages (added to Map/Stage_Table), the first chapter's star rewards (added to Mission_Table), the raid boss's pattern and rewards, arena tiers and their rewards and summoner's training rewards (both saved by
-// ProgressTables), and the modes' screen texts; the chaos tower's, heavenly island's and guild dungeon's tables are
-// written empty, a valid table that their Data_Init loads.
+// ProgressTables), and the modes' screen texts; the chaos tower's are written by ChaosTowerTables; the heavenly
+// island's and guild dungeon's tables are written empty, a valid table that their Data_Init loads.
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -60,7 +60,8 @@ public static class ModeTables
 		StringTables.Text("Toast76", "No resets are left.");
 		StringTables.Text("Item_Name284", "Clear ticket");
 		StringTables.Text("HeavenlyIsland7", "Stamina");
-		Tables.Save("ChaosTower_Boss_Table", new List<Info_ChaosTower.TowerBossData>());
+		// The chaos tower's floors, drops, item and bosses (ChaosTowerTables).
+		ChaosTowerTables.Write();
 
 		// The raid boss's pattern (RAID_PATTERN, the main pattern of the raid stage): four skills used in turn, its
 		// damage taken as dealt, no condition change and no immunity (three immunity slots, all none).
