@@ -54,6 +54,7 @@ public static partial class Prefabs
 		RegisterTutorial();
 		RegisterGuildJourney();
 		RegisterHeavenlyIsland();
+		RegisterChaosTower();
 	}
 
 	// The prefabs of each group of the game's jobs, each in its own Prefabs.<Group>.cs (registered last, so a
@@ -69,6 +70,7 @@ public static partial class Prefabs
 	static partial void RegisterTutorial();
 	static partial void RegisterGuildJourney();
 	static partial void RegisterHeavenlyIsland();
+	static partial void RegisterChaosTower();
 
 	// The card objects SRCardObjectCreator builds by type (Prefab/UI/Common/SRCardObject/<name>); a creator placed in
 	// the editor already holds its card object as a child.

@@ -51,6 +51,8 @@ public class StandInAccount
 	public List<SFarmUser> Farms = new List<SFarmUser>();
 	// The heavenly island's rewards won and decks (StandInGameServer.HeavenlyIsland.cs).
 	public StandInIslandState Island = new StandInIslandState();
+	// The chaos tower's cleared floors and tries (StandInGameServer.ChaosTower.cs).
+	public StandInChaosTowerState Tower = new StandInChaosTowerState();
 
 	[System.Text.Json.Serialization.JsonInclude]
 	private long m_nextUID = 1;

@@ -60,6 +60,7 @@ internal partial class StandInGameServer : StandInServer
 		RegisterExplore();
 		RegisterGuildJourney();
 		RegisterHeavenlyIsland();
+		RegisterChaosTower();
 	}
 
 	// The handlers of each group of the game's jobs, each in its own StandInGameServer.<Group>.cs.
@@ -70,6 +71,7 @@ internal partial class StandInGameServer : StandInServer
 	partial void RegisterExplore();
 	partial void RegisterGuildJourney();
 	partial void RegisterHeavenlyIsland();
+	partial void RegisterChaosTower();
 
 	// Before a request is handled (StandInGameServer.System.cs): dropped = the link was cut and it gets no answer.
 	partial void BeforeRequest(Session s, string name, ref bool dropped);

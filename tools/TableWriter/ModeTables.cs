@@ -1,9 +1,8 @@
 // Tables of the game modes: the normal campaign's stages 4 and 5, the heroic campaign's, daily dungeons', raid's,
 // arena's, friend match's and summoner's training's stages (added to Map/Stage_Table), the first chapter's star rewards
 // (added to Mission_Table), the raid boss's pattern and rewards, arena tiers and their rewards and summoner's training
-// rewards (both saved by ProgressTables), and the modes' screen texts; the chaos tower's tables are written empty, a
-// valid table that their Data_Init loads (the guild dungeon's are GuildJourneyTables', the heavenly island's
-// HeavenlyIslandTables').
+// rewards (both saved by ProgressTables), and the modes' screen texts (the chaos tower's tables are ChaosTowerTables',
+// the guild dungeon's GuildJourneyTables', the heavenly island's HeavenlyIslandTables').
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -73,7 +72,8 @@ public static class ModeTables
 		StringTables.Text("Raid_Aka_Result3", "The warlord still stands. Your place holds.");
 		StringTables.Text("Adventure11", "Sweep bonus");
 		StringTables.Text("Adventure12", "Sweep");
-		Tables.Save("ChaosTower_Boss_Table", new List<Info_ChaosTower.TowerBossData>());
+		// The chaos tower's floors, drops, item and bosses (ChaosTowerTables).
+		ChaosTowerTables.Write();
 
 		// The raid boss's pattern (RAID_PATTERN, the main pattern of the raid stage): four skills used in turn, its
 		// damage taken as dealt, no condition change and no immunity (three immunity slots, all none).
