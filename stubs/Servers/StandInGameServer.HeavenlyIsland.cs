@@ -148,16 +148,7 @@ internal partial class StandInGameServer
 		if (req.byGamemodeResult == (byte)Def.EGAME_MODE_RESULT.SUCCESS)
 		{
 			a.Exp += StandInData.StageClearUserExp;
-			foreach (DeckSlot slot in s.BattleDeck)
-			{
-				int index = slot.byDeckSlotType == (byte)Def.EDECKSLOT_TYPE.CARD ? a.CardIndex(slot.lUID) : -1;
-				if (index < 0)
-					continue;
-				SCard card = a.Cards[index];
-				card.iExp += StandInData.StageClearCardExp;
-				a.Cards[index] = card;
-			}
-			rpy.iAddCardExp = StandInData.StageClearCardExp;
+			rpy.iAddCardExp = GiveDeckCardExp(s);
 			if (!st.ClearedRewards.Contains(reward))
 			{
 				st.ClearedRewards.Add(reward);

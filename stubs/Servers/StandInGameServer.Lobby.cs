@@ -93,16 +93,7 @@ internal partial class StandInGameServer
 			}
 		}
 
-		foreach (DeckSlot slot in s.BattleDeck)
-		{
-			int index = slot.byDeckSlotType == (byte)Def.EDECKSLOT_TYPE.CARD ? a.CardIndex(slot.lUID) : -1;
-			if (index < 0)
-				continue;
-			SCard card = a.Cards[index];
-			card.iExp += StandInData.StageClearCardExp;
-			a.Cards[index] = card;
-		}
-		rpy.iAddCardExp = StandInData.StageClearCardExp;
+		rpy.iAddCardExp = GiveDeckCardExp(s);
 
 		byte tableMode = TableMode(req.byGameMode);
 		if (HasClearList(tableMode))
@@ -122,6 +113,22 @@ internal partial class StandInGameServer
 		rpy.lHiddenEndTime = -1;
 		rpy.lBlackEndTime = -1;
 		s.BattleDeck.Clear();
+	}
+
+	// The card exp of a won battle, to each card of the deck fought with; returns the exp each card got.
+	private static int GiveDeckCardExp(Session s)
+	{
+		StandInAccount a = s.Account;
+		foreach (DeckSlot slot in s.BattleDeck)
+		{
+			int index = slot.byDeckSlotType == (byte)Def.EDECKSLOT_TYPE.CARD ? a.CardIndex(slot.lUID) : -1;
+			if (index < 0)
+				continue;
+			SCard card = a.Cards[index];
+			card.iExp += StandInData.StageClearCardExp;
+			a.Cards[index] = card;
+		}
+		return StandInData.StageClearCardExp;
 	}
 
 	// The reply's code is the battle's end (Def.EGAME_MODE_RESULT); the stamina stays spent.
