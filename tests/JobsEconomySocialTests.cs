@@ -606,22 +606,7 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 
 		Run.Click(host, journey + "Dungeon/List/Stage/Button_Enter", 30);
 		ModesRun.StartBattle(host);
-		host.WaitFor("[scene] SR_Game");
-		Run.Wait(host, 90);
-		Run.Click(host, BattleRun.Hand + "Card_Unit", 30);
-		host.Send("fast on");
-		host.WaitFor("fast on");
-		string panel = null;
-		for (int i = 0; i < 40 && panel == null; i++)
-		{
-			Run.Wait(host, 120);
-			string dump = Run.Dump(host, result);
-			if (dump.Contains("_Button_Home"))
-				panel = dump;
-		}
-		host.Send("fast off");
-		host.WaitFor("fast off");
-		Assert.NotNull(panel);
+		string panel = ModesRun.FightToResult(host, "Panel_DungeonResult");
 		StandInGuildStage stage = guild.Journey.Stages[1];
 		int damage = stage.Damage[Account.UserNo];
 		Assert.True(damage > 0);

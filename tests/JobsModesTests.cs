@@ -36,6 +36,12 @@ static class ModesRun
 			Run.Click(host, Hand + "Card_Unit", 30);
 			Run.Has(Run.Dump(host, "__CharObjRoot__"), "Char_106");
 		}
+		return FastToResult(host, panel);
+	}
+
+	// The battle run fast until its result panel is up; returns what the panel shows.
+	public static string FastToResult(HostProcess host, string panel)
+	{
 		host.Send("fast on");
 		host.WaitFor("fast on");
 		string result = null;
@@ -403,19 +409,7 @@ public class JobsModesTests
 				Run.Click(host, BattleRun.Hand + "Card_Unit[" + (ready - 1) + "]", 20);
 				summoned++;
 			}
-			host.Send("fast on");
-			host.WaitFor("fast on");
-			string result = null;
-			for (int i = 0; i < 60 && result == null; i++)
-			{
-				Run.Wait(host, 60);
-				string panel = Run.Dump(host, BattleRun.Result);
-				if (panel.Contains("_Lable_StageName"))
-					result = panel;
-			}
-			host.Send("fast off");
-			host.WaitFor("fast off");
-			Assert.NotNull(result);
+			string result = ModesRun.FastToResult(host, "Panel_DefaultResult");
 			Run.Has(result, "_Object_Win");
 			// The drop shows once the result has played.
 			Run.Wait(host, 90);
