@@ -146,6 +146,7 @@ public class JobsModesTests
 			string arena = Run.Dump(host, ModesRun.Panels + "Panel_ARENA");
 			Run.Has(arena, "Label_Tear  \"Bronze\"");
 			Run.Has(arena, "Label_Point  \"" + StandInModeData.ArenaStartPoint.ToString("N0") + "\"");
+			Run.Has(arena, "Label_Rank  \"" + servers.ArenaRank(Account(user)).ToString("N0") + "\"");
 			// The rivals nearest to 1,000 points, best first.
 			Run.Has(arena, "Label_UserName  \"Tarquin\"");
 			Run.Has(arena, "Label_UserName  \"Liesel\"");
@@ -169,7 +170,9 @@ public class JobsModesTests
 			Run.Has(result, "_Label_Score  \"" + (change > 0 ? "+" : "") + change + "\"");
 			Run.Has(result, m.ArenaWins == 1 ? "_Sprite_Result_Win" : "_Sprite_Result_Lose");
 			ModesRun.BackHome(host, "Panel_ArenaResult");
-			Run.Has(Run.Dump(host, ModesRun.Panels + "Panel_ARENA"), "Label_Point  \"" + m.ArenaPoint.ToString("N0") + "\"");
+			arena = Run.Dump(host, ModesRun.Panels + "Panel_ARENA");
+			Run.Has(arena, "Label_Point  \"" + m.ArenaPoint.ToString("N0") + "\"");
+			Run.Has(arena, "Label_Rank  \"" + servers.ArenaRank(Account(user)).ToString("N0") + "\"");
 			Run.Has(Run.Dump(host, ModesRun.Panels + "Panel_MAIN_TOP"), "Label_Value  \"" + (tries - 1) + "[BA8F5D]/" + StandInModeData.ArenaMaxTries + "\"");
 		}
 	}

@@ -5,6 +5,7 @@
 // the rival or stage for the finish.
 using System;
 using System.Collections.Generic;
+using Nettention.Proud;
 using SRNet;
 
 // What the stand-in keeps of one account's game modes (saved with the account).
@@ -200,18 +201,10 @@ internal partial class StandInGameServer
 			m.ArenaNextTime = 0;
 	}
 
-	// The arena place of a point total among the rivals and the real accounts (1 = best).
-	private long ArenaRankOf(StandInAccount self)
+	// The player's place in the arena ranking (1 = best).
+	internal long ArenaRankOf(StandInAccount self)
 	{
-		int point = ModesOf(self).ArenaPoint;
-		long rank = 1;
-		foreach (int p in StandInModeData.RivalPoints)
-			if (p > point)
-				rank++;
-		foreach (StandInAccount other in m_accounts.All())
-			if (other != self && ModesOf(other).ArenaPoint > point)
-				rank++;
-		return rank;
+		return ArenaRanking().Find(r => r.nUID == self.UserNo).iRank;
 	}
 
 	private void ArenaMyInfo(Session s, Req_Arena_My_Info req, ref Rpy_Arena_My_Info rpy)
@@ -219,14 +212,13 @@ internal partial class StandInGameServer
 		StandInAccount a = s.Account;
 		StandInModeState m = ModesOf(a);
 		RefillArenaTries(m, StandInServers.Now());
-		int total = StandInModeData.RivalPoints.Length + m_accounts.Count;
 		long rank = ArenaRankOf(a);
 		rpy.iArenaCoin = a.ArenaCoin;
 		rpy.lRank = rank;
 		rpy.iBattle_Power = 0;
 		rpy.byArenaCnt = m.ArenaTries;
 		rpy.lArenaNextTime = m.ArenaNextTime;
-		rpy.fRankPer = total > 0 ? 100f * rank / total : 100f;
+		rpy.fRankPer = ArenaRankPer(rank);
 		rpy.byArenaTear = ArenaTier(m.ArenaPoint);
 		rpy.iArenaPoint = m.ArenaPoint;
 		rpy.iWin_Cnt = m.ArenaWins;
@@ -238,6 +230,26 @@ internal partial class StandInGameServer
 		rpy.iFirstArenaCoin_Display = 0;
 		List<DeckSlot> defence;
 		rpy.lstArenaDefenceDeck = a.Decks.TryGetValue((byte)Def.EDECK_TYPE.ARENA_DEFENSE, out defence) ? new List<DeckSlot>(defence) : new List<DeckSlot>();
+	}
+
+	// The share of the ranking at or above a place, in percent.
+	private float ArenaRankPer(long rank)
+	{
+		int total = StandInModeData.RivalPoints.Length + m_accounts.Count;
+		return total > 0 ? 100f * rank / total : 100f;
+	}
+
+	// After the arena info (which opens the panel): the player's place and tier, the reply whose rank the panel shows.
+	partial void ModesReplied(Session s, string name)
+	{
+		if (name != "P_Req_Arena_My_Info" || s.Account == null)
+			return;
+		Rpy_Arena_My_Info_Redis rpy = new Rpy_Arena_My_Info_Redis();
+		rpy.tArena_Redis_Rank.lUserNo = s.Account.UserNo;
+		rpy.tArena_Redis_Rank.lRank = ArenaRankOf(s.Account);
+		rpy.fRankPer = ArenaRankPer(rpy.tArena_Redis_Rank.lRank);
+		rpy.byArenaTear = ArenaTier(ModesOf(s.Account).ArenaPoint);
+		m_proxy.P_Rpy_Arena_My_Info_Redis(s.Host, RmiContext.ReliableSend, PushHeader(s), rpy);
 	}
 
 	// One made-up rival: the summoner first, then the cards, at the rival's level.
@@ -437,17 +449,9 @@ internal partial class StandInGameServer
 		switch (type)
 		{
 		case ERANK_TYPE.ARENA:
-			for (int i = 0; i < StandInModeData.RivalNames.Length; i++)
-			{
-				SArenaMatchUser u = Rival(i, 0, 0);
-				SRank r = RankRow(u.strName, (int)u.lArenaPoint, UserLevel(u.iExp), u.iCharIconPID, u.lUser_UID);
-				r.iBattlePower = u.iBattle_Power;
-				r.lstMatchChar = u.lstMatchChar;
-				rows.Add(r);
-			}
-			foreach (StandInAccount a in m_accounts.All())
-				rows.Add(RankRow(a.NickName, ModesOf(a).ArenaPoint, UserLevel(a.Exp), a.CharIconPID, a.UserNo));
-			break;
+			rpy.byRankType = req.byRankType;
+			rpy.RankList = ArenaRanking();
+			return;
 		case ERANK_TYPE.CARD_EVOLUTION:
 			// The evolution stars of each player's best card.
 			for (int i = 0; i < StandInModeData.RivalNames.Length; i++)
@@ -490,6 +494,24 @@ internal partial class StandInGameServer
 		RankPlaces(rows);
 		rpy.byRankType = req.byRankType;
 		rpy.RankList = rows;
+	}
+
+	// The rivals and the real accounts by arena points, best first, with their places.
+	private List<SRank> ArenaRanking()
+	{
+		List<SRank> rows = new List<SRank>();
+		for (int i = 0; i < StandInModeData.RivalNames.Length; i++)
+		{
+			SArenaMatchUser u = Rival(i, 0, 0);
+			SRank r = RankRow(u.strName, (int)u.lArenaPoint, UserLevel(u.iExp), u.iCharIconPID, u.lUser_UID);
+			r.iBattlePower = u.iBattle_Power;
+			r.lstMatchChar = u.lstMatchChar;
+			rows.Add(r);
+		}
+		foreach (StandInAccount a in m_accounts.All())
+			rows.Add(RankRow(a.NickName, ModesOf(a).ArenaPoint, UserLevel(a.Exp), a.CharIconPID, a.UserNo));
+		RankPlaces(rows);
+		return rows;
 	}
 
 	// Sorts best first and numbers the places.

@@ -87,6 +87,8 @@ internal partial class StandInGameServer : StandInServer
 	partial void EconomySocialReplying(Session s, string name, object rpy);
 	// The heavenly island's part after a reply (StandInGameServer.HeavenlyIsland.cs): the open notice of a new opening.
 	partial void HeavenlyIslandReplied(Session s, string name);
+	// The modes' part after a reply (StandInGameServer.Modes.cs): the arena's rank after the arena info.
+	partial void ModesReplied(Session s, string name);
 
 	protected override void Attach(NetServer server)
 	{
@@ -261,6 +263,7 @@ internal partial class StandInGameServer : StandInServer
 		{
 			LobbyShellReplied(s, name);
 			HeavenlyIslandReplied(s, name);
+			ModesReplied(s, name);
 		}
 		return true;
 	}

@@ -20,6 +20,13 @@ public sealed class StandInServers : IDisposable
 	// The chat server, which the game server has announce what players got.
 	internal StandInChatServer Chat { get { return m_cs; } }
 
+	// An account's place in the game server's arena ranking (1 = best).
+	public long ArenaRank(StandInAccount a)
+	{
+		lock (Accounts.SyncRoot)
+			return m_gs.ArenaRankOf(a);
+	}
+
 	// Bound ports (the given ones, or the free ones picked for 0).
 	public int AccountPort { get { return m_as.Port; } }
 	public int ChannelPort { get { return m_chs.Port; } }
