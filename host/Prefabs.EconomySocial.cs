@@ -261,8 +261,9 @@ public static partial class Prefabs
 		});
 		Placeholders.AfterFill(typeof(UI_BMShop_Benefit), c =>
 		{
-			EsButton(c, "Button_Next", "OnClickNext");
-			EsButton(c, "Button_Prev", "OnClickPrev");
+			// The arrows lie in the objects that CheckMoveBtn shows and hides.
+			Placeholders.Button(EsObject(c, "rightBtn"), "Button_Next", (MonoBehaviour)c, "OnClickNext");
+			Placeholders.Button(EsObject(c, "leftBtn"), "Button_Prev", (MonoBehaviour)c, "OnClickPrev");
 			EsButton(c, "Button_Close", "ClosePopup");
 			// Reward slots Slot1..Slot4 (OnItemSlotPress reads the number) with their quantity labels.
 			System.Collections.IList slots = (System.Collections.IList)Placeholders.Get(c, "lstItemCard_Slot");
@@ -562,7 +563,13 @@ public static partial class Prefabs
 			EsButton(c, "Button_Close", "ClosePopup");
 			EsTemplate(c, "stepPrefab", typeof(UI_BMLvPakage_Slot));
 		});
-		Placeholders.AfterFill(typeof(UI_BMLvPakage_Slot), c => EsWire(c, "recieveBtn", (MonoBehaviour)c, "OnClickRecieve"));
+		// The receive button with its sprite and label lies in the object hidden for a package not bought.
+		Placeholders.AfterFill(typeof(UI_BMLvPakage_Slot), c =>
+		{
+			foreach (string field in new[] { "recieveBtn", "recieveBtnSprite", "Label_Btn" })
+				EsObject(c, field).transform.SetParent(EsObject(c, "btnGO").transform, false);
+			EsWire(c, "recieveBtn", (MonoBehaviour)c, "OnClickRecieve");
+		});
 
 		// Six reward places a special package shows, each with its quantity.
 		Placeholders.SetListCount(typeof(UI_SpecialPakage_ProductSlot), "lstItemCard_Slot", 6);

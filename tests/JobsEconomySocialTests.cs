@@ -232,7 +232,8 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		SocialRun.BackHome(host);
 	}
 
-	// The level package button shows the package's level steps; buying it is refused like any payment.
+	// The level package button shows the package's level steps, with no receive button before the package is bought;
+	// buying it is refused like any payment.
 	[Fact]
 	public void F_LevelPackageShowsItsStepsAndItsPurchaseIsRefused()
 	{
@@ -242,6 +243,7 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		Run.Has(shown, "Label_ProductName  \"Adventurer's Package\"");
 		Run.Has(shown, "Label_Name  \"Diamond 300\"");
 		Run.Has(shown, "Label_Name  \"Diamond 800\"");
+		Run.HasNot(shown, "recieveBtn");
 		int dia = Account.Dia;
 		Run.Click(host, popup + "confirmGO/Button_Buy", 20);
 		Run.Has(Run.Dump(host, "UI_PopupManager"), "Purchases with money are not available.");
@@ -251,8 +253,8 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		SocialRun.BackHome(host);
 	}
 
-	// A VIP good for diamonds (once a day), and the one a higher grade needs stays locked; the VIP benefits list each
-	// grade's daily rewards.
+	// A VIP good for diamonds (once a day), and the one a higher grade needs stays locked; the VIP benefits page through
+	// each grade's daily rewards, with no arrow past the first and the last grade.
 	[Fact]
 	public void G_VipGoodsSellForDiamondsOnceADay()
 	{
@@ -267,8 +269,11 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		Assert.Equal(potions + 5, Run.Qty(Account, 1002));
 		Run.Has(Run.Dump(host, SocialRun.Cell2(root, 0)), "Sprite_SoldOut");
 		Run.Click(host, SocialRun.Shop + "vipInfoGO/Button_Benefit");
-		Run.Click(host, SocialRun.Shop + "benefitPopup/Button_Next");
+		Run.HasNot(Run.Dump(host, SocialRun.Shop + "benefitPopup"), "Button_Prev");
+		Run.Click(host, SocialRun.Shop + "benefitPopup/rightBtn/Button_Next");
 		Run.Has(Run.Dump(host, SocialRun.Shop + "benefitPopup/Slot1"), "Label_Qty  \"x1,000\"");
+		Run.Click(host, SocialRun.Shop + "benefitPopup/rightBtn/Button_Next");
+		Run.HasNot(Run.Dump(host, SocialRun.Shop + "benefitPopup"), "Button_Next");
 		Run.Click(host, SocialRun.Shop + "benefitPopup/Button_Close");
 		SocialRun.BackHome(host);
 	}

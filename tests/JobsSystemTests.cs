@@ -177,7 +177,7 @@ public class JobsSystemTests : IClassFixture<SystemLobby>
 		Assert.Equal("UI_PopupManager/UI_MsgBox_TOAST is not active", Dump("UI_PopupManager/UI_MsgBox_TOAST"));
 	}
 
-	// Job 79: the stamina refill and the server's clock.
+	// Job 79: the stamina refill.
 	[Fact]
 	public void StaminaBelowItsCapCountsDownToTheNextPointInTheTopBar()
 	{
@@ -196,11 +196,8 @@ public class JobsSystemTests : IClassFixture<SystemLobby>
 		Assert.True(FramesUntil(() => (top = Dump(Stamina)).Contains("Label_Value  \"50[BA8F5D]/60\"") && top.Contains("Label_RefillTime"), 10), top);
 		int next = Seconds(top, "Label_RefillTime");
 		Assert.InRange(next, 1, 15);
-		// Until full: this point, then nine more of four minutes each.
-		Assert.InRange(Seconds(top, "Label_MaxStaminaTime") - next, 9 * 240 - 1, 9 * 240 + 1);
-		// Beside it, the server's time of day where the server is (UTC+8), as synced from the replies.
-		double clock = Math.Abs(Seconds(top, "Label_ServerTime") - DateTime.UtcNow.AddHours(8).TimeOfDay.TotalSeconds);
-		Assert.True(clock < 5 || clock > 86400 - 5, top);
+		// The time until full and the server's clock show only while the label is pressed.
+		Assert.DoesNotContain("Label_MaxStaminaTime", top);
 
 		// The point comes in and the countdown starts over at four minutes.
 		Assert.True(FramesUntil(() => (top = Dump(Stamina)).Contains("Label_Value  \"51[BA8F5D]/60\""), 25), top);
