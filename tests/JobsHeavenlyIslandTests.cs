@@ -5,9 +5,9 @@ using Xunit;
 // Job 47 and the black market, from the home screen. A new user (level 1) gets the heavenly island's level toast; grown
 // to level 45 (levels 1..44 take 20 * L experience each and one point more, Exp_User_Table) it opens the island the
 // stand-in server holds open, with its boss, countdown and stages' stamina; the easy stage's battle (its stamina spent
-// on the server) is won with the cards summoned by taps, its result shows the first clear's diamonds, the account holds
-// them and the definite rewards, and the result leads back to the island in the lobby. A user grown to level 50 opens
-// the black market for diamonds and buys one of its goods.
+// on the server) is won with the cards summoned by taps, its result shows the first clear's diamonds and each card's
+// exp, the account holds them and the definite rewards, and the result leads back to the island in the lobby. A user
+// grown to level 50 opens the black market for diamonds and buys one of its goods.
 [Collection("EngineHost")]
 public class JobsHeavenlyIslandTests
 {
@@ -93,6 +93,7 @@ public class JobsHeavenlyIslandTests
 				Assert.NotNull(won);
 				Run.Has(won, "Tex_Item  texture=icon_item_1\n");
 				Run.Has(won, "Label_Qty  \"" + StandInHeavenlyIslandData.FirstClearDia[0] + "\"");
+				Run.Has(won, "Label_AddExp  \"EXP +" + StandInData.StageClearCardExp + "\"");
 				Assert.Equal(dia + StandInHeavenlyIslandData.FirstClearDia[0], a.Dia);
 				Assert.Equal(potions + StandInHeavenlyIslandData.Definite[0][1], Run.Qty(a, StandInHeavenlyIslandData.Definite[0][0]));
 				Assert.Equal(new List<int> { StandInHeavenlyIslandData.StagePIDs[0] }, a.Island.ClearedRewards);

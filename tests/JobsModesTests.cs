@@ -233,7 +233,8 @@ public class JobsModesTests
 	// Jobs 38, 39 and 40: with the first chapter's four stages cleared with three stars (12 of 15), its first star
 	// reward box is claimed (the diamonds come in, once); a campaign stage opens its info (name, stamina, rewards);
 	// a stage cleared with three stars is swept with the last clear ticket: the ticket and stamina are spent, the
-	// run's gold, exp and item come in and show; with no ticket left the client refuses the next sweep.
+	// run's gold, exp and item come in and show; with no ticket left the client refuses the next sweep, and a VIP 0
+	// user is told the grade that sweeps ten times.
 	[Fact]
 	public void CampaignChapterRewardStageInfoAndClearTicketSweep()
 	{
@@ -276,6 +277,7 @@ public class JobsModesTests
 			Run.Click(host, ModesRun.Anchor + "Popup_List/UIClearTicketPopup/Button_Close");
 			Run.Has(Run.Click(host, ModesRun.StageInfo + "_clearTicket/Button_ClearTicket"), "You have no clear tickets.");
 			Assert.Equal(gold + StandInModeData.ClearTicketGold, Account(user).Gold);
+			Run.Has(Run.Click(host, ModesRun.StageInfo + "_clearTicket/Button_ClearTicket10"), "Needs VIP 1.");
 		}
 	}
 

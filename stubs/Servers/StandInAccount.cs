@@ -16,6 +16,9 @@ public class StandInAccount
 
 	public int Gold;
 	public int Dia;
+	// Diamonds bought with money, the VIP points (VIP_Table's iNeed_Dia); billing answers unpaid, so only the accounts
+	// file raises them.
+	public int PurchaseDia;
 	public int Stamina;
 	// Unix seconds of the next stamina point while below the cap (0: none due; StandInGameServer.System.cs).
 	public long StaminaNextTime;

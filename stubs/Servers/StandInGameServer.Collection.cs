@@ -350,7 +350,7 @@ internal partial class StandInGameServer
 	}
 
 	// Enhance points for an equipped artifact from enhance materials, for gold a point (points past the top level
-	// are neither kept nor paid). Enhancing for diamonds is a VIP grade's, which no stand-in account has.
+	// are neither kept nor paid). Enhancing for diamonds is a VIP grade's, which no VIP_Table row grants.
 	private void ArtifactEnhance(Session s, Req_Artifact_Enhance req, ref Rpy_Artifact_Enhance rpy)
 	{
 		StandInAccount a = s.Account;

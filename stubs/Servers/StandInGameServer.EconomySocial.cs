@@ -92,6 +92,8 @@ public static class StandInSocialData
 	public const int RaidTries = 3;
 	// VIP_Table by grade: purchases a day of stamina, skill points, arena and hero resets (ProgressTables).
 	public static readonly int[,] VipLimits = { { 3, 3, 1, 1 }, { 5, 5, 1, 1 }, { 8, 8, 1, 1 } };
+	// VIP_Table: the bought diamonds each grade needs.
+	public static readonly int[] VipNeedDia = { 0, 100, 500 };
 	// VIP_Cost_Table: the diamond price of the n-th purchase of a day (n = 1..8) is n times this.
 	public const int CostStamina = 50, CostHeroReset = 50, CostSkillPoint = 20, CostArenaReset = 50, CostClearTicket = 10, CostRaidReset = 50;
 	public const int VipCostRows = 8;
@@ -192,6 +194,7 @@ internal partial class StandInGameServer
 		StandInSocialState st = Social(s);
 		TVIP_USER vip = login.tVip;
 		vip.byVIP_Grade = (byte)VipGrade(s.Account);
+		vip.iOverlapped_Dia = s.Account.PurchaseDia;
 		vip.iBuyStaminaCnt = st.BuyStaminaCount;
 		vip.iBuySkillPointCnt = st.BuySkillPointCount;
 		vip.iReset_ArenaTryCnt = st.ResetArenaTryCount;
@@ -414,10 +417,13 @@ internal partial class StandInGameServer
 
 	// ---- diamond refills and resets (Req_VIP) ----
 
-	// The VIP grade of an account: diamonds bought with money only, and billing answers unpaid.
+	// The VIP grade of an account: the highest whose diamonds it bought with money.
 	private static int VipGrade(StandInAccount a)
 	{
-		return 0;
+		int grade = 0;
+		while (grade + 1 < StandInSocialData.VipNeedDia.Length && a.PurchaseDia >= StandInSocialData.VipNeedDia[grade + 1])
+			grade++;
+		return grade;
 	}
 
 	// The diamond price of the next purchase after count of them today (VIP_Cost_Table row count + 1, at most the last).

@@ -307,6 +307,7 @@ internal partial class StandInGameServer
 		rpy.lst_Reward.Add(Grant(a, m.RewardPID, m.RewardQty));
 		rpy.iUserExp = a.Exp;
 		rpy.iUserStamina = a.Stamina;
+		rpy.iOverlapped_Dia = a.PurchaseDia;
 		MissionDef next = m.Next != 0 ? FindMission(m.Next) : null;
 		if (next != null)
 			rpy.lstNextMission.Add(MissionState(a, next));

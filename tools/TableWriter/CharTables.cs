@@ -201,14 +201,14 @@ public static class CharTables
 			Tables.Row<Master_SummonerChar>(new { iCharPID = SUMMONER_SELENE, strDesc = StringTables.Text("SummonerDesc_2", "Selene's tides wear down any foe.") }),
 			Tables.Row<Master_SummonerChar>(new { iCharPID = SUMMONER_MORGAN, strDesc = StringTables.Text("SummonerDesc_3", "Morgan trades caution for raw power.") })));
 
-		// Card levels: level L takes 30 * L experience; one more point reaches L + 1 (StandInData.CardLevel).
-		Tables.Save("Exp_Char_Table", Levels<LevelData>(30, 30, null));
+		// Card levels up to the highest cap of Exp_User_Table (its last level's Max_Char_Level): level L takes 30 * L
+		// experience; one more point reaches L + 1 (StandInData.CardLevel).
+		Tables.Save("Exp_Char_Table", Levels<LevelData>(MaxCharLevel(USER_LEVELS), 30, null));
 
 		// User levels: level L needs 20 * L experience; higher levels allow higher card levels and give stamina.
-		// Up to 50, the black market's level (Def.ECONTENTS_NEEDLEVEL.MARKET_BALCK).
-		Tables.Save("Exp_User_Table", Levels<UserLevelData>(50, 20, (row, level) =>
+		Tables.Save("Exp_User_Table", Levels<UserLevelData>(USER_LEVELS, 20, (row, level) =>
 		{
-			Tables.Set(row, "Max_Char_Level", 10 + 2 * level);
+			Tables.Set(row, "Max_Char_Level", MaxCharLevel(level));
 			Tables.Set(row, "LevelUp_Bonus_Stamina", 10);
 			Tables.Set(row, "LevelUp_Guide", string.Empty);
 		}));
@@ -238,6 +238,15 @@ public static class CharTables
 			});
 		}
 		Tables.Save("Char_Skill_LevelUp_Table", skillGold);
+	}
+
+	// User levels up to 50, the black market's level (Def.ECONTENTS_NEEDLEVEL.MARKET_BALCK).
+	const int USER_LEVELS = 50;
+
+	// The highest card level of a user level.
+	static int MaxCharLevel(int userLevel)
+	{
+		return 10 + 2 * userLevel;
 	}
 
 	/// <summary>

@@ -88,9 +88,9 @@ public static class ProgressTables
 		});
 	}
 
-	// A VIP grade: its diamonds, limits and the four slots of its daily rewards (PID, quantity; PID 0 leaves a slot
-	// empty; UI_BMShop_Benefit shows all four).
-	static Info_VIP.Master_VIP Vip(int needDia, int staminaBuys, int skillPointBuys, int maxSkillPoint, int caves, params int[] rewards)
+	// A VIP grade: its diamonds, limits, whether it sweeps ten times at once, and the four slots of its daily rewards
+	// (PID, quantity; PID 0 leaves a slot empty; UI_BMShop_Benefit shows all four).
+	static Info_VIP.Master_VIP Vip(int needDia, int staminaBuys, int skillPointBuys, int maxSkillPoint, int caves, bool sweep10, params int[] rewards)
 	{
 		List<Info_VIP.Master_VIP.SVIP_Reward> lstReward = new List<Info_VIP.Master_VIP.SVIP_Reward>();
 		for (int i = 0; i < 4; i++)
@@ -109,6 +109,7 @@ public static class ProgressTables
 			iMax_Cave_Cnt = caves,
 			iClearTicket_DailyCnt = 5,
 			bTF_Use_Clearticket = true,
+			bTF_Use_Clearticket_10 = sweep10,
 			lstReward,
 		});
 	}
@@ -215,12 +216,13 @@ public static class ProgressTables
 		Tables.Save("Guild/GuildBuff_Point_Table", EconomySocialTables.GuildBuffPointCosts());
 		Tables.Save("Guild/Guild_Buff_Table", EconomySocialTables.GuildBuffs());
 
-		// VIP grades from 0 (a new user's; its explore farm slots), and diamond prices of the n-th purchase of a day.
+		// VIP grades from 0 (a new user's; its explore farm slots; ten sweeps at once from VIP 1), and diamond prices of
+		// the n-th purchase of a day.
 		Tables.Save("Taiwan/VIP_Table", new Dictionary<int, Info_VIP.Master_VIP>
 		{
-			{ 0, Vip(0, 3, 3, 10, 3) },
-			{ 1, Vip(100, 5, 5, 20, 4, gold, 1000, ItemTables.STAMINA_POTION, 1) },
-			{ 2, Vip(500, 8, 8, 30, 5, gold, 2000, ItemTables.STAMINA_POTION, 2, ItemTables.EXP_POTION, 2) },
+			{ 0, Vip(0, 3, 3, 10, 3, false) },
+			{ 1, Vip(100, 5, 5, 20, 4, true, gold, 1000, ItemTables.STAMINA_POTION, 1) },
+			{ 2, Vip(500, 8, 8, 30, 5, true, gold, 2000, ItemTables.STAMINA_POTION, 2, ItemTables.EXP_POTION, 2) },
 		});
 		Dictionary<int, Info_VIP.Master_VIPCost> vipCost = new Dictionary<int, Info_VIP.Master_VIPCost>();
 		for (int n = 1; n <= 8; n++)
