@@ -279,8 +279,9 @@ public class JobsModesTests
 		}
 	}
 
-	// Job 46: the raid shows the boss and the day's tries; a challenge spends one and runs to its result: the damage
-	// dealt and its place in the raid ranking, as the server keeps them, shown again on the raid screen.
+	// Job 46: the raid shows the boss and the day's tries; a challenge spends one and runs to its result (the boss
+	// casting its pattern's skill on the way): the damage dealt and its place in the raid ranking, as the server keeps
+	// them, shown again on the raid screen.
 	[Fact]
 	public void RaidShowsTheBossAndAChallengeSpendsATry()
 	{
@@ -295,7 +296,18 @@ public class JobsModesTests
 			ModesRun.StartBattle(host);
 			Assert.Equal(StandInModeData.RaidTries - 1, Account(user).Modes.RaidTries);
 
-			string result = ModesRun.FightToResult(host, "Panel_RaidResult");
+			host.WaitFor("[scene] SR_Game");
+			Run.Wait(host, 90);
+			Run.Click(host, ModesRun.Hand + "Card_Unit", 30);
+			// The boss's pattern: 10 s into the fight its warning shows over it (3 s), before the fireball it casts.
+			string effects = "";
+			for (int i = 0; i < 20 && !effects.Contains("Efx_BossWarning"); i++)
+			{
+				Run.Wait(host, 30);
+				effects = Run.Dump(host, "SkillEffect_Object");
+			}
+			Run.Has(effects, "Efx_BossWarning(Clone)");
+			string result = ModesRun.FastToResult(host, "Panel_RaidResult");
 			int damage = Account(user).Modes.RaidBestDamage;
 			Assert.True(damage > 0);
 			// Below the six made-up rivals' best.

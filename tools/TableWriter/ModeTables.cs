@@ -1,8 +1,8 @@
 // Tables of the game modes: the normal campaign's stages 4 and 5, the heroic campaign's, daily dungeons', raid's,
 // arena's, friend match's and summoner's training's stages (added to Map/Stage_Table), the first chapter's star rewards
-// (added to Mission_Table), the raid boss's pattern and rewards, arena tiers and their rewards and summoner's training
-// rewards (both saved by ProgressTables), and the modes' screen texts (the chaos tower's tables are ChaosTowerTables',
-// the guild dungeon's GuildJourneyTables', the heavenly island's HeavenlyIslandTables').
+// (added to Mission_Table), the raid boss (added to Char_Table), its pattern and rewards, arena tiers and their rewards
+// and summoner's training rewards (both saved by ProgressTables), and the modes' screen texts (the chaos tower's tables
+// are ChaosTowerTables', the guild dungeon's GuildJourneyTables', the heavenly island's HeavenlyIslandTables').
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -14,6 +14,8 @@ public static class ModeTables
 	const int DECK_WEAK = 1, DECK_MID = 2, DECK_STRONG = 3;
 	// The raid stage (StandInModeData.RaidPID) and its boss pattern (Raid_Table, Boss_Damage_Pattern_Table).
 	const int RAID_STAGE = 1, RAID_PATTERN = 1;
+	// The raid's boss (Char_Table), whose unit skills its pattern casts.
+	const int RAID_BOSS = 592;
 	// The stages of the arena's and friend match's battles (UI_ArenaUser, UI_Friend_Cell).
 	const int ARENA_STAGE = 101, FRIEND_MATCH_STAGE = 102;
 	// The normal campaign's stages 4 and 5 (chapter 1 after MapTables' stages 1..3).
@@ -75,15 +77,17 @@ public static class ModeTables
 		// The chaos tower's floors, drops, item and bosses (ChaosTowerTables).
 		ChaosTowerTables.Write();
 
-		// The raid boss's pattern (RAID_PATTERN, the main pattern of the raid stage): four skills used in turn, its
-		// damage taken as dealt, no condition change and no immunity (three immunity slots, all none).
+		// The raid boss's pattern (RAID_PATTERN, the main pattern of the raid stage): its unit skills by slot (1-based,
+		// RaidPattern), in turn and again (repetition 3, SEQUENCE_LOOP): 10 s in the warning over the boss, and the
+		// fireball 3 s after it; 15 s later the power strike, unwarned; the third entry (none) ends the turn. Its damage
+		// taken as dealt, no condition change and no immunity (three immunity slots, all none).
+		AddRaidBoss();
 		Info_Raid.sRaidSkill[] skills = new Info_Raid.sRaidSkill[4];
-		int[] skillPIDs = { SkillTables.POWER_STRIKE, SkillTables.MELEE_ATTACK, SkillTables.POWER_STRIKE, SkillTables.FIREBALL };
-		for (int i = 0; i < skills.Length; i++)
-			skills[i] = new Info_Raid.sRaidSkill { useSkillType = 0, useSkillValue = 10 * (i + 1), UnitSkill = skillPIDs[i], warningEffect = i == 3 };
+		skills[0] = new Info_Raid.sRaidSkill { useSkillType = (int)RaidPattern.USE_SKILL_TYPE.TIME, useSkillValue = 10, UnitSkill = 1, warningEffect = true };
+		skills[1] = new Info_Raid.sRaidSkill { useSkillType = (int)RaidPattern.USE_SKILL_TYPE.TIME, useSkillValue = 15, UnitSkill = 2 };
 		Tables.Save("Raid/Raid_Table", new Dictionary<int, Info_Raid.RaidInfo>
 		{
-			{ RAID_PATTERN, new Info_Raid.RaidInfo { raidNo = RAID_STAGE, raidSkill = skills, repetition = 1, damagePatten = RAID_PATTERN, conditionChange = 0,
+			{ RAID_PATTERN, new Info_Raid.RaidInfo { raidNo = RAID_PATTERN, raidSkill = skills, repetition = 3, damagePatten = RAID_PATTERN, conditionChange = 0,
 				immuneType = 0, immuneIdx = new int[3], immuneTribeIdx = 0 } },
 		});
 		Tables.Save("Raid/Condition_Change_Table", new Dictionary<int, Info_Raid.RaidConditionChange>());
@@ -102,6 +106,23 @@ public static class ModeTables
 		Tables.Save("Raid/Raid_Guild_Reward_Table", new List<Info_Raid.RaidReward>());
 
 		GuildJourneyTables.Write();
+	}
+
+	// The raid's boss: the goblins' warlord, a summoner of its stage with two unit skills for its pattern to cast
+	// (slot 1 the fireball, slot 2 the power strike).
+	static void AddRaidBoss()
+	{
+		string path = Path.Combine(Tables.OutDir, "Char_Table.bytes");
+		Dictionary<int, Info_Char.Master_Char> chars;
+		using (FileStream fs = File.OpenRead(path))
+			chars = (Dictionary<int, Info_Char.Master_Char>)new BinaryFormatter().Deserialize(fs);
+		Info_Char.Master_Char boss = CharTables.Card(RAID_BOSS, "Goblin Warlord", "The warlord of all goblins, who calls fire on his foes.",
+			Info_Char.E_RARITY_TYPE.HERO, 0, Info_Char.E_TRIBE.GOBLIN, Def.E_ATTRIBUTE.TREE, Info_Char.E_MAIN_STAT.STR,
+			Info_Char.E_ATTACK_TYPE.ATTACK, Info_Char.E_POSITION_PREFIX.REAR, CharTables.Stats(12, 8, 4, 1200, 30, 20, 12, 8, 0, 2.0f), 450,
+			SkillTables.SUMMONER_BOLT, SkillTables.FIREBALL, false, CharTables.GOLD_BOSS, summonerMonster: true);
+		boss.UnitSkillPIDs.Add(SkillTables.POWER_STRIKE);
+		chars[RAID_BOSS] = boss;
+		Tables.Save("Char_Table", chars);
 	}
 
 	// A chapter's star reward (UI_ChapterReward): require type 3 is the normal campaign, X the chapter index, N the
@@ -259,7 +280,11 @@ public static class ModeTables
 		// The raid boss alone, far stronger; its pattern comes from Raid_Table.
 		Master_Stage raid = Stage(Def.EGAME_MODE_TYPE.RAID, RAID_STAGE, -1, 0, "The Goblin Warlord", "Deal as much damage as you can before time runs out.", 20, 17, 0, DECK_STRONG);
 		raid.iRaidPatternPIDs = new[] { RAID_PATTERN };
+		raid.Monster.SpawnMonsters[0].iPID = RAID_BOSS;
+		raid.Monster.iBossPID = RAID_BOSS;
 		raid.Monster.fBossScale = 2f;
+		// The level of each of the boss's unit skill slots.
+		raid.Monster.bySkillLevels = new byte[] { 1, 1 };
 		stages.Add(raid);
 
 		// Arena, friend match and summoner's training (modes): the stages their battles open, by the PIDs the client
