@@ -505,7 +505,9 @@ public static partial class Prefabs
 	}
 
 	// The motions of a character sprite: clip name, motion, seconds, looping, and the attack event a clip fires
-	// half-way (SpriteAniEventData.E_TYPE_ATTACK, -1 for none).
+	// half-way (SpriteAniEventData.E_TYPE_ATTACK, -1 for none). The summoner's summon cast (Cast_Once) has none: its
+	// cards come at the clip's end (Char.OnAnimationComplete), when Char.Check_CardSpawnMotion no longer holds back
+	// the arena's auto summon of the player's cards.
 	static readonly object[,] s_Motions =
 	{
 		{ "idle", SpriteAniName.E_TYPE.Idle, 1f, true, -1 },
@@ -518,7 +520,7 @@ public static partial class Prefabs
 		{ "battlecry", SpriteAniName.E_TYPE.BattleCry, 0.8f, false, (int)SpriteAniEventData.E_TYPE_ATTACK.BattleCry },
 		{ "cast_start", SpriteAniName.E_TYPE.Cast_Start, 0.3f, false, -1 },
 		{ "cast_loop", SpriteAniName.E_TYPE.Cast_Loop, 0.6f, true, -1 },
-		{ "cast_once", SpriteAniName.E_TYPE.Cast_Once, 0.6f, false, (int)SpriteAniEventData.E_TYPE_ATTACK.SummonCast },
+		{ "cast_once", SpriteAniName.E_TYPE.Cast_Once, 0.6f, false, -1 },
 		{ "card_spawn", SpriteAniName.E_TYPE.CardSpawn, 0.6f, false, (int)SpriteAniEventData.E_TYPE_ATTACK.SummonCast },
 		{ "summon_cast", SpriteAniName.E_TYPE.SummonCast, 0.6f, false, (int)SpriteAniEventData.E_TYPE_ATTACK.SummonCast },
 		{ "hit", SpriteAniName.E_TYPE.Hit, 0.3f, false, -1 },

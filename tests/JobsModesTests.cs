@@ -25,8 +25,9 @@ static class ModesRun
 		host.WaitFor("[scene] SR_Loading");
 	}
 
-	// The battle (SR_Game): a tap summons the hand's first card (the arena's sides summon by themselves), then the
-	// frames run back to back until the result panel of that name shows its way home; returns what the panel shows.
+	// The battle (SR_Game): a tap summons the hand's first card (the arena's sides summon by themselves: a card of
+	// the player's deck stands under the char root beside its summoner Char_1, the rival's as SpawnObject_*), then
+	// the frames run back to back until the result panel of that name shows its way home; returns what it shows.
 	public static string FightToResult(HostProcess host, string panel, bool tap = true)
 	{
 		host.WaitFor("[scene] SR_Game");
@@ -35,6 +36,11 @@ static class ModesRun
 		{
 			Run.Click(host, Hand + "Card_Unit", 30);
 			Run.Has(Run.Dump(host, "__CharObjRoot__"), "Char_106");
+		}
+		else
+		{
+			Run.Wait(host, 210);
+			Run.Has(Run.Dump(host, "__CharObjRoot__"), "\n  Char_10");
 		}
 		return FastToResult(host, panel);
 	}
