@@ -3,8 +3,6 @@
 // floors' bosses (ChaosTower_Boss_Table), the daily tries of each VIP grade (VIP_Table iMaxCnt_Tower_Try) and the
 // tower's texts. The stand-in game server keeps the same values (StandInChaosTowerData).
 using System.Collections.Generic;
-using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using static Info_Map;
 
 public static class ChaosTowerTables
@@ -18,12 +16,6 @@ public static class ChaosTowerTables
 	public static int CardCount(int floor)
 	{
 		return 1 + floor / 5;
-	}
-
-	static T Load<T>(string name)
-	{
-		using (FileStream fs = File.OpenRead(Path.Combine(Tables.OutDir, name + ".bytes")))
-			return (T)new BinaryFormatter().Deserialize(fs);
 	}
 
 	// A floor: the Goblin Chief commands random monster cards (the server picks them at the start); the title takes
@@ -84,19 +76,19 @@ public static class ChaosTowerTables
 
 	public static void Write()
 	{
-		List<Master_Stage> stages = Load<List<Master_Stage>>("Map/Stage_Table");
+		List<Master_Stage> stages = Tables.Load<List<Master_Stage>>("Map/Stage_Table");
 		for (int floor = 1; floor <= FLOORS; floor++)
 			stages.Add(Floor(floor));
 		Tables.Save("Map/Stage_Table", stages);
 
-		Dictionary<int, Info_Reward.SRewardBox> boxes = Load<Dictionary<int, Info_Reward.SRewardBox>>("Reward_Box_Table");
+		Dictionary<int, Info_Reward.SRewardBox> boxes = Tables.Load<Dictionary<int, Info_Reward.SRewardBox>>("Reward_Box_Table");
 		boxes[BOX_LOWER] = new Info_Reward.SRewardBox { iBoxPID = BOX_LOWER, sListItemBox = new List<Info_Reward.SItemBox>
 			{ new Info_Reward.SItemBox { iPID = CHAOS_SHARD, fPer = 1f, iCount = 1 } } };
 		boxes[BOX_UPPER] = new Info_Reward.SRewardBox { iBoxPID = BOX_UPPER, sListItemBox = new List<Info_Reward.SItemBox>
 			{ new Info_Reward.SItemBox { iPID = ItemTables.ENHANCE_STONE, fPer = 1f, iCount = 1 } } };
 		Tables.Save("Reward_Box_Table", boxes);
 
-		Dictionary<int, Info_Item.Master_Item> items = Load<Dictionary<int, Info_Item.Master_Item>>("Item_Table");
+		Dictionary<int, Info_Item.Master_Item> items = Tables.Load<Dictionary<int, Info_Item.Master_Item>>("Item_Table");
 		items[CHAOS_SHARD] = Tables.Row<Info_Item.Master_Item>(new
 		{
 			PID = CHAOS_SHARD,
@@ -121,7 +113,7 @@ public static class ChaosTowerTables
 			Boss(CharTables.GOBLIN_ARCHER, 11, 15),
 		});
 
-		Dictionary<int, Info_VIP.Master_VIP> vip = Load<Dictionary<int, Info_VIP.Master_VIP>>("Taiwan/VIP_Table");
+		Dictionary<int, Info_VIP.Master_VIP> vip = Tables.Load<Dictionary<int, Info_VIP.Master_VIP>>("Taiwan/VIP_Table");
 		foreach (Info_VIP.Master_VIP grade in vip.Values)
 			Tables.Set(grade, "iMaxCnt_Tower_Try", TRIES);
 		Tables.Save("Taiwan/VIP_Table", vip);

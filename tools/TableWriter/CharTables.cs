@@ -64,6 +64,14 @@ public static class CharTables
 		return rates;
 	}
 
+	// Adds a boss that a mode's tables write to the Char_Table written before them.
+	internal static void AddChar(int pid, Master_Char c)
+	{
+		Dictionary<int, Master_Char> chars = Tables.Load<Dictionary<int, Master_Char>>("Char_Table");
+		chars[pid] = c;
+		Tables.Save("Char_Table", chars);
+	}
+
 	internal static Master_Char Card(int pid, string name, string desc, E_RARITY_TYPE rarity, int cost, E_TRIBE tribe, Def.E_ATTRIBUTE attr,
 		E_MAIN_STAT main, E_ATTACK_TYPE atkType, E_POSITION_PREFIX position, Info_Stat.CharStat_Values stats, int attackRange,
 		int baseSkill, int unitSkill, bool userChar, int rewardGold = 0, bool summoner = false, bool summonerMonster = false)

@@ -114,16 +114,11 @@ public static class HeavenlyIslandTables
 	// patterns to cast.
 	static void AddBoss()
 	{
-		string path = Path.Combine(Tables.OutDir, "Char_Table.bytes");
-		Dictionary<int, Info_Char.Master_Char> chars;
-		using (FileStream fs = File.OpenRead(path))
-			chars = (Dictionary<int, Info_Char.Master_Char>)new BinaryFormatter().Deserialize(fs);
 		Info_Char.Master_Char boss = CharTables.Card(BOSS, "Storm Warden", "A winged sentinel of the sky island, wreathed in lightning.",
 			Info_Char.E_RARITY_TYPE.HERO, 0, Info_Char.E_TRIBE.NORMAL_BEAST, Def.E_ATTRIBUTE.LIGHT, Info_Char.E_MAIN_STAT.STR,
 			Info_Char.E_ATTACK_TYPE.ATTACK, Info_Char.E_POSITION_PREFIX.REAR, CharTables.Stats(12, 8, 6, 1000, 28, 20, 10, 8, 0, 2.0f), 450,
 			SkillTables.SUMMONER_BOLT, SkillTables.POWER_STRIKE, false, CharTables.GOLD_BOSS, summonerMonster: true);
 		Tables.Set(boss, "heavenlyIslandSummonMonster", true);
-		chars[BOSS] = boss;
-		Tables.Save("Char_Table", chars);
+		CharTables.AddChar(BOSS, boss);
 	}
 }

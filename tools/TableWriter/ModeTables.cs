@@ -112,17 +112,12 @@ public static class ModeTables
 	// (slot 1 the fireball, slot 2 the power strike).
 	static void AddRaidBoss()
 	{
-		string path = Path.Combine(Tables.OutDir, "Char_Table.bytes");
-		Dictionary<int, Info_Char.Master_Char> chars;
-		using (FileStream fs = File.OpenRead(path))
-			chars = (Dictionary<int, Info_Char.Master_Char>)new BinaryFormatter().Deserialize(fs);
 		Info_Char.Master_Char boss = CharTables.Card(RAID_BOSS, "Goblin Warlord", "The warlord of all goblins, who calls fire on his foes.",
 			Info_Char.E_RARITY_TYPE.HERO, 0, Info_Char.E_TRIBE.GOBLIN, Def.E_ATTRIBUTE.TREE, Info_Char.E_MAIN_STAT.STR,
 			Info_Char.E_ATTACK_TYPE.ATTACK, Info_Char.E_POSITION_PREFIX.REAR, CharTables.Stats(12, 8, 4, 1200, 30, 20, 12, 8, 0, 2.0f), 450,
 			SkillTables.SUMMONER_BOLT, SkillTables.FIREBALL, false, CharTables.GOLD_BOSS, summonerMonster: true);
 		boss.UnitSkillPIDs.Add(SkillTables.POWER_STRIKE);
-		chars[RAID_BOSS] = boss;
-		Tables.Save("Char_Table", chars);
+		CharTables.AddChar(RAID_BOSS, boss);
 	}
 
 	// A chapter's star reward (UI_ChapterReward): require type 3 is the normal campaign, X the chapter index, N the

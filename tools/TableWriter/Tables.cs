@@ -31,6 +31,15 @@ public static class Tables
 	}
 
 	/// <summary>
+	/// Reads back a table written before (for the rows a later table adds to it).
+	/// </summary>
+	public static T Load<T>(string name)
+	{
+		using (FileStream fs = File.OpenRead(Path.Combine(OutDir, name + ".bytes")))
+			return (T)new BinaryFormatter().Deserialize(fs);
+	}
+
+	/// <summary>
 	/// Writes a text table (e.g. a CSV) as it is.
 	/// </summary>
 	public static void SaveText(string fileName, string text)
