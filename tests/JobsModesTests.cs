@@ -25,10 +25,16 @@ static class ModesRun
 		host.WaitFor("[scene] SR_Loading");
 	}
 
-	// The battle (SR_Game): a tap summons the hand's first card (the arena's sides summon by themselves: a card of
-	// the player's deck stands under the char root beside its summoner Char_1, the rival's as SpawnObject_*), then
-	// the frames run back to back until the result panel of that name shows its way home; returns what it shows.
+	// The battle (SR_Game) fought to the result panel of that name (Fight, then FastToResult); returns what it shows.
 	public static string FightToResult(HostProcess host, string panel, bool tap = true)
+	{
+		Fight(host, tap);
+		return FastToResult(host, panel);
+	}
+
+	// The battle's start: a tap summons the hand's first card (the arena's sides summon by themselves: a card of the
+	// player's deck stands under the char root beside its summoner Char_1, the rival's as SpawnObject_*).
+	public static void Fight(HostProcess host, bool tap = true)
 	{
 		host.WaitFor("[scene] SR_Game");
 		Run.Wait(host, 90);
@@ -42,7 +48,6 @@ static class ModesRun
 			Run.Wait(host, 210);
 			Run.Has(Run.Dump(host, "__CharObjRoot__"), "\n  Char_10");
 		}
-		return FastToResult(host, panel);
 	}
 
 	// The battle run fast until its result panel is up; returns what the panel shows.
@@ -307,9 +312,7 @@ public class JobsModesTests
 			ModesRun.StartBattle(host);
 			Assert.Equal(StandInModeData.RaidTries - 1, Account(user).Modes.RaidTries);
 
-			host.WaitFor("[scene] SR_Game");
-			Run.Wait(host, 90);
-			Run.Click(host, ModesRun.Hand + "Card_Unit", 30);
+			ModesRun.Fight(host);
 			// The boss's pattern: 10 s into the fight its warning shows over it (3 s), before the fireball it casts.
 			string effects = "";
 			for (int i = 0; i < 20 && !effects.Contains("Efx_BossWarning"); i++)
