@@ -97,12 +97,17 @@ public static partial class Prefabs
 
 		Placeholders.AfterFill(typeof(UIAdviceTooltip), c => Placeholders.Add<UISprite>(c.gameObject, "Sprite_Check").gameObject.SetActive(false));
 
-		// The quest popup shows a quest's mission and its three rewards; its arrow folds it.
+		// The quest popup shows a quest's mission and its three rewards; its arrow folds it, and its reward button hides
+		// and shows the quest line's progress (the bar and its count).
 		Placeholders.SetListCount(typeof(UI_Quest_Popup.CQuest_FullInfo), "lstRewardObject", 3);
 		Placeholders.AfterFill(typeof(UI_Quest_Popup), c =>
 		{
 			Transform close = (Transform)Placeholders.Get(c, "trans_Close");
 			Placeholders.Button(close.gameObject, "", (MonoBehaviour)c, "OnClickActiveButton");
+			GameObject progress = (GameObject)Placeholders.Get(c, "questProgressGo");
+			foreach (string field in new[] { "questProgressBar", "Label_Value" })
+				((Component)Placeholders.Get(c, field)).transform.SetParent(progress.transform, false);
+			Placeholders.Button(c.gameObject, "Button_Reward", (MonoBehaviour)c, "OnClickRewardBtn");
 		});
 
 		// The quest check slides in for fDuration, stays fDelay and slides out; a done quest shows its three rewards.

@@ -1,8 +1,9 @@
 // The prefabs of the game modes reached from the lobby: the stage info popup (campaign and daily dungeons) and the
 // sweep result, the arena (rivals, records, rewards, promotion popups), the rival popup, rankings and seasons, daily
 // dungeons, raid and summoner's training (board, player piece, clouds, reward chests), the chapter star reward boxes,
-// the raid battle's pattern and boss bar, and the arena's and raid's result panels; each with the components and
-// children the code takes from it, its lists' item prefabs and its buttons wired to the handlers the code names.
+// the raid battle's pattern and boss bar, the arena's and raid's result panels and the battle points popup of a won
+// friend match; each with the components and children the code takes from it, its lists' item prefabs and its
+// buttons wired to the handlers the code names.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -60,6 +61,13 @@ public static partial class Prefabs
 		// A chapter's star reward box opens by its trigger button.
 		Placeholders.AfterFill(typeof(UI_ChapterReward_Item), c =>
 			Placeholders.Button(FieldObject(c, "_goOpenTrigger"), "", (ItemBox)c, "OnClickToOpen"));
+		// The battle points a won friend match gave: OK closes the popup; the roulette button (shown while the roulette
+		// can be played) closes it and leaves the result for the roulette.
+		Placeholders.AfterFill(typeof(UI_RecvBattleBonusPoint_Popup), c =>
+		{
+			Placeholders.Button(c.gameObject, "Button_OK", (MonoBehaviour)c, "OnClickOK");
+			Placeholders.Button(c.gameObject, "Button_Roulette", (MonoBehaviour)c, "OnClickGoToRoullet");
+		});
 		// The numeral sprites come with their atlas (UI_ArenaRank measures them).
 		Placeholders.AfterFill(typeof(UI_ArenaRank), c =>
 		{

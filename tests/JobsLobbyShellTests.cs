@@ -158,7 +158,8 @@ public class JobsLobbyShellTests : IClassFixture<LobbyShellFixture>
 	}
 
 	// Job 63: the claimed mission finished the first quest: the check popup shows its rewards (sent by mail), the
-	// quest box moves on to the next quest, and the quest button opens it. The reward's chest opens from the inventory.
+	// quest box moves on to the next quest (its arrow folds it, its reward button hides the quest line's progress), and
+	// the quest button opens it. The reward's chest opens from the inventory.
 	[Fact]
 	public void D_QuestLineMovesOnAfterAMission()
 	{
@@ -176,6 +177,8 @@ public class JobsLobbyShellTests : IClassFixture<LobbyShellFixture>
 		Run.Click(host, ShellRun.Popups + "UI_Quest_Popup/trans_Close");
 		Assert.False(ShellRun.IsShown(host, ShellRun.Popups + "UI_Quest_Popup/cFullInfo"));
 		Run.Click(host, ShellRun.Popups + "UI_Quest_Popup/trans_Close");
+		Run.Click(host, ShellRun.Popups + "UI_Quest_Popup/Button_Reward");
+		Assert.False(ShellRun.IsShown(host, ShellRun.Popups + "UI_Quest_Popup/questProgressGo"));
 		Run.Click(host, ShellRun.Home + "Buttons/Button_QUEST", 20);
 		Run.Has(Run.Dump(host, ShellRun.Popups + "UI_Quest_Popup"), "Label_QuestName  \"Into the Woods\"");
 		Run.Click(host, ShellRun.Popups + "UI_Quest_Popup/trans_Close");

@@ -364,7 +364,8 @@ public class JobsModesTests
 	}
 
 	// Job 47 (friend match): the made-up friend who asks is taken on; the match against them runs to its result and
-	// back to the friends, the server counting it (a win also gives roulette battle points).
+	// back to the friends, the server counting it (a win also gives roulette battle points, told by a popup that its
+	// OK closes).
 	[Fact]
 	public void FriendMatchRunsToItsResult()
 	{
@@ -384,6 +385,12 @@ public class JobsModesTests
 			Assert.Equal(1, m.FriendMatchWins + m.FriendMatchLosses);
 			Run.Has(result, m.FriendMatchWins == 1 ? "_Object_Win" : "_Object_Lose");
 			Assert.Equal(m.FriendMatchWins * StandInModeData.FriendMatchBattlePoint, Account(user).Shell.RouletteBattlePoint);
+			if (m.FriendMatchWins == 1)
+			{
+				string points = HostSession.Anchor + "Popup_List/Popup_RecvBattleBonusPoint";
+				Run.Click(host, points + "/Button_OK");
+				Assert.False(ShellRun.IsShown(host, points));
+			}
 			ModesRun.BackHome(host, "Panel_DefaultResult");
 			Run.Has(Run.Dump(host, friends + "_friendScroll"), "Lv.22 Rowan");
 		}
