@@ -250,7 +250,7 @@ public sealed class GameHost : IDisposable
 	// ---- typed commands ----
 
 	public const string Help =
-		"commands: click <path> | type <path> <text> | dump [path] | wait <frames> | back | scene | fast on|off | quit\n" +
+		"commands: click <path> | press <path> | release <path> | type <path> <text> | dump [path] | wait <frames> | back | scene | fast on|off | quit\n" +
 		"  paths are GameObject paths from a root, e.g. UIRoot/Camera/Anchor/...; dump lists the active objects;\n" +
 		"  name[n] is the n-th active child of that name\n";
 
@@ -293,6 +293,20 @@ public sealed class GameHost : IDisposable
 				bool acted = NGUIHost.Click(go);
 				Step(1);
 				return acted ? "clicked " + rest + "\n" : "clicked " + rest + ": nothing handled the click\n";
+			}
+		case "press":
+		case "release":
+			{
+				// A finger held down on the object, or lifted from it.
+				GameObject go = Find(rest);
+				if (go == null)
+					return "no object " + rest + "\n";
+				if (!go.activeInHierarchy)
+					return rest + " is not active\n";
+				bool acted = NGUIHost.Press(go, verb == "press");
+				Step(1);
+				string done = (verb == "press" ? "pressed " : "released ") + rest;
+				return acted ? done + "\n" : done + ": nothing handled it\n";
 			}
 		case "type":
 			{

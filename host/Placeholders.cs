@@ -98,13 +98,31 @@ public static class Placeholders
 			b.AddComponent<BoxCollider>();
 		UIButton button = b.GetComponent<UIButton>() ?? b.AddComponent<UIButton>();
 		if (target != null)
-		{
-			EventDelegate d = new EventDelegate(target, method);
-			for (int i = 0; i < args.Length && i < d.parameters.Length; i++)
-				d.parameters[i].obj = args[i];
-			button.onClick.Add(d);
-		}
+			button.onClick.Add(Delegate(target, method, args));
 		return button;
+	}
+
+	// An object at path (with a collider) whose NGUI event trigger runs target.press when it is held and
+	// target.release when it is let go (with args bound to their parameters, as serialized EventDelegates hold them).
+	public static UIEventTrigger Hold(GameObject go, string path, MonoBehaviour target, string press, string release, params UnityEngine.Object[] args)
+	{
+		GameObject h = string.IsNullOrEmpty(path) ? go : Child(go, path);
+		if (h.GetComponent<Collider>() == null)
+			h.AddComponent<BoxCollider>();
+		UIEventTrigger trigger = h.GetComponent<UIEventTrigger>() ?? h.AddComponent<UIEventTrigger>();
+		if (press != null)
+			trigger.onPress.Add(Delegate(target, press, args));
+		if (release != null)
+			trigger.onRelease.Add(Delegate(target, release, args));
+		return trigger;
+	}
+
+	static EventDelegate Delegate(MonoBehaviour target, string method, UnityEngine.Object[] args)
+	{
+		EventDelegate d = new EventDelegate(target, method);
+		for (int i = 0; i < args.Length && i < d.parameters.Length; i++)
+			d.parameters[i].obj = args[i];
+		return d;
 	}
 
 	// ---- fields ----

@@ -95,6 +95,15 @@ public static class Run
 		return string.Join("\n", lines);
 	}
 
+	// Holds (press) or lets go of (release) an object and waits some frames; returns what the host printed.
+	public static string Press(HostProcess host, string verb, string path, int frames = 5)
+	{
+		host.Send(verb + " " + path);
+		List<string> lines = host.WaitFor((verb == "press" ? "pressed " : "released ") + path);
+		lines.AddRange(Wait(host, frames));
+		return string.Join("\n", lines);
+	}
+
 	public static void Type(HostProcess host, string path, string text)
 	{
 		host.Send("type " + path + " " + text);

@@ -1,5 +1,6 @@
 // Input delivery for the host, in place of NGUI's UICamera raycasts: a tap on an object (press, release, click
-// messages to its behaviours, as NGUI sends them), typing into an input, and what an observer reads on an object.
+// messages to its behaviours, as NGUI sends them), a hold and its release, typing into an input, and what an
+// observer reads on an object.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,6 +29,31 @@ public static class NGUIHost
 	// active, its collider is off, or nothing acted.
 	public static bool Click(GameObject go)
 	{
+		return Touch(go, touch =>
+		{
+			touch.pressed = go;
+			Send(go, "OnPress", true);
+			touch.pressed = null;
+			Send(go, "OnPress", false);
+			return go != null && go.activeInHierarchy ? Send(go, "OnClick", null) : 0;
+		});
+	}
+
+	// What holding go (pressed true) or letting it go (false) does: OnPress(pressed) to its behaviours. True when
+	// one of the game's behaviours has OnPress or an NGUI component acted; false as for Click.
+	public static bool Press(GameObject go, bool pressed)
+	{
+		return Touch(go, touch =>
+		{
+			touch.pressed = pressed ? go : null;
+			return Send(go, "OnPress", pressed);
+		});
+	}
+
+	// Runs deliver (which returns how many of the game's behaviours got the message) with UICamera's current touch
+	// on go and its camera set; true when there were receivers or an NGUI component acted.
+	static bool Touch(GameObject go, Func<UICamera.MouseOrTouch, int> deliver)
+	{
 		if (go == null || !go.activeInHierarchy)
 			return false;
 		Collider col = go.GetComponent<Collider>();
@@ -44,22 +70,17 @@ public static class NGUIHost
 		UICamera.currentTouch = touch;
 		UICamera.currentCamera = cam;
 		int before = sHandled;
-		int clickReceivers = 0;
+		int receivers;
 		try
 		{
-			touch.pressed = go;
-			Send(go, "OnPress", true);
-			touch.pressed = null;
-			Send(go, "OnPress", false);
-			if (go != null && go.activeInHierarchy)
-				clickReceivers = Send(go, "OnClick", null);
+			receivers = deliver(touch);
 		}
 		finally
 		{
 			UICamera.currentTouch = prevTouch;
 			UICamera.currentCamera = prevCamera;
 		}
-		return clickReceivers > 0 || sHandled != before;
+		return receivers > 0 || sHandled != before;
 	}
 
 	// Types text into the UIInput on go (or below it): sets its value, which runs onChange, then submits it,

@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UIEventListener (code delegates for the input messages an object gets: click, press, drag,
-// drag-out) and UIEventTrigger (EventDelegates run on click).
+// drag-out) and UIEventTrigger (EventDelegates run on click, press and release).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -51,10 +51,17 @@ public class UIEventTrigger : MonoBehaviour
 	static public UIEventTrigger current;
 
 	public List<EventDelegate> onClick = new List<EventDelegate>();
+	public List<EventDelegate> onPress = new List<EventDelegate>();
+	public List<EventDelegate> onRelease = new List<EventDelegate>();
 
 	void OnClick()
 	{
 		Run(onClick);
+	}
+
+	void OnPress(bool pressed)
+	{
+		Run(pressed ? onPress : onRelease);
 	}
 
 	void Run(List<EventDelegate> list)
