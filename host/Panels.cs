@@ -155,6 +155,9 @@ public static class Panels
 			icon.eTopType = e;
 			if (kinds[i].GetMethod("OnClickButton") != null)
 				Placeholders.Button(slot, "", icon, "OnClickButton");
+			// The stamina's label shows its times while it is held.
+			if (kinds[i].GetMethod("OnPressLabel") != null)
+				Placeholders.Hold(slot, "Label_Value", icon, "OnPressLabel", "OnReleaseLabel");
 			Placeholders.Fill(icon);
 			icons.Add(icon);
 		}

@@ -290,6 +290,8 @@ public static partial class Prefabs
 		Placeholders.Button(sysMenu.gameObject, "Button_AutoSkill", sysMenu, "OnClickAutoSkill");
 		Placeholders.Button(sysMenu.gameObject, "Button_AutoRepeat", sysMenu, "OnClickAutoRepeat");
 		Placeholders.Button(sysMenu.gameObject, "Button_Pause", sysMenu, "OnClickPause");
+		// The guild buffs' tooltip, shown while its button is held.
+		Placeholders.Hold(sysMenu.gameObject, "Button_GuildBuff", sysMenu, "OnPushGuildBuff", "OnReleaseGuildBuff");
 		Placeholders.Label(top, "StageInfo/Label_StageName");
 		Placeholders.Fill(Placeholders.Add<UI_InGameUI_LimitTime>(top, "LimitTime"));
 		Placeholders.Fill(Placeholders.Add<UI_InGameUI_BuffList>(top, "EnemyBuffList"));

@@ -391,8 +391,8 @@ public static partial class Prefabs
 		});
 	}
 
-	// A new card, shown after its intro animation (whose clip ended in CardAnimationEnd): its name, skills and
-	// character; the close button shows the next card or closes.
+	// A new card, shown after its intro animation (whose clip ended in CardAnimationEnd): its name, skills (a tap on
+	// an icon shows its tooltip until the next lift) and character; the close button shows the next card or closes.
 	static void BuildGetCardPopup(GameObject go)
 	{
 		go.layer = Scenes.MainUILayer;
@@ -405,10 +405,13 @@ public static partial class Prefabs
 		{
 			Filled<UI_Unit_SkillIcon>(t);
 			Placeholders.Button(t, "", popup, "OnClickSkillIcon", t);
+			Placeholders.Hold(t, "", popup, null, "OnReleaseSkillIcon");
 		});
 		Placeholders.Button((GameObject)Placeholders.Get(card, "BattleCryIcon"), "", popup, "OnClickBattleCryIcon");
+		Placeholders.Hold((GameObject)Placeholders.Get(card, "BattleCryIcon"), "", popup, null, "OnReleaseSkillIcon");
 		Placeholders.Add<UITexture>((GameObject)Placeholders.Get(card, "BattleCryIcon"), "Tex_Icon");
 		Placeholders.Button((GameObject)Placeholders.Get(card, "AbilityIcon"), "", popup, "OnClickAbilityIcon");
+		Placeholders.Hold((GameObject)Placeholders.Get(card, "AbilityIcon"), "", popup, null, "OnReleaseSkillIcon");
 		Placeholders.Add<UITexture>((GameObject)Placeholders.Get(card, "AbilityIcon"), "Tex_Icon");
 	}
 
@@ -429,7 +432,8 @@ public static partial class Prefabs
 		});
 	}
 
-	// The card, level and stats, the skill icons (a tap shows the skill) and the button that opens the exp items.
+	// The card, level and stats, the skill icons (a tap shows the skill until the next lift) and the button that
+	// opens the exp items.
 	static void BuildPropertyTab(UI_Unit_CardInfo info, UI_Unit_PropertyTab tab)
 	{
 		Transform use = FieldOf<Transform>(tab, "_trButtonItemUse");
@@ -440,6 +444,7 @@ public static partial class Prefabs
 			UI_Unit_SkillIcon icon = t.AddComponent<UI_Unit_SkillIcon>();
 			Placeholders.Fill(icon);
 			Placeholders.Button(t, "", tab, "OnClickSkillIcon", t);
+			Placeholders.Hold(t, "", tab, null, "OnReleaseSkillIcon");
 		});
 	}
 

@@ -1,8 +1,8 @@
 // The prefab of the explore farms (EPANEL.EXPLORE): the main screen (its discover and help buttons), the
 // excavation screen (five slot places, the slot template with its ground, arrow, icon, reward box and digger
-// icons, the selected slot's info, the arrows to the slot before and after) and the popup choosing a farm's type
-// and time; each with the components and children the code takes from it and its buttons wired to the handlers
-// the code names.
+// icons, the selected slot's info, the arrows to the slot before and after, the guild buff's button that shows
+// its tooltip while held) and the popup choosing a farm's type and time; each with the components and children
+// the code takes from it and its buttons wired to the handlers the code names.
 using UnityEngine;
 
 public static partial class Prefabs
@@ -41,6 +41,7 @@ public static partial class Prefabs
 		Placeholders.Fill(excavation);
 		ModeButton(discover, "Button_Left", excavation, "OnClickMoveLeftSlot");
 		ModeButton(discover, "Button_Right", excavation, "OnClickMoveRightSlot");
+		Placeholders.Hold(discover, "Button_GuildBuff", excavation, "OnGuildBuffButtonPressed", "OnGuildBuffButtonReleased");
 		Placeholders.Set(p, "_uiExploreDiscover", excavation);
 
 		// The popup: three type tabs, then three time tabs, and its close button.

@@ -47,6 +47,11 @@ public static partial class Prefabs
 			UI_Top_IconBox box = (UI_Top_IconBox)Placeholders.Get(c, "_IconBox");
 			Placeholders.Button(box.gameObject, "Button_Open", box, "OnClickBtn");
 			Placeholders.Label(Placeholders.Button(box.gameObject, "Button_Attendance", box, "OnClickAttendance").gameObject, "Label", "Attendance");
+			// Held, the daily reset's icon shows the time left to the reset and what it renews, in the object it shows.
+			Placeholders.Hold(box.gameObject, "Button_InitTime", box, "OnPressInitTimeInfo", "ReleaseInitTimeInfo");
+			Transform info = ((GameObject)Placeholders.Get(box, "goInitTimeInfo")).transform;
+			foreach (string field in new[] { "Label_remainTimeToInit", "Label_InitTimeInfo" })
+				((Component)Placeholders.Get(box, field)).transform.SetParent(info, false);
 			foreach (UI_TopInfo_Manager top in c.GetComponentsInParent<UI_TopInfo_Manager>(true))
 				Placeholders.Set(top, "_uiIconBox", box);
 			NewbieButton newbie = (NewbieButton)Placeholders.Get(c, "newbieBtn");

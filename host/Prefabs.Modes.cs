@@ -434,7 +434,7 @@ public static partial class Prefabs
 
 	// The training board: 31 boards in a row (named by their step; a board takes taps), the scroll view they lie
 	// in, the backdrop, the used-cost box (its list of cost steps), the rival popup (battle and close buttons),
-	// and the buttons of the screen.
+	// and the buttons of the screen; the guild buff's button shows its tooltip while held.
 	static void BuildSummonTraining(GameObject go)
 	{
 		UI_SummonTraining p = ModePanel<UI_SummonTraining>(go, PanelManager.EPANEL.SUMMONTRAINING);
@@ -471,5 +471,6 @@ public static partial class Prefabs
 		GameObject menu = Placeholders.Child(go, "Menu");
 		ModeButton(menu, "Button_Reset", p, "OnReset", "Reset");
 		ModeButton(menu, "Button_Market", p, "OnOpenMarket", "Training shop");
+		Placeholders.Hold(go, "Button_GuildBuff", p, "OnGuildBuffButtonPressed", "OnGuildBuffButtonReleased");
 	}
 }
