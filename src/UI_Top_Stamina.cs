@@ -195,9 +195,10 @@ public class UI_Top_Stamina : UI_TopIconBase
         TimeSpan maxStaminatime =  TimeManager.instance.GetTime( TimeWork.ETIME_KEY.STAMINA );
 
         // The first missing point comes from the running countdown, and each further point adds 4
-        // minutes; e.g. 16 missing gives 60 minutes, so hour 1, min 0.
-        int min = ( (userStamina -1) * 4 ) % 60;
-        int hour = ( (userStamina -1) * 4 ) / 60;
+        // minutes; e.g. 16 missing gives 60 minutes, so hour 1, min 0. None missing (the last point
+        // came in while the label is held) adds nothing.
+        int min = ( Math.Max(userStamina -1, 0) * 4 ) % 60;
+        int hour = ( Math.Max(userStamina -1, 0) * 4 ) / 60;
 
         // Minutes above 59 carry into the hour field in the format below.
         int totalMin = maxStaminatime.Minutes + min;

@@ -196,8 +196,13 @@ public class JobsSystemTests : IClassFixture<SystemLobby>
 		Assert.True(FramesUntil(() => (top = Dump(Stamina)).Contains("Label_Value  \"50[BA8F5D]/60\"") && top.Contains("Label_RefillTime"), 10), top);
 		int next = Seconds(top, "Label_RefillTime");
 		Assert.InRange(next, 1, 15);
-		// The time until full and the server's clock show only while the label is pressed.
+		// The time until full and the server's clock show only while the label is pressed: the next point's
+		// countdown and four minutes for each of the nine points after it.
 		Assert.DoesNotContain("Label_MaxStaminaTime", top);
+		Run.Press(host, "press", Stamina + "/Label_Value");
+		Assert.InRange(Seconds(Dump(Stamina), "Label_MaxStaminaTime") - 9 * 240, next - 3, next);
+		Run.Press(host, "release", Stamina + "/Label_Value");
+		Assert.DoesNotContain("Label_MaxStaminaTime", Dump(Stamina));
 
 		// The point comes in and the countdown starts over at four minutes.
 		Assert.True(FramesUntil(() => (top = Dump(Stamina)).Contains("Label_Value  \"51[BA8F5D]/60\""), 25), top);
