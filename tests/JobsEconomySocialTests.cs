@@ -588,9 +588,9 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		SocialRun.BackHome(host);
 	}
 
-	// The guild journey of the guild made above, given the points to open its first stage: the master opens it (the
-	// points are spent), fights its battle, and the guild's stage keeps the damage dealt: the result shows it and
-	// the stage's progress shows on the return.
+	// The guild journey of the guild made above: a point short of its first stage's cost, the master's opening is
+	// refused and takes nothing; given the points, the master opens it (the points are spent), fights its battle,
+	// and the guild's stage keeps the damage dealt: the result shows it and the stage's progress shows on the return.
 	[Fact]
 	public void P_GuildJourneyStageOpenedFoughtAndKeptForTheGuild()
 	{
@@ -599,11 +599,20 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		string result = SocialRun.Anchor + "ResultManager/Panel_DungeonResult/";
 		StandInGuild guild = Account.Social.OwnGuild;
 		lock (servers.Accounts.SyncRoot)
-			guild.Donate = StandInGuildJourneyData.Costs[1];
+			guild.Donate = StandInGuildJourneyData.Costs[1] - 1;
 		Run.Click(host, SocialRun.Home + "Button_GUILD_JOURNEY", 30);
 		Run.Has(Run.Dump(host, journey + "Map/Dungeon_1"), "Label_Name  \"Goblin Warrens\"");
 		Run.Click(host, journey + "Map/Dungeon_1", 30);
 		Run.Has(Run.Dump(host, stages), "Label_State  \"Closed(Guild points 50)\"");
+		Run.Click(host, journey + "Dungeon/List/Stage/Button_Enter");
+		SocialRun.Answer(host, "Button_Yes");
+		Run.Has(Run.Dump(host, "UI_PopupManager"), "Not enough dungeon points.");
+		SocialRun.Answer(host, "Button_OK");
+		Assert.Equal(StandInGuildJourneyData.Costs[1] - 1L, guild.Donate);
+		Assert.False(guild.Journey.Stages.ContainsKey(1));
+
+		lock (servers.Accounts.SyncRoot)
+			guild.Donate = StandInGuildJourneyData.Costs[1];
 		Run.Click(host, journey + "Dungeon/List/Stage/Button_Enter");
 		SocialRun.Answer(host, "Button_Yes");
 		Assert.Equal(0L, guild.Donate);

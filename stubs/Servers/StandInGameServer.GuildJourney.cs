@@ -3,7 +3,8 @@
 // monsters' HP is the guild's and goes down with every member's battle; one member plays a stage at a time (from the
 // deck screen to the result); each member's damage and tries count for the stage's rankings, and a member may give
 // up a share of the clear reward. The dungeons, stages, costs and monster counts mirror the client's tables
-// (tools/TableWriter/GuildJourneyTables.cs). Refusals answer with the EGUILD_RESULT codes the journey's replies use.
+// (tools/TableWriter/GuildJourneyTables.cs). Refusals answer with the EN_Network_Result codes the client reads them as
+// (NetManager_GS.ErrorMessage_Guild); the deck screen's reply alone reads EGUILD_RESULT (1, and ALEADY_PLAYING).
 using System;
 using System.Collections.Generic;
 using SRNet;
@@ -75,7 +76,7 @@ internal partial class StandInGameServer
 		return IsMember(MemberOf(guild, a.UserNo)) ? guild : null;
 	}
 
-	// The guild's open stage, or null (refused with NOT_OPEN_DUNGEON).
+	// The guild's open stage, or null (refused with Not_Exist_GuildDungeon).
 	private static StandInGuildStage OpenStage(StandInGuild guild, int stagePID)
 	{
 		StandInGuildStage st;
@@ -173,27 +174,27 @@ internal partial class StandInGameServer
 		int cost;
 		if (guild == null)
 		{
-			rpy.byRet = (byte)EGUILD_RESULT.EGUILD_NOT_MEMBER;
+			rpy.byRet = (byte)EN_Network_Result.NotJoinGuild;
 			return;
 		}
 		if (!CanManage(MemberOf(guild, a.UserNo)))
 		{
-			rpy.byRet = (byte)EGUILD_RESULT.EGUILD_DUNGEON_ONLY_MASTER;
+			rpy.byRet = (byte)EN_Network_Result.NotHave_Guild_AuthorityLevel;
 			return;
 		}
 		if (!StandInGuildJourneyData.Costs.TryGetValue(req.iStagePID, out cost))
 		{
-			rpy.byRet = (byte)EGUILD_RESULT.EGUILD_INVALID_DUNGEON_INFO;
+			rpy.byRet = (byte)EN_Network_Result.Not_Exist_GuildDungeon;
 			return;
 		}
 		if (OpenStage(guild, req.iStagePID) != null)
 		{
-			rpy.byRet = (byte)EGUILD_RESULT.EGUILD_ALEADY_OPEN_DUNGEON;
+			rpy.byRet = (byte)EN_Network_Result.Already_GuildDungeon_Play;
 			return;
 		}
 		if (guild.Donate < cost)
 		{
-			rpy.byRet = (byte)EGUILD_RESULT.EGUILD_DUNGEON_NEED_DONATE;
+			rpy.byRet = (byte)EN_Network_Result.Not_Enough_RemainDungeonPoint;
 			return;
 		}
 		guild.Donate -= cost;
@@ -221,7 +222,7 @@ internal partial class StandInGameServer
 		StandInGuildStage st = guild == null ? null : OpenStage(guild, req.iStagePID);
 		if (st == null)
 		{
-			rpy.byRet = (byte)(guild == null ? EGUILD_RESULT.EGUILD_NOT_MEMBER : EGUILD_RESULT.EGUILD_NOT_OPEN_DUNGEON);
+			rpy.byRet = (byte)(guild == null ? EN_Network_Result.NotJoinGuild : EN_Network_Result.Not_Exist_GuildDungeon);
 			return;
 		}
 		long now = StandInServers.Now();
@@ -253,12 +254,12 @@ internal partial class StandInGameServer
 		long now = StandInServers.Now();
 		if (st == null)
 		{
-			rpy.byRet = (byte)(guild == null ? EGUILD_RESULT.EGUILD_NOT_MEMBER : EGUILD_RESULT.EGUILD_NOT_OPEN_DUNGEON);
+			rpy.byRet = (byte)(guild == null ? EN_Network_Result.NotJoinGuild : EN_Network_Result.Not_Exist_GuildDungeon);
 			return;
 		}
 		if (HeldByOther(st, a.UserNo, now))
 		{
-			rpy.byRet = (byte)EGUILD_RESULT.EGUILD_ALEADY_PLAYING;
+			rpy.byRet = (byte)EN_Network_Result.Already_GuildDungeon_Play;
 			return;
 		}
 		st.PlayingUserNo = a.UserNo;
@@ -282,7 +283,7 @@ internal partial class StandInGameServer
 		StandInGuildStage st = guild == null ? null : OpenStage(guild, req.iStage_PID);
 		if (st == null || s.BattleMode != (byte)Def.EGAME_MODE_TYPE.GUILD_DUNGEON || s.BattleStage != req.iStage_PID)
 		{
-			rpy.byRet = (byte)EGUILD_RESULT.EGUILD_INVALID_DUNGEON_INFO;
+			rpy.byRet = (byte)EN_Network_Result.Not_Exist_GuildDungeon;
 			return;
 		}
 		int before = Count(st.Damage, a.UserNo);
@@ -317,7 +318,7 @@ internal partial class StandInGameServer
 		StandInGuild guild = JourneyGuild(s.Account);
 		StandInGuildStage st;
 		if (guild == null)
-			rpy.byRet = (byte)EGUILD_RESULT.EGUILD_NOT_MEMBER;
+			rpy.byRet = (byte)EN_Network_Result.NotJoinGuild;
 		else if (guild.Journey.Stages.TryGetValue(req.iStagePID, out st))
 			rpy.lst_GiveupUser = new List<TGuildDungeon_GiveUp>(st.Giveups);
 	}
@@ -330,12 +331,12 @@ internal partial class StandInGameServer
 		StandInGuildStage st = guild == null ? null : OpenStage(guild, req.iStagePID);
 		if (st == null)
 		{
-			rpy.byRet = (byte)(guild == null ? EGUILD_RESULT.EGUILD_NOT_MEMBER : EGUILD_RESULT.EGUILD_NOT_OPEN_DUNGEON);
+			rpy.byRet = (byte)(guild == null ? EN_Network_Result.NotJoinGuild : EN_Network_Result.Not_Exist_GuildDungeon);
 			return;
 		}
 		if (st.Giveups.Exists(g => g.lUserNo == a.UserNo))
 		{
-			rpy.byRet = (byte)EGUILD_RESULT.EGUILD_ALEADY_GIVEUP;
+			rpy.byRet = (byte)EN_Network_Result.Already_Allotted_Reward;
 			return;
 		}
 		TGuildDungeon_GiveUp me = new TGuildDungeon_GiveUp();
