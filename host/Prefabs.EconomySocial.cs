@@ -265,13 +265,15 @@ public static partial class Prefabs
 			Placeholders.Button(EsObject(c, "rightBtn"), "Button_Next", (MonoBehaviour)c, "OnClickNext");
 			Placeholders.Button(EsObject(c, "leftBtn"), "Button_Prev", (MonoBehaviour)c, "OnClickPrev");
 			EsButton(c, "Button_Close", "ClosePopup");
-			// Reward slots Slot1..Slot4 (OnItemSlotPress reads the number) with their quantity labels.
+			// Reward slots Slot1..Slot4 (OnItemSlotPress reads the number) with their quantity labels; held, a slot
+			// shows its item.
 			System.Collections.IList slots = (System.Collections.IList)Placeholders.Get(c, "lstItemCard_Slot");
 			for (int i = 0; i < slots.Count; i++)
 			{
 				GameObject slot = ((Component)slots[i]).gameObject;
 				slot.name = "Slot" + (i + 1);
 				Placeholders.Label(slot, "Label_Qty");
+				Placeholders.Hold(slot, "", (MonoBehaviour)c, "OnItemSlotPress", "OnItemSlotRelease", slot);
 			}
 			c.gameObject.SetActive(false);
 		});
@@ -571,12 +573,19 @@ public static partial class Prefabs
 			EsWire(c, "recieveBtn", (MonoBehaviour)c, "OnClickRecieve");
 		});
 
-		// Six reward places a special package shows, each with its quantity.
+		// Six reward places a special package shows, Slot1..Slot6 (OnItemSlotPress reads the number), each with its
+		// quantity; held, a place shows its item.
 		Placeholders.SetListCount(typeof(UI_SpecialPakage_ProductSlot), "lstItemCard_Slot", 6);
 		Placeholders.AfterFill(typeof(UI_SpecialPakage_ProductSlot), c =>
 		{
-			foreach (SRCardObjectCreator slot in (List<SRCardObjectCreator>)Placeholders.Get(c, "lstItemCard_Slot"))
-				Placeholders.Label(slot.gameObject, "Label_Qty");
+			List<SRCardObjectCreator> slots = (List<SRCardObjectCreator>)Placeholders.Get(c, "lstItemCard_Slot");
+			for (int i = 0; i < slots.Count; i++)
+			{
+				GameObject slot = slots[i].gameObject;
+				slot.name = "Slot" + (i + 1);
+				Placeholders.Label(slot, "Label_Qty");
+				Placeholders.Hold(slot, "", (MonoBehaviour)c, "OnItemSlotPress", "OnItemSlotRelease", slot);
+			}
 			Placeholders.Label(Placeholders.Button(EsObject(c, "btnConfirmGO"), "", (MonoBehaviour)c, "OnClickBuy").gameObject, "Label", "Buy");
 		});
 		Placeholders.AfterFill(typeof(UI_SpecialPackage_Popup), c =>

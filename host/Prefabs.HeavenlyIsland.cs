@@ -49,6 +49,8 @@ public static partial class Prefabs
 			GameObject item = FieldObject(rewardList, "_prefab");
 			item.AddComponent<SRCardObjectCreator>().m_Type = SRCardObjectCreator.ECARDOBJECT_TYPE.EITEMSLOT_TYPE;
 			ListItem(rewardList, typeof(SRCardObjectCreator), 4, 110f, 0f);
+			// Held, an icon shows its item.
+			Placeholders.Hold(item, "", p, "OnPressRewardItem", "OffPressRewardItem", item.GetComponentInChildren<SRCardObject>(true));
 		}
 		Placeholders.Button(FieldObject(p, "charPreviewGO"), "", p, "OnClickChar");
 		ModeButton(go, "Button_Deck", p, "OnClickDeck", "Challenge");

@@ -262,8 +262,12 @@ public static partial class Prefabs
 		UIButton active = Placeholders.Button(c, "Button_Active", cell, "OnClickThisMission");
 		Placeholders.Label(active.gameObject, "Label");
 		Placeholders.Add<UISprite>(active.gameObject, "Sprite");
+		// Held, a reward shows its item (OnPressItem reads the slot's number from its name).
 		for (int i = 0; i < 4; i++)
-			RewardSlot(c, "Reward/Reward_" + i);
+		{
+			GameObject reward = RewardSlot(c, "Reward/Reward_" + i);
+			Placeholders.Hold(reward, "", cell, "OnPressItem", "OnReleaseItem", reward);
+		}
 		Placeholders.Set(cell, "Button_ListItem", active);
 		Placeholders.Set(cell, "gRemainTerm", Placeholders.Child(c, "RemainTerm"));
 		Placeholders.Set(cell, "Label_RemainTerm", Placeholders.Label(c, "RemainTerm/Label_RemainTerm"));
@@ -286,7 +290,8 @@ public static partial class Prefabs
 		for (int i = 0; i < 4; i++)
 		{
 			RewardSlot(next, "Reward/Reward_" + i);
-			RewardSlot(r, "RewardList/Reward_" + i);
+			GameObject reward = RewardSlot(r, "RewardList/Reward_" + i);
+			Placeholders.Hold(reward, "", popup, "OnPressItem", "OnReleaseItem", reward);
 		}
 		Placeholders.Fill(popup);
 		r.SetActive(false);

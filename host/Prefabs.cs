@@ -18,6 +18,7 @@ public static partial class Prefabs
 		{
 			s_Configured = true;
 			ConfigureCards();
+			ConfigureHeldItems();
 			Extras.Register();
 		}
 
@@ -99,6 +100,34 @@ public static partial class Prefabs
 			Placeholders.Fill(card.AddComponent(s_CardTypes[kind]));
 			Placeholders.Set(creator, "m_TransCard", card.transform);
 		});
+	}
+
+	// The item objects whose code shows the item info popup while they are held: an event trigger on each runs its
+	// press handler (the popup opens with its item) and its release handler (the popup closes). (The clear ticket
+	// icon's OnClickItemInfo opens it as it is pressed, as its release handler's comment tells.)
+	static readonly object[,] s_HeldItems =
+	{
+		{ typeof(UI_BMShop_Item), "OnPressItem", "OnReleaseItem" },
+		{ typeof(UI_Event_Reward), "OnPressItem", "OnReleaseItem" },
+		{ typeof(UI_Mail_RewardItem), "OnPressItem", "OnReleaseItem" },
+		{ typeof(UI_RewardInfo_RewardSlot), "OnPressItem", "OnReleaseItem" },
+		{ typeof(UI_Arena_RewardItemSlot), "OnPressItem", "OnReleaseItem" },
+		{ typeof(UI_ItemCard_Slot), "OnPressItemSlot", "OnReleaseItemSlot" },
+		{ typeof(UI_StageInfoRewardItemSlot), "OnItemSlotPress", "OnItemSlotRelease" },
+		{ typeof(UI_ClearTicketItemIcon), "OnClickItemInfo", "OnReleaseInfoPopup" },
+	};
+
+	static void ConfigureHeldItems()
+	{
+		for (int i = 0; i < s_HeldItems.GetLength(0); i++)
+		{
+			string press = (string)s_HeldItems[i, 1], release = (string)s_HeldItems[i, 2];
+			Placeholders.AfterFill((Type)s_HeldItems[i, 0], c =>
+			{
+				if (c.GetComponent<UIEventTrigger>() == null)
+					Placeholders.Hold(c.gameObject, "", (MonoBehaviour)c, press, release);
+			});
+		}
 	}
 
 	// The sign-in buttons: the platform ones are hidden by the code; TeldeTra and guest sign-in stay.

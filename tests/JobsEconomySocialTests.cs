@@ -254,7 +254,8 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 	}
 
 	// A VIP good for diamonds (once a day), and the one a higher grade needs stays locked; the VIP benefits page through
-	// each grade's daily rewards, with no arrow past the first and the last grade.
+	// each grade's daily rewards, with no arrow past the first and the last grade; a reward held shows its item's info
+	// until it is let go.
 	[Fact]
 	public void G_VipGoodsSellForDiamondsOnceADay()
 	{
@@ -272,6 +273,10 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		Run.HasNot(Run.Dump(host, SocialRun.Shop + "benefitPopup"), "Button_Prev");
 		Run.Click(host, SocialRun.Shop + "benefitPopup/rightBtn/Button_Next");
 		Run.Has(Run.Dump(host, SocialRun.Shop + "benefitPopup/Slot1"), "Label_Qty  \"x1,000\"");
+		Run.Press(host, "press", SocialRun.Shop + "benefitPopup/Slot2");
+		Run.Has(Run.Dump(host, SocialRun.Popups + "UIItemInfo"), "Label_Name  \"Stamina Potion\"");
+		Run.Press(host, "release", SocialRun.Shop + "benefitPopup/Slot2");
+		Assert.False(ShellRun.IsShown(host, SocialRun.Popups + "UIItemInfo"));
 		Run.Click(host, SocialRun.Shop + "benefitPopup/rightBtn/Button_Next");
 		Run.HasNot(Run.Dump(host, SocialRun.Shop + "benefitPopup"), "Button_Next");
 		Run.Click(host, SocialRun.Shop + "benefitPopup/Button_Close");
