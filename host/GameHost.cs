@@ -238,8 +238,12 @@ public sealed class GameHost : IDisposable
 		bool listens = listener != null && listener.onClick != null;
 		if (listens && go.GetComponent<UIButton>() == null)
 			sb.Append("  clickable");
-		// Where to click or type: the full path of buttons, listeners, inputs and toggles.
-		if (listens || go.GetComponent<UIButton>() != null || go.GetComponent<UIInput>() != null || go.GetComponent<UIToggle>() != null)
+		UIEventTrigger trigger = go.GetComponent<UIEventTrigger>();
+		bool holds = trigger != null && (trigger.onPress.Count > 0 || trigger.onRelease.Count > 0);
+		if (holds)
+			sb.Append("  holdable");
+		// Where to click, hold or type: the full path of buttons, listeners, triggers, inputs and toggles.
+		if (listens || holds || go.GetComponent<UIButton>() != null || go.GetComponent<UIInput>() != null || go.GetComponent<UIToggle>() != null)
 			sb.Append("  @ ").Append(PathOf(go));
 		sb.Append('\n');
 		foreach (Transform child in go.transform)
