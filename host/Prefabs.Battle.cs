@@ -25,7 +25,15 @@ public static partial class Prefabs
 		EngineHost.RegisterPrefab("Prefab/UI/InGame/Panel/Panel_InGameData", BuildInGameData);
 		EngineHost.RegisterPrefab("Prefab/UI/InGame/HUDs", BuildHuds);
 		EngineHost.RegisterPrefab("Prefab/Map/Stage/Stage_Forest", BuildStageMap);
-		EngineHost.RegisterPrefab("Prefab/Char_3D/*", BuildCharSprite);
+		EngineHost.RegisterPrefab("Prefab/Char_3D/*", go =>
+		{
+			if (go.name == "CineBattleCry")
+				BuildCineBattleCry(go);
+			else
+				BuildCharSprite(go);
+		});
+		EngineHost.RegisterPrefab("Prefab/UI/InGame/CineBattleCryCard", BuildCineBattleCryCard);
+		EngineHost.RegisterPrefab("Prefab/UI/InGame/Panel/Panel_CineBattleCry", BuildCineBattleCryPanel);
 		EngineHost.RegisterPrefab("Prefab/UI/InGame/Panel/Panel_Pause", BuildPause);
 		EngineHost.RegisterPrefab("Prefab/UI/InGame/Popup_ResultTotalDamage", BuildTotalDamage);
 		foreach (string result in new string[] { "Panel_DefaultResult", "Panel_TutorialResult", "Panel_ArenaResult", "Panel_RaidResult", "Panel_DungeonResult" })
@@ -504,10 +512,16 @@ public static partial class Prefabs
 		Placeholders.Button(go, "Button_Close", p, "OnCloseThisPopup");
 	}
 
+	// The battle cry's cinematic: its effect's animation lasts this long, and its end closes the cinematic.
+	const float kCineBattleCrySeconds = 2f;
+
 	// The motions of a character sprite: clip name, motion, seconds, looping, and the attack event a clip fires
 	// half-way (SpriteAniEventData.E_TYPE_ATTACK, -1 for none). The summoner's summon cast (Cast_Once) has none: its
 	// cards come at the clip's end (Char.OnAnimationComplete), when Char.Check_CardSpawnMotion no longer holds back
-	// the arena's auto summon of the player's cards.
+	// the arena's auto summon of the player's cards. The battle cry's cinematic motion (BattleCryCine) is only on the
+	// sprite of a card with a battle-cry skill in the tables (SpriteDataPackMgr loads the card's CineBattleCry effect
+	// only for a sprite that has it); its battle cry event is held back while the cinematic plays (the battle cry is
+	// cast at the cinematic's end), and it outlasts the effect's animation, whose end is what closes the cinematic.
 	static readonly object[,] s_Motions =
 	{
 		{ "idle", SpriteAniName.E_TYPE.Idle, 1f, true, -1 },
@@ -518,6 +532,7 @@ public static partial class Prefabs
 		{ "attack", SpriteAniName.E_TYPE.Attack, 0.6f, false, (int)SpriteAniEventData.E_TYPE_ATTACK.Normal },
 		{ "skill_01", SpriteAniName.E_TYPE.Skill1, 0.8f, false, (int)SpriteAniEventData.E_TYPE_ATTACK.Normal },
 		{ "battlecry", SpriteAniName.E_TYPE.BattleCry, 0.8f, false, (int)SpriteAniEventData.E_TYPE_ATTACK.BattleCry },
+		{ "battlecry_cine", SpriteAniName.E_TYPE.BattleCryCine, kCineBattleCrySeconds + 0.5f, false, (int)SpriteAniEventData.E_TYPE_ATTACK.BattleCry },
 		{ "cast_start", SpriteAniName.E_TYPE.Cast_Start, 0.3f, false, -1 },
 		{ "cast_loop", SpriteAniName.E_TYPE.Cast_Loop, 0.6f, true, -1 },
 		{ "cast_once", SpriteAniName.E_TYPE.Cast_Once, 0.6f, false, -1 },
@@ -543,8 +558,11 @@ public static partial class Prefabs
 		List<AnimationClip> clips = new List<AnimationClip>();
 		List<SpriteInfo.MOTION_DATA> motions = new List<SpriteInfo.MOTION_DATA>();
 		List<SpriteAniEventClip> events = new List<SpriteAniEventClip>();
+		bool battleCry = HasBattleCry(go.name);
 		for (int i = 0; i < s_Motions.GetLength(0); i++)
 		{
+			if ((SpriteAniName.E_TYPE)s_Motions[i, 1] == SpriteAniName.E_TYPE.BattleCryCine && !battleCry)
+				continue;
 			AnimationClip clip = new AnimationClip();
 			clip.name = (string)s_Motions[i, 0];
 			clip.length = (float)s_Motions[i, 2];
@@ -582,6 +600,60 @@ public static partial class Prefabs
 		info.pickingCircles = new List<SpriteInfo.CIRCLE_INFO> { body };
 		Placeholders.Set(info, "bottomDamageCircleRadius", 30f);
 		Placeholders.Set(info, "bottomPickingCircleRadius", 30f);
+	}
+
+	// True for the sprite (by prefab name) of a card whose battle-cry skill is in the tables.
+	static bool HasBattleCry(string prefabName)
+	{
+		foreach (Info_Char.Master_Char c in MonoSingleton<Info_Manager>.instance.Char.GetUserCardPIDs())
+			if (c.PrefabName == prefabName && c.masterBattleCrySkill != null)
+				return true;
+		return false;
+	}
+
+	// A card's battle cry cinematic (Prefab/Char_3D/<name>/CineBattleCry): the card (Card_obj, whose material takes
+	// the rendered card) and the animation that plays once as the effect shows; EffectAnimWatcher sees its end.
+	static void BuildCineBattleCry(GameObject go)
+	{
+		Placeholders.Add<MeshRenderer>(go, "Card_obj");
+		Animation anim = go.AddComponent<Animation>();
+		AnimationClip clip = new AnimationClip();
+		clip.name = "cine_battlecry";
+		clip.length = kCineBattleCrySeconds;
+		clip.wrapMode = WrapMode.Once;
+		anim.clip = clip;
+		anim.wrapMode = WrapMode.Once;
+		anim.playAutomatically = true;
+	}
+
+	// The card the cinematic shows (CineBattleCryCard): a UI root, its camera drawing into the render texture, and the
+	// card under it.
+	static void BuildCineBattleCryCard(GameObject go)
+	{
+		go.layer = Scenes.MainUILayer;
+		CineBattleCryCard card = go.AddComponent<CineBattleCryCard>();
+		Placeholders.Set(card, "_uiRoot", go.AddComponent<UIRoot>());
+		GameObject cam = Placeholders.Child(go, "Camera");
+		Placeholders.Set(card, "_camera", cam.AddComponent<Camera>());
+		SRCardObjectCreator creator = Placeholders.Add<SRCardObjectCreator>(cam, "Card");
+		Placeholders.Fill(creator);
+		Placeholders.Set(card, "_uiCard", creator);
+	}
+
+	// The cinematic's panel: the battle cry's description, the "don't show again" toggle (in its option part, hidden
+	// in the tutorial) and the skip button.
+	static void BuildCineBattleCryPanel(GameObject go)
+	{
+		go.layer = Scenes.MainUILayer;
+		UI_InGameUI_CineBattleCry p = go.AddComponent<UI_InGameUI_CineBattleCry>();
+		Placeholders.Set(p, "_descBattleCry", Placeholders.Label(go, "Label_Desc"));
+		GameObject option = Placeholders.Child(go, "Option");
+		Placeholders.Set(p, "_option", option);
+		UIToggle toggle = Placeholders.Add<UIToggle>(option, "Toggle_DontShow");
+		toggle.gameObject.AddComponent<BoxCollider>();
+		Placeholders.Label(toggle.gameObject, "Label", "Don't show again");
+		Placeholders.Set(p, "_btnOption", toggle);
+		Placeholders.Label(Placeholders.Button(go, "Button_Skip", p, "OnCineBattleCryEfxSkip").gameObject, "Label", "Skip");
 	}
 
 	static SpriteInfo.BONE_AND_NAME_PAIR Bone(GameObject parent, string name, float x, float y)

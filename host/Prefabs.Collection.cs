@@ -397,6 +397,12 @@ public static partial class Prefabs
 	{
 		go.layer = Scenes.MainUILayer;
 		UI_GetCard_Popup popup = go.AddComponent<UI_GetCard_Popup>();
+		// The battle cry and ability icons stand beside the card: they are set up (their icon found among the active
+		// objects) while the card itself is hidden for its intro animation.
+		object icons = Placeholders.Get(popup, "_card");
+		Placeholders.Set(icons, "BattleCryIcon", Placeholders.Child(go, "BattleCryIcon"));
+		Placeholders.Set(icons, "AbilityIcon", Placeholders.Child(go, "AbilityIcon"));
+		Placeholders.Set(popup, "_card", icons);
 		Placeholders.Fill(popup);
 		EffectEnd.Add(FieldOf<GameObject>(popup, "gCardAnimation"), popup, "CardAnimationEnd", 0.5f, false);
 		LabelButton(FieldOf<GameObject>(popup, "Button_EventClose"), "", popup, "ClosePopup", "OK");

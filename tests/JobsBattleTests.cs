@@ -67,8 +67,8 @@ public sealed class BattleFixture : IDisposable
 // (28), the battle scene (29), the stage with its spawns and mana (30), the summoner's tap at low MP (34), a card
 // summoned by a tap (31), its skill fired by a tap (33), the fight (32) with its HP bars and damage numbers (34), the
 // battle's system menu (35), the won battle's result with each unit's damage and the way back to the lobby (36);
-// then a battle given up from the pause menu, the next stage's story (37), and an item's "where to find" moving to
-// the cleared stage that drops it.
+// then a battle given up from the pause menu, the next stage's story (37), an item's "where to find" moving to
+// the cleared stage that drops it, and a summoned card's battle cry cinematic.
 [Collection("EngineHost")]
 [TestCaseOrderer("ByNameOrderer", "Tests")]
 public class JobsBattleTests : IClassFixture<BattleFixture>
@@ -284,5 +284,40 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 		Run.Click(host, find, 30);
 		Run.Has(Run.Dump(host, BattleRun.Adventure + "Map/Chapter1(Clone)/Stage_1"), "Arrow");
 		Run.Has(Run.Dump(host, CollectionRun.Inventory), "is not active");
+	}
+
+	[Fact]
+	public void I_ThePaladinsSummonPlaysItsBattleCrysCinematicUntilItsEnd()
+	{
+		// The hero card ticket gives the Paladin, whose battle cry has a cinematic (the settings have it on); the deck
+		// screen's Auto puts it first in the hand.
+		CollectionRun.BackHome(host);
+		Run.Click(host, CollectionRun.Home + "Button_INVENTORY", 20);
+		string popups = CollectionRun.Inventory + "_itemDesc/_rootPopups/_popupSelection/";
+		Run.Click(host, CollectionRun.CellOf(host, CollectionRun.Inventory + "_itemScrollPanel/ScrollRoot", CollectionRun.Icon(1003)));
+		Run.Click(host, CollectionRun.Inventory + "_itemDesc/Button_Info");
+		Run.Click(host, CollectionRun.CellOf(host, popups + "mScroll_Card/ScrollRoot", CollectionRun.Name("Paladin")));
+		Run.Click(host, popups + "mButton_OK", 60);
+		Run.Click(host, CollectionRun.Popups + "UIGetCard_Popup/Button_EventClose", 20);
+		CollectionRun.BackHome(host);
+		BattleRun.EnterStage(host);
+		Run.Wait(host, 90);
+		Run.Has(Run.Dump(host, BattleRun.Hand + "Card_Unit"), "Label_Name  \"Paladin\"");
+
+		// Its summon hides the battle's UI under the cinematic's panel with the battle cry's description, until the
+		// cinematic's animation ends.
+		const string panel = BattleRun.Anchor + "Panel_CineBattleCry(Clone)";
+		Run.Click(host, BattleRun.Hand + "Card_Unit", 1);
+		string shown = null;
+		for (int i = 0; i < 30 && (shown == null || !shown.Contains("Label_Desc")); i++)
+		{
+			Run.Wait(host, 2);
+			shown = Run.Dump(host, panel);
+		}
+		Run.Has(shown, "Label_Desc  \"Holy Judgment: light falls on an enemy.\"");
+		Run.Has(Run.Dump(host, BattleRun.Anchor + "UI_InGameUI_Manager"), "is not active");
+		Run.Wait(host, 90);
+		Run.HasNot(Run.Dump(host, panel), "Label_Desc");
+		Run.HasNot(Run.Dump(host, BattleRun.Anchor + "UI_InGameUI_Manager"), "is not active");
 	}
 }

@@ -74,7 +74,7 @@ public static class CharTables
 
 	internal static Master_Char Card(int pid, string name, string desc, E_RARITY_TYPE rarity, int cost, E_TRIBE tribe, Def.E_ATTRIBUTE attr,
 		E_MAIN_STAT main, E_ATTACK_TYPE atkType, E_POSITION_PREFIX position, Info_Stat.CharStat_Values stats, int attackRange,
-		int baseSkill, int unitSkill, bool userChar, int rewardGold = 0, bool summoner = false, bool summonerMonster = false)
+		int baseSkill, int unitSkill, bool userChar, int rewardGold = 0, bool summoner = false, bool summonerMonster = false, int battleCry = 0)
 	{
 		return Tables.Row<Master_Char>(new
 		{
@@ -99,6 +99,7 @@ public static class CharTables
 			RewardGoldType = rewardGold,
 			EvolGrowth = Growth(main),
 			BaseSkillPID = baseSkill,
+			BattleCrySkillPID = battleCry,
 			UnitSkillPIDs = unitSkill > 0 ? new List<int> { unitSkill } : new List<int>(),
 			bUserChar = userChar,
 			summoner,
@@ -176,7 +177,7 @@ public static class CharTables
 				SkillTables.MAGIC_BOLT, SkillTables.FIREBALL, true),
 			Card(PALADIN, "Paladin", "A holy knight who shields the line.", HERO, 5, E_TRIBE.HUMAN, Def.E_ATTRIBUTE.LIGHT,
 				E_MAIN_STAT.STR, E_ATTACK_TYPE.DEFENSE, FRONT, Stats(14, 7, 8, 420, 30, 10, 16, 14, 110, 1.3f), 40,
-				SkillTables.MELEE_ATTACK, SkillTables.POWER_STRIKE, true),
+				SkillTables.MELEE_ATTACK, SkillTables.POWER_STRIKE, true, battleCry: SkillTables.HOLY_JUDGMENT),
 
 			// Campaign monsters; the chief is the enemy summoner of the stages.
 			Card(GOBLIN, "Goblin", "A greedy raider.", NORMAL, 2, E_TRIBE.GOBLIN, Def.E_ATTRIBUTE.TREE,

@@ -1,8 +1,8 @@
-// Skill tables (Skill/*): the basic attacks of the cards, one unit skill each, the two spells' skills and what
-// they name: effects and their sounds, and the areas of the area attacks. No skill names a prefab of skill data
-// (strSkillData_PrefebName), so each skill takes its effects from these tables. The other Skill/* tables are
-// written empty: no skill here names a buff, target filter, chain, knock-back, bezier, heal, trigger, object or
-// non-target row.
+// Skill tables (Skill/*): the basic attacks of the cards, one unit skill each, the paladin's battle cry, the two
+// spells' skills and what they name: effects and their sounds, and the areas of the area attacks. No skill names a
+// prefab of skill data (strSkillData_PrefebName), so each skill takes its effects from these tables. The other
+// Skill/* tables are written empty: no skill here names a buff, target filter, chain, knock-back, bezier, heal,
+// trigger, object or non-target row.
 using System.Collections.Generic;
 using static Info_Skill;
 
@@ -13,6 +13,9 @@ public static class SkillTables
 	// Unit skills (Master_Char.UnitSkillPIDs); the summoners' needs MP (iSkillNeedUseGauge, of Char.c_MAX_MP).
 	public const int POWER_STRIKE = 2001, PIERCING_SHOT = 2002, FIREBALL = 2003, SMITE = 2004;
 	const int SMITE_MP = 300;
+	// Battle cries (Master_Char.BattleCrySkillPID): cast once as the card is summoned, with its own text for the battle
+	// cry's cinematic (strBattleCryDesc).
+	public const int HOLY_JUDGMENT = 2005;
 	// Spell skills: spell PID * 100 + evolution in the low five digits (Info_Spell.ConvSkillToSpellPID).
 	public const int FLAME_BURST = 3000101, FROST_SHARD = 3000201;
 
@@ -98,12 +101,18 @@ public static class SkillTables
 
 	public static void Write()
 	{
-		const eSKILL_USE_TYPE BASIC = eSKILL_USE_TYPE.NONE, ACTIVE = eSKILL_USE_TYPE.ACTIVE_SKILL, SPELL = eSKILL_USE_TYPE.ACCOUNT_SKILL;
+		const eSKILL_USE_TYPE BASIC = eSKILL_USE_TYPE.NONE, ACTIVE = eSKILL_USE_TYPE.ACTIVE_SKILL, SPELL = eSKILL_USE_TYPE.ACCOUNT_SKILL,
+			BATTLE_CRY = eSKILL_USE_TYPE.BATTLE_CRY;
 		const eDAMAGE_STYLE PHYSIC = eDAMAGE_STYLE.PHYSIC, MAGIC = eDAMAGE_STYLE.MAGIC;
 
 		Master_Skill smite = Damage(SMITE, "Smite", "The summoner calls down light on an enemy.", ACTIVE, eSKILL_RANGE_TYPE.HOMING_RANGE,
 			eTARGET_TYPE.ENEMY_ONCE, 450, MAGIC, Val(2f, 20), 10f, 0, EFX_BOLT, EFX_BOLT_HIT, 0, SpriteAniName.E_TYPE.Skill1);
 		Tables.Set(smite, "iSkillNeedUseGauge", SMITE_MP);
+		Master_Skill judgment = Damage(HOLY_JUDGMENT, "Holy Judgment", "Light falls on an enemy.", BATTLE_CRY,
+			eSKILL_RANGE_TYPE.HOMING_RANGE, eTARGET_TYPE.ENEMY_ONCE, ushort.MaxValue, MAGIC, Val(0f, 80), 0f, 0, EFX_BOLT, EFX_BOLT_HIT,
+			0, SpriteAniName.E_TYPE.BattleCry);
+		Tables.Set(judgment, "strBattleCryDesc",
+			StringTables.Text("SkillBattleCryDesc_" + HOLY_JUDGMENT, "Holy Judgment: light falls on an enemy."));
 
 		Tables.Save("Skill/Skill_Table", Tables.Dic(s => s.iPID,
 			Damage(MELEE_ATTACK, "Attack", "Strikes the nearest enemy.", BASIC, eSKILL_RANGE_TYPE.AREA, eTARGET_TYPE.ENEMY_ONCE,
@@ -122,6 +131,7 @@ public static class SkillTables
 			Damage(FIREBALL, "Fireball", "A ball of fire that burns an enemy.", ACTIVE, eSKILL_RANGE_TYPE.HOMING_RANGE, eTARGET_TYPE.ENEMY_ONCE,
 				350, MAGIC, Val(2.2f, 10), 10f, 0, EFX_BOLT, EFX_EXPLOSION, 0, SpriteAniName.E_TYPE.Skill1),
 			smite,
+			judgment,
 
 			Damage(FLAME_BURST, "Flame Burst", "Flames burst among all enemies.", SPELL, eSKILL_RANGE_TYPE.AREA_TARGET_ALL, eTARGET_TYPE.ENEMY_ALL,
 				ushort.MaxValue, MAGIC, Val(0f, 80), 0f, EFX_FLAMES, 0, EFX_BOLT_HIT, AREA_WIDE, SpriteAniName.E_TYPE.Cast_Once),
