@@ -288,29 +288,19 @@ public sealed class GameHost : IDisposable
 		switch (verb)
 		{
 		case "click":
-			{
-				GameObject go = Find(rest);
-				if (go == null)
-					return "no object " + rest + "\n";
-				if (!go.activeInHierarchy)
-					return rest + " is not active\n";
-				bool acted = NGUIHost.Click(go);
-				Step(1);
-				return acted ? "clicked " + rest + "\n" : "clicked " + rest + ": nothing handled the click\n";
-			}
 		case "press":
 		case "release":
 			{
-				// A finger held down on the object, or lifted from it.
+				// A tap, or a finger held down on the object or lifted from it.
 				GameObject go = Find(rest);
 				if (go == null)
 					return "no object " + rest + "\n";
 				if (!go.activeInHierarchy)
 					return rest + " is not active\n";
-				bool acted = NGUIHost.Press(go, verb == "press");
+				bool acted = verb == "click" ? NGUIHost.Click(go) : NGUIHost.Press(go, verb == "press");
 				Step(1);
-				string done = (verb == "press" ? "pressed " : "released ") + rest;
-				return acted ? done + "\n" : done + ": nothing handled it\n";
+				string done = (verb == "click" ? "clicked " : verb == "press" ? "pressed " : "released ") + rest;
+				return acted ? done + "\n" : done + (verb == "click" ? ": nothing handled the click\n" : ": nothing handled it\n");
 			}
 		case "type":
 			{

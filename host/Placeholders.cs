@@ -93,10 +93,7 @@ public static class Placeholders
 	// parameters, as a serialized EventDelegate holds them).
 	public static UIButton Button(GameObject go, string path, MonoBehaviour target, string method, params UnityEngine.Object[] args)
 	{
-		GameObject b = string.IsNullOrEmpty(path) ? go : Child(go, path);
-		if (b.GetComponent<Collider>() == null)
-			b.AddComponent<BoxCollider>();
-		UIButton button = b.GetComponent<UIButton>() ?? b.AddComponent<UIButton>();
+		UIButton button = Touchable<UIButton>(go, path);
 		if (target != null)
 			button.onClick.Add(Delegate(target, method, args));
 		return button;
@@ -106,15 +103,21 @@ public static class Placeholders
 	// target.release when it is let go (with args bound to their parameters, as serialized EventDelegates hold them).
 	public static UIEventTrigger Hold(GameObject go, string path, MonoBehaviour target, string press, string release, params UnityEngine.Object[] args)
 	{
-		GameObject h = string.IsNullOrEmpty(path) ? go : Child(go, path);
-		if (h.GetComponent<Collider>() == null)
-			h.AddComponent<BoxCollider>();
-		UIEventTrigger trigger = h.GetComponent<UIEventTrigger>() ?? h.AddComponent<UIEventTrigger>();
+		UIEventTrigger trigger = Touchable<UIEventTrigger>(go, path);
 		if (press != null)
 			trigger.onPress.Add(Delegate(target, press, args));
 		if (release != null)
 			trigger.onRelease.Add(Delegate(target, release, args));
 		return trigger;
+	}
+
+	// The component T on the object at path, which gets a collider (so that a touch finds it) where it has none.
+	static T Touchable<T>(GameObject go, string path) where T : Component
+	{
+		GameObject t = string.IsNullOrEmpty(path) ? go : Child(go, path);
+		if (t.GetComponent<Collider>() == null)
+			t.AddComponent<BoxCollider>();
+		return Add<T>(t, "");
 	}
 
 	static EventDelegate Delegate(MonoBehaviour target, string method, UnityEngine.Object[] args)
