@@ -365,12 +365,15 @@ public class JobsModesTests
 
 	// Job 47 (friend match): the made-up friend who asks is taken on; the match against them runs to its result and
 	// back to the friends, the server counting it (a win also gives roulette battle points, told by a popup that its
-	// OK closes).
+	// OK closes; the user signs in again holding points, and the popup tells only what the win gave).
 	[Fact]
 	public void FriendMatchRunsToItsResult()
 	{
 		using (ModesUser user = new ModesUser("ModesFriend"))
 		{
+			lock (servers.Accounts.SyncRoot)
+				Account(user).Shell.RouletteBattlePoint = StandInModeData.FriendMatchBattlePoint;
+			user.SignInAgain();
 			HostProcess host = user.Host;
 			string friends = ModesRun.Panels + "Panel_FRIEND/", cell = friends + "_friendScroll/ScrollRoot/Cell[0]/";
 			Run.Click(host, ModesRun.Home + "Button_FRIEND", 20);
@@ -384,10 +387,11 @@ public class JobsModesTests
 			StandInModeState m = Account(user).Modes;
 			Assert.Equal(1, m.FriendMatchWins + m.FriendMatchLosses);
 			Run.Has(result, m.FriendMatchWins == 1 ? "_Object_Win" : "_Object_Lose");
-			Assert.Equal(m.FriendMatchWins * StandInModeData.FriendMatchBattlePoint, Account(user).Shell.RouletteBattlePoint);
+			Assert.Equal((m.FriendMatchWins + 1) * StandInModeData.FriendMatchBattlePoint, Account(user).Shell.RouletteBattlePoint);
 			if (m.FriendMatchWins == 1)
 			{
 				string points = HostSession.Anchor + "Popup_List/Popup_RecvBattleBonusPoint";
+				Run.Has(Run.Dump(host, points), "earned [b][ffcc00]" + StandInModeData.FriendMatchBattlePoint + "[-][/b]");
 				Run.Click(host, points + "/Button_OK");
 				Assert.False(ShellRun.IsShown(host, points));
 			}

@@ -692,6 +692,7 @@ internal partial class StandInGameServer
 			login.list_Frame_Icon = Icons(a.Shell.FrameIcons);
 			login.iRoulette_Count = a.Shell.RouletteCount;
 			login.IRoulette_NextTime = a.Shell.RouletteRefillAt;
+			login.iBattlePoint = a.Shell.RouletteBattlePoint;
 			ShellOf(s).InLobby = false;
 		}
 		if (hd != null)
