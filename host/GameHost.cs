@@ -297,6 +297,13 @@ public sealed class GameHost : IDisposable
 					return "no object " + rest + "\n";
 				if (!go.activeInHierarchy)
 					return rest + " is not active\n";
+				if (verb != "release")
+				{
+					// The finger goes down: Input.anyKeyDown holds for one frame (a tooltip open since an earlier frame
+					// closes), then the object gets the touch (a tooltip it opens watches from the next frame).
+					EngineHost.KeyDown();
+					Step(1);
+				}
 				bool acted = verb == "click" ? NGUIHost.Click(go) : NGUIHost.Press(go, verb == "press");
 				Step(1);
 				string done = (verb == "click" ? "clicked " : verb == "press" ? "pressed " : "released ") + rest;
@@ -328,6 +335,7 @@ public sealed class GameHost : IDisposable
 			}
 		case "back":
 			// The device's back button (the Escape key).
+			EngineHost.KeyDown();
 			EngineHost.ReleaseKey(KeyCode.Escape);
 			Step(2);
 			return "pressed back (" + SceneName + ")\n";

@@ -441,10 +441,15 @@ public class JobsCollectionGrownTests : IClassFixture<GrownCollectionFixture>
 	{
 		Run.Click(host, CollectionRun.CardInfo + "TabInfo/TabButton_List/Button_Tab_1");
 		string up = CollectionRun.CardInfo + "script_SkillTab/_uiSkillList/ScrollRoot/cellPrefab/_rootUnLockedObj/Button_SkillUp";
+		// The skill bar shows the skill's tooltip until the next touch.
+		string tip = CollectionRun.CardInfo + "script_SkillTab/_uiSkillTooltip";
+		Run.Click(host, CollectionRun.CardInfo + "script_SkillTab/_uiSkillList/ScrollRoot/cellPrefab/Button_SkillBar");
+		Run.Has(Run.Dump(host, tip), "A heavy blow for twice the damage.");
 		// No points left: ten are bought for diamonds (VIP purchase 2).
 		Run.Has(Run.Dump(host, CollectionRun.CardInfo + "script_SkillTab/Label_SkillPoint"), "\"0\"");
 		int dia = Account.Dia;
 		Run.Has(Run.Click(host, CollectionRun.CardInfo + "script_SkillTab/Button_BuySkillPoint"), "[message] UI_PopupManager/UI_MsgBox_YESNO");
+		Run.Has(Run.Dump(host, tip), "is not active");
 		Run.Click(host, "UI_PopupManager/UI_MsgBox_YESNO/Button_Yes", 20);
 		Assert.Equal(10, Account.SkillPoint);
 		Assert.Equal(dia - 20, Account.Dia);

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's device and settings classes (Input, Screen, SystemInfo, QualitySettings, Profiler...):
-// plain values; no buttons are pressed, and a key is released only when the host says so (EngineHost.ReleaseKey).
+// plain values; no buttons are pressed, and a key goes down or is released only when the host says so (EngineHost.KeyDown,
+// EngineHost.ReleaseKey).
 using System;
 using System.Collections.Generic;
 
@@ -27,7 +28,7 @@ namespace UnityEngine
 	{
 		public static Vector3 mousePosition { get; set; }
 		public static bool multiTouchEnabled { get; set; } = true;
-		public static bool anyKeyDown { get { return false; } }
+		public static bool anyKeyDown { get { return s_AnyKeyDown; } }
 		public static bool GetMouseButton(int button) { return false; }
 		public static bool GetMouseButtonDown(int button) { return false; }
 		public static bool GetKeyUp(KeyCode key) { return s_KeysUp.Contains(key); }
@@ -35,6 +36,13 @@ namespace UnityEngine
 		// Keys released since the last frame; GetKeyUp sees them during one frame.
 		static readonly List<KeyCode> s_KeysReleased = new List<KeyCode>();
 		static readonly List<KeyCode> s_KeysUp = new List<KeyCode>();
+		// A touch began or a key went down since the last frame; anyKeyDown sees it during one frame.
+		static bool s_KeyWentDown, s_AnyKeyDown;
+
+		internal static void KeyDown()
+		{
+			lock (s_KeysReleased) s_KeyWentDown = true;
+		}
 
 		internal static void ReleaseKey(KeyCode key)
 		{
@@ -48,12 +56,15 @@ namespace UnityEngine
 			{
 				s_KeysUp.AddRange(s_KeysReleased);
 				s_KeysReleased.Clear();
+				s_AnyKeyDown = s_KeyWentDown;
+				s_KeyWentDown = false;
 			}
 		}
 
 		internal static void Reset()
 		{
 			s_KeysUp.Clear();
+			s_AnyKeyDown = s_KeyWentDown = false;
 			lock (s_KeysReleased) s_KeysReleased.Clear();
 		}
 	}

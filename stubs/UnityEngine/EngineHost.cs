@@ -108,6 +108,12 @@ namespace UnityEngine
 			Engine.SendToAll("OnApplicationFocus", !paused);
 		}
 
+		// A touch beginning or a key going down on the device: Input.anyKeyDown is true during the next frame.
+		public static void KeyDown()
+		{
+			Input.KeyDown();
+		}
+
 		// A key released on the device (Escape is Android's back button): Input.GetKeyUp sees it during the next frame.
 		public static void ReleaseKey(KeyCode key)
 		{
