@@ -100,11 +100,13 @@ public static partial class Prefabs
 			Placeholders.Fill(card.AddComponent(s_CardTypes[kind]));
 			Placeholders.Set(creator, "m_TransCard", card.transform);
 		});
-		// A full card's name and cost labels sit under Name and _rootCost, which the card shows and hides by its type.
+		// A full card's name and cost labels sit under Name and _rootCost, and its frame sprites under Frame, which the card shows and hides by its type.
 		Placeholders.AfterFill(typeof(UI_Card), c =>
 		{
 			((Component)Placeholders.Get(c, "Label_Name")).transform.SetParent(((GameObject)Placeholders.Get(c, "Name")).transform, false);
 			((Component)Placeholders.Get(c, "Label_Cost")).transform.SetParent(((GameObject)Placeholders.Get(c, "_rootCost")).transform, false);
+			((Component)Placeholders.Get(c, "Sprite_Frame")).transform.SetParent(((GameObject)Placeholders.Get(c, "Frame")).transform, false);
+			((Component)Placeholders.Get(c, "Sprite_Top")).transform.SetParent(((GameObject)Placeholders.Get(c, "Frame")).transform, false);
 		});
 	}
 
