@@ -105,8 +105,9 @@ public static partial class Prefabs
 		{
 			((Component)Placeholders.Get(c, "Label_Name")).transform.SetParent(((GameObject)Placeholders.Get(c, "Name")).transform, false);
 			((Component)Placeholders.Get(c, "Label_Cost")).transform.SetParent(((GameObject)Placeholders.Get(c, "_rootCost")).transform, false);
-			((Component)Placeholders.Get(c, "Sprite_Frame")).transform.SetParent(((GameObject)Placeholders.Get(c, "Frame")).transform, false);
-			((Component)Placeholders.Get(c, "Sprite_Top")).transform.SetParent(((GameObject)Placeholders.Get(c, "Frame")).transform, false);
+			Transform frame = ((GameObject)Placeholders.Get(c, "Frame")).transform;
+			foreach (string field in new[] { "Sprite_Frame", "Sprite_Top" })
+				((Component)Placeholders.Get(c, field)).transform.SetParent(frame, false);
 		});
 	}
 

@@ -105,11 +105,13 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 		// A click on a card of the list puts it in the deck; a click on its slot takes it out, and the slot shows no name or frame.
 		string slot = BattleRun.Deck + "_deckList/scroll_Deck/ScrollRoot/New Game Object/Cell_Deck[4]";
 		Run.Click(host, BattleRun.Deck + "cardList/scroll_CardList/ScrollRoot/New Game Object/Cell_Card[3]");
-		Run.Has(Run.Dump(host, slot), "Label_Name  \"Archer\"");
-		Run.Has(Run.Dump(host, slot), "Sprite_Frame  sprite=");
+		string filled = Run.Dump(host, slot);
+		Run.Has(filled, "Label_Name  \"Archer\"");
+		Run.Has(filled, "Sprite_Frame  sprite=");
 		Run.Click(host, slot);
-		Run.HasNot(Run.Dump(host, slot), "Label_Name");
-		Run.HasNot(Run.Dump(host, slot), "Sprite_Frame");
+		string emptied = Run.Dump(host, slot);
+		Run.HasNot(emptied, "Label_Name");
+		Run.HasNot(emptied, "Sprite_Frame");
 
 		// Start: the server spends the stamina and keeps the deck; the client loads the battle.
 		host.Send("click " + BattleRun.Deck + "Button_Start");

@@ -1079,9 +1079,8 @@ namespace UnityEngine
 			SendToAll("OnApplicationQuit", null);
 			PlayerPrefs.Save();
 			// Every behaviour is disabled before any is destroyed, as within one object's tree.
-			foreach (GameObject go in AllGameObjects(true))
-				foreach (Component c in go.m_Components.ToArray())
-					if (c is MonoBehaviour b && b.m_EnabledState) { b.m_EnabledState = false; Message(b, "OnDisable"); }
+			foreach (MonoBehaviour b in s_Behaviours.ToArray())
+				if (b.m_EnabledState) { b.m_EnabledState = false; Message(b, "OnDisable"); }
 			foreach (GameObject root in s_Roots.ToArray()) DestroyNow(root);
 			s_Running = false;
 		}
