@@ -55,13 +55,13 @@ public class StandInSocialState
 public static class StandInSocialData
 {
 	// Offers of a market list (UI_Market_Manager shows six), drawn in turn from the market's pool: item PID,
-	// quantity, cost currency (Def.ENONE_ITEM_PID), cost.
+	// quantity, cost currency (Def.ENONE_ITEM_PID), cost. Any six in turn of the normal pool hold a gold and a diamond offer.
 	public const int MarketSlots = 6;
 	public static readonly Dictionary<byte, int[,]> MarketPools = new Dictionary<byte, int[,]>
 	{
 		{ (byte)Info_Market.EMARKET_TYPE.NORMAL, new int[,] {
-			{ 1001, 5, 2, 500 }, { 1002, 1, 2, 800 }, { 2001, 5, 2, 1200 }, { 3001, 1, 2, 1500 }, { 3002, 1, 2, 1500 },
-			{ 3003, 1, 2, 1500 }, { 3004, 1, 1, 30 }, { 3005, 1, 2, 1500 }, { 3006, 1, 1, 30 } } },
+			{ 1001, 5, 2, 500 }, { 1002, 1, 2, 800 }, { 2001, 5, 2, 1200 }, { 3004, 1, 1, 30 }, { 3002, 1, 2, 1500 },
+			{ 3003, 1, 2, 1500 }, { 3001, 1, 2, 1500 }, { 3005, 1, 2, 1500 }, { 3006, 1, 1, 30 } } },
 		{ (byte)Info_Market.EMARKET_TYPE.HIDDEN, new int[,] {
 			{ 2001, 10, 1, 60 }, { 1002, 3, 1, 40 }, { 3001, 1, 2, 900 }, { 3002, 1, 2, 900 }, { 1001, 10, 2, 800 },
 			{ 3006, 1, 1, 20 }, { 3003, 1, 2, 900 } } },
