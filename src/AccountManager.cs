@@ -269,12 +269,13 @@ public class AccountManager : MonoSingleton<AccountManager>
         if (_AutoLogin == true && result)
             SaveLastLoginAccount(usertype);
 
-        if (_ResultCacllBack != null)
-        {
-            _ResultCacllBack(result, usertype, authbase);
-        }
+        var resultCallBack = _ResultCacllBack;
         // Cleared after one use so a later result cannot reach a caller that has finished.
         _ResultCacllBack = null;
+        if (resultCallBack != null)
+        {
+            resultCallBack(result, usertype, authbase);
+        }
 
         Debug.LogFormat("[AccountManager::Sign-In Result] Result:'{0}', UserType:'{1}'", result, usertype.ToString());
     }
