@@ -73,9 +73,9 @@ public class AdjustSortingOrder : CachingMonoBehaviour
 
             //----------------------------
             NcAttachPrefab attachPrefab = child.GetComponent<NcAttachPrefab>();
-            // This is added, not assigned: every apply raises it by nCurrOrder again.
+            // This is assigned, so repeated applies keep it at nCurrOrder.
             if(attachPrefab != null)
-                attachPrefab.m_iRendererSortOrder += nCurrOrder;
+                attachPrefab.m_iRendererSortOrder = nCurrOrder;
 
             //----------------------------
 			applySortingOrder(child, nCurrOrder, nRuntimeOrder);
