@@ -30,7 +30,7 @@ public class Bezier_Advance
 
         Vector3 point = Vector3.zero;
         double temp = 1;
-        // temp holds t^k. ttt starts at (1-t)^i and is divided by (1-t) on each step.
+        // temp holds t^k. ttt starts at (1-t)^i and drops one power of (1-t) on each step.
         double tt, ttt = Mathf.Pow((1 - (float)t), i);
         int n, k, j;
 
@@ -42,7 +42,7 @@ public class Bezier_Advance
             tt = temp * ttt;
             temp *= t;
 
-            ttt /= 1 - t;
+            ttt = Mathf.Pow((1 - (float)t), dif - 1);
             // Builds C(i,k) while multiplying, dividing by k! and (i-k)! as it goes. Example i 3,
             // k 1: 3*2*1/2 = 3.
             while (n >= 1)
