@@ -39,6 +39,7 @@ public class Bezier_Advance_Base : BezierBaseInterface
 
         bezierAdv = new Bezier_Advance(listPos, adjustStartPos);
         this.MoveSpeed = moveSpeed;
+        this.fAcc = fAcc;
         bUpdatePlay = true;
     }
 
