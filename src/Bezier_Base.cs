@@ -88,12 +88,12 @@ public class Bezier_Base : BezierBaseInterface
 
         MoveAcc += fAcc;
 
-        // The factor is 1 up to a deltaTime of 0.02 s, and (deltaTime - 0.02) * 100 above that.
-        // Examples: 0.03 gives 1, 0.05 gives 3.
+        // The factor is 1 up to a deltaTime of 0.02 s, and deltaTime / 0.02 above that.
+        // Examples: 0.03 gives 1.5, 0.05 gives 2.5.
         float fDeltaTime = 1;
 
         if (TimeUtil.deltaTime > 0.02f)
-            fDeltaTime = (TimeUtil.deltaTime - 0.02f) * 100f;
+            fDeltaTime = TimeUtil.deltaTime / 0.02f;
 
         float nDeltaTime = TimeUtil.timeScale * fDeltaTime;
         t += MoveSpeed * nDeltaTime;
