@@ -69,7 +69,7 @@ public class CSVData {
 	public float GetFloat(int index, string fieldName){
 		string temp = GetString(index, fieldName);
 		if(temp == null || temp.Length<=0) return 0.0f;
-		return Convert.ToSingle(temp);
+		return Convert.ToSingle(temp, System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	//data ROW[+HEADER]xCOL grid
