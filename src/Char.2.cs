@@ -579,7 +579,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
             for (int num3 = 0; num3 < realTimeBuff.iBuffCount; num3++)
             {
                 if (skilldata.sBuffInfo[num3].sBuffStatus.fValPer != 0f ||
-                    skilldata.sState[num3].nValPlus != 0f)
+                    skilldata.sBuffInfo[num3].sBuffStatus.nValPlus != 0f)
                 {
                     item2.iIndex = realTimeBuff.lstBuff_Value.Count;
                     item2.iBufforSkill = 1;
@@ -603,7 +603,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
         if (skilldata.iBuffStatus_Random_Apply == 1)
         {
             List<int> list = new List<int>();
-            list.AddRange(skilldata.listAddSkill_Index);
+            list.AddRange(realTimeBuff.listAddSkill_Index);
             Buff_Value_Info item3 = new Buff_Value_Info();
             for (int num5 = 0; num5 < list.Count; num5++)
             {
