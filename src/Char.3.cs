@@ -694,9 +694,10 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
                 continue;
             }
             // Removes by the caller's key while the check above matched by value. This removal
-            // only works if both sides used the same key, and ApplyPassive_Level is left as it
-            // was.
+            // only works if both sides used the same key, and ApplyPassive_Level is updated the
+            // same way.
             ApplyPassive.Remove(pair.Key);
+            ApplyPassive_Level.Remove(pair.Key);
             int skillLevel = 1;
             Info_Skill.Master_SkillBuff skillbuff = MonoSingleton<Info_Manager>.instance.Skill.GetSkillBuffClone(skillBuffPID);
             for (int i = 0; i < skillbuff.iBuff_Count; i++)
