@@ -1033,11 +1033,11 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
         if( skillInfo != null )
         {
             if( skillInfo.isReMaxHP == true )
-                MaxHP = iRegen_HP;
+                MaxHP = (int)this.GetHP();
         }
         else if( regenSkill != null && regenSkill.isReMaxHP == true )
         {
-            MaxHP = iRegen_HP;
+            MaxHP = (int)this.GetHP();
         }
 
         this.SetActive( true );
@@ -1095,7 +1095,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 
         // Without player info, only the first MAIN_CHAR_SKILL_SLOT_COUNT slots are read, each at
         // level 1.
-        int BaseSlot_Length = this.Info.playerInfo == null ? 0 : Def.MAIN_CHAR_SKILL_SLOT_COUNT;
+        int BaseSlot_Length = this.Info.playerInfo == null ? Def.MAIN_CHAR_SKILL_SLOT_COUNT : 0;
 
 
 
