@@ -175,8 +175,8 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 			{
 				flag6 = false;
 			}
-			// Gauge is consumed here only for skills that do not use the pause animation; the
-			// other path is left to the pause flow.
+			// Gauge is consumed here only for skills that use the pause animation, the only ones
+			// that need gauge; the others cost none.
 			if (!flag3)
 			{
 				this.IsSkillUseNeedGaugeCheck(skillData2.iSkillNeedUseGauge);
@@ -200,9 +200,12 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 		return false;
 	}
 
+	private Coroutine runningDashCoroutine;
+
 	public Coroutine Dash(Skill_Base skillBase)
 	{
-		return this.StartCoroutine(this.co_Dash(skillBase));
+		this.runningDashCoroutine = this.StartCoroutine(this.co_Dash(skillBase));
+		return this.runningDashCoroutine;
 	}
 
 	protected IEnumerator co_Dash(Skill_Base skillBase)
@@ -395,7 +398,11 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 
 	public void CancelDashState()
 	{
-		base.StopCoroutine("Dash");
+		if (this.runningDashCoroutine != null)
+		{
+			base.StopCoroutine(this.runningDashCoroutine);
+			this.runningDashCoroutine = null;
+		}
 		this.iUseSkillSlot = -1;
 		this.iUseSkillIndex = -1;
 		this.isUsingDashSkill = false;
@@ -668,7 +675,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 			}
 			else
 			{
-				this.HP_Decrease(skillPID, num2, false, false, false, 0f, null);
+				this.HP_Decrease(skillPID, -num2, false, false, false, 0f, null);
 			}
 		}
 		else if (num2 < 0f)
@@ -861,7 +868,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 			// Status slot 3 holds HP and is added to because iHP is negative for damage; a hit at
 			// or beyond the remaining HP sets it to exactly zero. The undead boss flag skips this
 			// so its HP is not reduced here.
-			if (this.GetHP() > iHP)
+			if (this.GetHP() + iHP > 0f)
 			{
 				if (!bDelDamage)
 				{

@@ -3823,7 +3823,7 @@ public class CharManager : MonoSingleton<CharManager>  {
 		// Event value 1 drains the unit's full MaxHP. Any other value does nothing.
 		if(buffEventValue == 1)
 		{
-			buffChar.HP_Decrease(0, buffChar.MaxHP, false, false, false, 0f, null);
+			buffChar.HP_Decrease(0, -buffChar.MaxHP, false, false, false, 0f, null);
 		}
 	}
 
