@@ -280,9 +280,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 							int num = 1;
 							PlayCardSkill(num, iSkillIndex, ref SkillBaseData[num], true);
 							int skill_NeedUseGauge = MonoSingleton<Info_Manager>.instance.Skill.GetSkill_NeedUseGauge(iSkillIndex);
-							// The cost is negated, so Energy_Decrease must take a negative amount
-							// to lower MP.
-							Energy_Decrease(-skill_NeedUseGauge);
+							Energy_Decrease(skill_NeedUseGauge);
 						}
 					}
 					return;

@@ -712,7 +712,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 		}
 		else if (num3 < 0f)
 		{
-			this.Energy_Decrease(num3);
+			this.Energy_Decrease(-num3);
 		}
 	}
 

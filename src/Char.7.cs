@@ -67,7 +67,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 		// for any positive amount, even when MP was already 0.
 		if (GetMP() > iMP)
 		{
-			Info.nStatus.MP += iMP;
+			Info.nStatus.MP -= iMP;
 		}
 		else
 		{
