@@ -216,10 +216,10 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
         }
 
         // fDist still holding its start value means no candidate passed the filters, so NewTarget
-        // is the fallback first entry; a dead fallback is dropped here.
+        // is the fallback first entry; a fallback that was taken, or a dead one, is dropped here.
         if (fDist == 99999f)
         {
-            if (NewTarget.StateString == STATE_TYPE.Dead)
+            if (NewTarget.StateString == STATE_TYPE.Dead || Target == NewTarget)
                 Target = null;
 
             if (Target == null)
