@@ -156,7 +156,7 @@ public partial class Char : Char_Skill_Object , ICharObj, ICharAniCtrl, ISkillAc
 					return 0f;
 				}
 			}
-			if (attackChar.GetTribe() == MonoSingleton<RaidManager>.instance.mainPattern.immuneTribeIdx)
+			if (attackChar != null && attackChar.GetTribe() == MonoSingleton<RaidManager>.instance.mainPattern.immuneTribeIdx)
 			{
 				this._spriteChar.HUD_SetMissText(MonoSingleton<Info_Manager>.instance.String.GetString("Stat27"), true);
 				return 0f;
