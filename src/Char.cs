@@ -1058,9 +1058,8 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 	}
 
 	/// <summary>
-	/// Removal happens in Delete_Aura_BuffInfo, which subtracts the same per-stat amount. The
-	/// attribute multiplier is applied here but not there, so a buff whose special attribute
-	/// matches this character leaves a remainder after removal unless that multiplier is 1.
+	/// Removal happens in Delete_Aura_BuffInfo, which subtracts the same per-stat amount, scaled
+	/// by the same attribute multiplier.
 	/// </summary>
 	public void Set_StageBuff_Value(ref CharManager.sStagePassiveBuff sAuraBuffInfo)
 	{
@@ -1108,12 +1107,18 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 
 	public void Delete_Aura_BuffInfo(ref CharManager.sStagePassiveBuff sAuraBuffInfo)
 	{
-		// Undoes Set_StageBuff_Value stat by stat using the unscaled value from
-		// Get_BuffStatAddValue. The attribute multiplier used when the buff was applied is not
-		// applied here.
+		// Undoes Set_StageBuff_Value stat by stat using the value from Get_BuffStatAddValue,
+		// scaled by the same attribute multiplier used when the buff was applied.
 		for (int i = 0; i < 25; i++)
 		{
 			float num = Get_BuffStatAddValue(i, sAuraBuffInfo.sBuffInfo.sState[i]);
+			if (sAuraBuffInfo.sBuffInfo.iSpecial_Buff_AttributeType != 0)
+			{
+				if (Info.attributeType == sAuraBuffInfo.sBuffInfo.iSpecial_Buff_AttributeType)
+				{
+					num *= sAuraBuffInfo.sBuffInfo.fSpecial_Buff_Status;
+				}
+			}
 			if (num != 0f)
 			{
 				Change_StatusValue(0, i, -num, false, false, false, 0f);
