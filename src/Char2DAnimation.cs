@@ -54,12 +54,12 @@ public class Char2DAnimation : CachingMonoBehaviour
             _MyTween.Play();
     }
     /// <summary>
-    /// Target is converted into this transform's local space before the jump, so the hop lands on
+    /// Target is converted into the parent's local space before the jump, so the hop lands on
     /// the board space's world position whatever the parent is.
     /// </summary>
     public void MoveAndJumpAnimation(Transform trBoard, TweenCallback funcMoveCompleted)
     {
-        Vector3 LocalPos = cachingTR.InverseTransformPoint(trBoard.position);
+        Vector3 LocalPos = cachingTR.parent != null ? cachingTR.parent.InverseTransformPoint(trBoard.position) : trBoard.position;
         // isJumping reads this sequence, so it reports true only while this hop is playing, not
         // during the finishing spin.
         _JumpSequence = cachingTR.DOLocalJump(LocalPos, _JumpLocalPower, 1, 0.7f).SetEase(Ease.OutCubic).OnComplete(funcMoveCompleted);
