@@ -2445,7 +2445,7 @@ public class CharManager : MonoSingleton<CharManager>  {
 			Char charInfo = itrPlayer.Current as Char;
 			if(charInfo != null)
 			{
-				int iTempInstanceID = charInfo.GetInstanceID();
+				int iTempInstanceID = charInfo.cachingGO.GetInstanceID();
 
 				//발동 몬스터 보호
 				if(iTempInstanceID != iInstanceID)
@@ -2459,7 +2459,7 @@ public class CharManager : MonoSingleton<CharManager>  {
 		{
 			if (cardInfo != null)
 			{
-				int iTempInstanceID = cardInfo.GetInstanceID();
+				int iTempInstanceID = cardInfo.cachingGO.GetInstanceID();
 
 				//발동 몬스터 보호
 				if(iTempInstanceID != iInstanceID)
@@ -2475,7 +2475,7 @@ public class CharManager : MonoSingleton<CharManager>  {
 			Char charInfo = itrMonster.Current as Char;
 			if(charInfo != null)
 			{
-				int iTempInstanceID = charInfo.GetInstanceID();
+				int iTempInstanceID = charInfo.cachingGO.GetInstanceID();
 
 				//발동 몬스터 보호
 				if(iTempInstanceID != iInstanceID)
@@ -2489,7 +2489,7 @@ public class CharManager : MonoSingleton<CharManager>  {
 		{
 			if (cardInfo != null)
 			{
-				int iTempInstanceID = cardInfo.GetInstanceID();
+				int iTempInstanceID = cardInfo.cachingGO.GetInstanceID();
 
 				//발동 몬스터 보호
 				if(iTempInstanceID != iInstanceID)
@@ -3263,8 +3263,10 @@ public class CharManager : MonoSingleton<CharManager>  {
 
 	public void Set_BattlePower_MyTeam()
 	{
-		int iTopPower_Player	= (charTopBattlePower_Player == null) ? 0 : charTopBattlePower_Player.iBattlePower;
-		int iTopPower_Monster	= (charTopBattlePower_Monster == null) ? 0 : charTopBattlePower_Monster.iBattlePower;
+		charTopBattlePower_Player	= null;
+		charTopBattlePower_Monster	= null;
+		int iTopPower_Player	= 0;
+		int iTopPower_Monster	= 0;
 		
 		foreach(Char charInfo in _listLiveCharacterInStage)
 		{
