@@ -238,7 +238,10 @@ public class CharUI : CachingMonoBehaviour, ICharAniCtrl
             return false; // 기존 스프라이트 재사용 하므로 clear하지 않음.
 
         Close();
-        _rotSpeed = 0.6f;
+        if (_boxCollider != null)
+            rotAreaSizeX = _boxCollider.size.x;
+        else
+            _rotSpeed = 0.6f;
         _rotDegreeByDrag = 0f;
         _isPushed = false;
         _isRotate = false;
