@@ -154,6 +154,7 @@ public class Char_Object_Account : Char_Object
         {
             bCheckGameEnd = true;
             bActiveSkill = false;
+            fUseSkillTime = 0;
 
             // A pause still running is released at once so characters and layers don't stay
             // frozen.
