@@ -60,6 +60,7 @@ public class CustomBezier : CachingMonoBehaviour {
         // Knock-back target is KnockBackValue units along the sign of dir; dir of zero counts as
         // negative.
         objectPositionBackup = new Vector3(pos.x + KnockBackValue * dir, pos.y, pos.z);
+        t = 0;
         enabled = true;
     }
 
