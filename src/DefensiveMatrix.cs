@@ -221,7 +221,7 @@ public class DefensiveMatrix : CachingMonoBehaviour
             ownerChar.SetHUDSheildDamage(damage);
 
         if (_baseShield.bDamageToHP)
-            defensiveMatrixChar.HP_Recovery(Mathf.Abs(damage), 0);
+            defensiveMatrixChar.HP_Recovery(Mathf.Abs(damage) + Mathf.Min(_baseShield.ShieldHP, 0), 0);
 
 
         if (_baseShield.ShieldHP <= 0)
