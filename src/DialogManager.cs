@@ -646,6 +646,7 @@ public class DialogManager : MonoSingleton<DialogManager>
         dialogActive = true;
         // Stops any follow coroutine from an earlier bubble, then schedules the auto-advance. A
         // click cancels this timer in OnClickDialog.
+        CancelInvoke("OnClickDialog");
         StopAllCoroutines();
         Invoke("OnClickDialog", fAutoSceconds);
         return true;
@@ -677,6 +678,7 @@ public class DialogManager : MonoSingleton<DialogManager>
         SetSkipEvent(_skipEvent);
 
         dialogActive = true;
+        CancelInvoke("OnClickDialog");
         StopAllCoroutines();
         Invoke("OnClickDialog", fAutoSceconds);
         return true;
@@ -731,6 +733,7 @@ public class DialogManager : MonoSingleton<DialogManager>
         dialogActive = true;
         // Any earlier follow coroutine is stopped before a new one starts, so only one follow loop
         // runs at a time.
+        CancelInvoke("OnClickDialog");
         StopAllCoroutines();
 
         StartCoroutine(FallowingObject(transObject, _bubble, pivotObjectsize));
@@ -770,6 +773,7 @@ public class DialogManager : MonoSingleton<DialogManager>
         effectController.OnEffect(data._Effect, trans.position, vec);
 
         dialogActive = true;
+        CancelInvoke("OnClickDialog");
         StopAllCoroutines();
 
         StartCoroutine(FallowingObject(trans));
@@ -882,6 +886,7 @@ public class DialogManager : MonoSingleton<DialogManager>
         clickNormalDialogEvent = clickevent;
 
         dialogActive = true;
+        CancelInvoke("OnClickDialog");
         StopAllCoroutines();
 
         return true;
@@ -931,6 +936,7 @@ public class DialogManager : MonoSingleton<DialogManager>
         clickNormalDialogEvent = _event;
 
         dialogActive = true;
+        CancelInvoke("OnClickDialog");
         StopAllCoroutines();
 
         StartCoroutine(FallowingObject(transObject, _bubble, pivotObjectsize));
