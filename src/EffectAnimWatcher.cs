@@ -488,6 +488,7 @@ public class EffectAnimWatcher : CachingMonoBehaviour
 		{
 			// Invoke finds the method by name, so renaming iv_forcePlayDoneByTimeLimit silently
 			// stops the time limit.
+			CancelInvoke("iv_forcePlayDoneByTimeLimit");
 			Invoke("iv_forcePlayDoneByTimeLimit", this._playTimeLimit);
 		}
 
