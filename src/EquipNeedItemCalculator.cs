@@ -260,6 +260,10 @@ internal class EquipNeedItemCalculator
 				{
 					//100% 보유중이 아니면, 재귀적으로 더 파고 들어가서 깊이우선 세부 재료 아이템 PID별 필요 개수 수집
 					int haveQty = haveItem == null ? 0 : haveItem.Qty;
+					if(haveItem != null)
+					{
+						dicFuseNeedItemAccum.Add(pidFuseResult, haveItem, haveQty);
+					}
 					bResult = checkItemEnableFuse(infoItem, pidFuseResult, haveQty, qty, ref iFuseGold, dicFuseNeedItemAccum, dicGatheredItem, lstFuseResultItem);
 				}
 			}
