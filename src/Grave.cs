@@ -188,7 +188,7 @@ public class Grave : CachingMonoBehaviour {
 
         //Char 쪽 처리.
 		
-		TriggerManager.instance.Delete_GraveObject(cachingGO.GetComponent<Char>());
+		TriggerManager.instance.Delete_GraveObject(_deadChar.charObj as Char);
 		// Clearing before SetActive(false) means OnDisable finds no fade to clean up, so the
 		// handed-over data isn't cleaned.
 		_deadChar.CleanUp();
