@@ -22,9 +22,9 @@ public class Gravity_Base : CachingMonoBehaviour {
 		iGravityValue					= gravityValue;
 		fMaxTime						= maxTime;
 		t								= 0f;
-		// The step is frozen to the frame delta at init, so each FixedUpdate advances t by that
-		// fixed amount rather than by fixedDeltaTime.
-		MoveSpeed						= Time.deltaTime;
+		// The step is taken from the fixed timestep at init, so each FixedUpdate advances t by
+		// fixedDeltaTime.
+		MoveSpeed						= Time.fixedDeltaTime;
 
 		enabled							= true;
 	}
