@@ -25,14 +25,6 @@ namespace IXROREL.Auth{
 
 	    private void GameCenterLogin()
 	    {
-			if (!Social.localUser.authenticated)
-			{
-				MonoSingleton<UI_PopupManager>.instance.MSGBOX.OpenOneButtonNetworkMsg ("Login17", "Popup3", ()=>{
-					onAuthResult(false);
-				});
-				return;
-			}
-
 	        // GameCenter SignIn
 			Social.localUser.Authenticate((bool success) =>
 			{
@@ -48,7 +40,9 @@ namespace IXROREL.Auth{
 				else
 				{
 					Debug.LogWarning("[iOS_GameCenter] Failed to sign in with iOS GameCenter.");
-					onAuthResult(success);
+					MonoSingleton<UI_PopupManager>.instance.MSGBOX.OpenOneButtonNetworkMsg ("Login17", "Popup3", ()=>{
+						onAuthResult(false);
+					});
 				}
 			});
 		}
