@@ -149,8 +149,8 @@ public class InGameNaviSystem : NavigationSystem
 
                 case Info_Dialog.EDIALOG_TYPE.BUBBLE_BUTTON:
                     // BUBBLE_BUTTON advances through the tag event registered in GetObjectTag, not
-                    // through a dialog callback; tagObject must be non-null here.
-                    if (false == MonoSingleton<DialogManager>.instance.OpenBubbleDialog_Button(dialogData, tagObject.transform, tagObject.GetSize()))
+                    // through a dialog callback; without a tag the navigation is stopped.
+                    if (tagObject == null || false == MonoSingleton<DialogManager>.instance.OpenBubbleDialog_Button(dialogData, tagObject.transform, tagObject.GetSize()))
                         OffNavigation();
                     break;
 
@@ -163,12 +163,12 @@ public class InGameNaviSystem : NavigationSystem
                         this.NextStep();
                     };
 
-                    if (false == MonoSingleton<DialogManager>.instance.OpenBubbleDialog_Click(dialogData, tagObject.transform, tagObject.GetSize(), onClickBubble))
+                    if (tagObject == null || false == MonoSingleton<DialogManager>.instance.OpenBubbleDialog_Click(dialogData, tagObject.transform, tagObject.GetSize(), onClickBubble))
                         OffNavigation();
                     break;
 
                 case Info_Dialog.EDIALOG_TYPE.EFFECT_ONLY:
-                    if (false == MonoSingleton<DialogManager>.instance.OnEffectOnly(dialogData, tagObject.transform))
+                    if (tagObject == null || false == MonoSingleton<DialogManager>.instance.OnEffectOnly(dialogData, tagObject.transform))
                         OffNavigation();
                     break;
 
@@ -256,12 +256,12 @@ public class InGameNaviSystem : NavigationSystem
                             return objectTag;
                         }
                         // group tag
-                        else if (objectTag.GetObjectType() == MLObjectTag.ETAG_OBJECT_TYPE.ROOT)
+                        else if (objectTag.GetObjectType() == MLObjectTag.ETAG_OBJECT_TYPE.ROOT && gEventObject != null)
                         {
                             MLRootTag rootObjectTag = (MLRootTag)objectTag;
                             // For a group tag the child is chosen by the sibling index of the
-                            // object that raised the event; gEventObject must be non-null here,
-                            // which the match-end path does not supply.
+                            // object that raised the event; without one, as on the match-end
+                            // path, no tag is returned.
                             var lowObject = rootObjectTag.GetLowObject(gEventObject.transform.GetSiblingIndex());
                             var siblingIndex = gEventObject.transform.GetSiblingIndex();
                             if (lowObject == null)
@@ -304,7 +304,7 @@ public class InGameNaviSystem : NavigationSystem
                             return objectTag_Explain;
                         }
                         // group tag
-                        else if (objectTag_Explain.GetObjectType() == MLObjectTag.ETAG_OBJECT_TYPE.ROOT)
+                        else if (objectTag_Explain.GetObjectType() == MLObjectTag.ETAG_OBJECT_TYPE.ROOT && gEventObject != null)
                         {
                             MLRootTag rootObjectTag = (MLRootTag)objectTag_Explain;
                             var lowObject = rootObjectTag.GetLowObject(gEventObject.transform.GetSiblingIndex());
