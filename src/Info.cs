@@ -36,7 +36,7 @@ public struct Vector3ex
     {
         this.x = vec2.x;
         this.y = vec2.y;
-        this.z = vec2.y;
+        this.z = 0f;
     }
 
     public Vector3ex(float rX, float rY, float rZ)
