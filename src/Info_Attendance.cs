@@ -175,10 +175,10 @@ public class Info_Attendance : InfoType
 		if(bHasReward)
 		{
 			rewardData.byDays = _curDayReward.byDays;
-			// Only the non-empty list is known to be non-null, so a reward that has one null list
-			// can throw while being copied.
-			rewardData.lstCardList = new List<SCard>(_curDayReward.lstCardList);
-			rewardData.lstItemList = new List<SItem>(_curDayReward.lstItemList);
+			// Only the non-empty list is known to be non-null, so a null list is copied out as an
+			// empty one.
+			rewardData.lstCardList = _curDayReward.lstCardList != null ? new List<SCard>(_curDayReward.lstCardList) : new List<SCard>();
+			rewardData.lstItemList = _curDayReward.lstItemList != null ? new List<SItem>(_curDayReward.lstItemList) : new List<SItem>();
 			
 			_curDayReward = new SRNet.SNew_User_Attendance_Reward();
 		}
