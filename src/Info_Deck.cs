@@ -70,9 +70,8 @@ public class Info_Deck : InfoType
 
             this.PID    = pid;
             _cardData   = theInstance.Card.GetMyCardByPID(this.PID, false);
-            // GetMyCardByPID must return a card here, because nCard_UID is read with no null
-            // check.
-            _lUID       = _cardData.nCard_UID;
+            // GetMyCardByPID can return null when there is no card; the UID is then 0.
+            _lUID       = _cardData != null ? _cardData.nCard_UID : 0;
         }
 
         public void SaveSummoner(Def.EDECK_TYPE type = Def.EDECK_TYPE.CAMPAIGN_NORMAL)
@@ -209,7 +208,7 @@ public class Info_Deck : InfoType
             this._type  = type;
             this._lUID  = lUID;
             // Reading cardInfo here triggers the lookup, so the PID comes from the resolved card.
-            this._iPID  = this.cardInfo.iPID;
+            this._iPID  = this.cardInfo != null ? this.cardInfo.iPID : 0;
         }
 
         /// <summary>
