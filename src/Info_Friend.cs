@@ -117,8 +117,8 @@ public class Info_Friend : InfoType
         public void SetFriendDataList(ref List<SMyFriend> lstNetData)
         {
             // Ordering: friends with byLastRecvTime == 1 first, then byLastSendTime == 1, then
-            // logged-in friends, then smaller lLastLogoutTime. Equal keys still return 1 and never
-            // 0, so the order of ties is not stable and may differ between refreshes.
+            // logged-in friends, then smaller lLastLogoutTime. Equal keys return 0, but the sort is
+            // not stable, so the order of ties may differ between refreshes.
             lstNetData.Sort((front, back) =>
             {
                 if (front.byLastRecvTime == 1 && back.byLastRecvTime != 1)
@@ -138,10 +138,11 @@ public class Info_Friend : InfoType
 
                 if (front.sFriend.lLastLogoutTime < back.sFriend.lLastLogoutTime)
                     return -1;
+                if (front.sFriend.lLastLogoutTime > back.sFriend.lLastLogoutTime)
+                    return 1;
 
-                // Reached for equal logout times as well, so two elements never compare equal; the
-                // comparer does not report a consistent order for a pair compared both ways.
-                return 1;
+                // Reached only when all keys are equal, so the two elements compare equal.
+                return 0;
             });
 
             // Every entry here is a MyFriendData_Loacal, so the stamina and soldier flags live on
