@@ -684,12 +684,12 @@ public class Info_GuildJourney : InfoType
 			if (_runTimeStageData.ContainsKey(stagePID))
 			{
 				stageData = _runTimeStageData[stagePID];
-				ret = true;
+				ret = stageData != null;
 			}
 			else
 			{
 				// Stores whatever the outer lookup returned, even null on failure. The next call
-				// then finds the key and returns true with a null stageData.
+				// then finds the key and returns false with a null stageData.
 				RunTime_GuildDungeonStageData data = null;
 				ret = MonoSingleton<Info_Manager>.instance.GuildJourney.TryGetRunTimeGuildStageData(stagePID, out data);
 				_runTimeStageData.Add(stagePID, data);
