@@ -521,15 +521,16 @@ public class Info_Item : InfoType
 					// 개수가 모자라지만 조합 가능한 경우
 					Master_Item mstSrcItem = null;
 					int			iFuseEnableQty;
+					int			iSubFuseGold;
 
 					if (info.TryGetItem(srcItem.PID, out mstSrcItem) &&
 						mstSrcItem.IsExistRecipe() &&
-						mstSrcItem.IsFuseEnable(out iFuseEnableQty, out FuseGold))
+						mstSrcItem.IsFuseEnable(out iFuseEnableQty, out iSubFuseGold))
 					{
 						if (iHaveQty + iFuseEnableQty >= srcItem.Qty)
 						{
 							iHaveQty += iFuseEnableQty;
-							FuseGold += mstSrcItem.iMake_Gold;
+							FuseGold += iSubFuseGold + mstSrcItem.iMake_Gold;
 						}
 						else
 						{
