@@ -399,13 +399,13 @@ public class Info_Mission : InfoType
     }
 
     /// <summary>
-    /// Only the achievement and day lists are cleared. The chapter list keeps growing, so repeated
-    /// calls can add duplicate entries to it.
+    /// The achievement, day and chapter lists are cleared and rebuilt from the net list.
     /// </summary>
     public void SetUserMissionData()
     {
         lstMission_Achieve.Clear(); //모드 구분
         lstMission_Day.Clear(); //모드 구분
+        lstMission_Chapter.Clear();  //37, 2, 3mode
 
 
         for (int i = 0; i < lstMission_User_Net.Count; ++i)
