@@ -227,7 +227,7 @@ public class Info_Quest : InfoType
 				// meets it. The index assumes both quests list their missions in the same order.
 				// For example, with a need of 5, a previous count of 4 and a current count of 5,
 				// the mission is added to the list.
-				if (cNowQuest.lstQuestMission[i].iNeedValue <= cNowQuest.lstQuestMission[i].iCount && cPrevQuest.lstQuestMission[i].iNeedValue > cPrevQuest.lstQuestMission[i].iCount)
+				if (cNowQuest.lstQuestMission[i].iNeedValue <= cNowQuest.lstQuestMission[i].iCount && (i >= cPrevQuest.lstQuestMission.Count || cPrevQuest.lstQuestMission[i].iNeedValue > cPrevQuest.lstQuestMission[i].iCount))
 				{
 					list.Add(new CQuest_Mission(cNowQuest.lstQuestMission[i]));
 				}
