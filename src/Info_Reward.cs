@@ -204,10 +204,10 @@ public class Info_Reward : InfoType
 			{
 				if(ListArenaRewardData[i].FirstReward[j].ItemQuantity == currewarddia)
 				{					
-					// When the match is in row 0, backIndex is -1 and the indexing below throws.
+					// When the match is in row 0, backIndex is -1 and nextreward is a default struct.
 					int backIndex = i - 1;
 
-					nextreward = ListArenaRewardData[backIndex];
+					nextreward = backIndex >= 0 ? ListArenaRewardData[backIndex] : new SArenaReward();
 
 					return ListArenaRewardData[i];
 				}
