@@ -134,9 +134,8 @@ public class Info_Roulette : InfoType
         // 실제 룰렛에 돌아가는 아이템만으로 무작위로 리스트를 구성 하기에는 비쥬얼상 부족 하므로 추가한다.
         int listCnt = listMaster.Count;
         // Pads the pool to cntReqDummy by duplicating random existing entries. Each new copy can
-        // itself be picked later. With an empty pool, Rand(0) is called and its result indexes an
-        // empty list.
-        for ( ; listCnt < cntReqDummy; ++listCnt)
+        // itself be picked later. An empty pool is left empty.
+        for ( ; listCnt > 0 && listCnt < cntReqDummy; ++listCnt)
         {
             int randDummy = SR_Global.Rand(listCnt);
             listMaster.Add(listMaster[randDummy]);
@@ -147,7 +146,7 @@ public class Info_Roulette : InfoType
         // Draws cntReqDummy entries without replacement, so the result is a shuffle of the padded
         // pool. Example: a pool of 3 with a request of 8 is padded to 8, then all 8 are drawn in
         // random order.
-        for(; cntReqDummy > 0; --cntReqDummy)
+        for(; cntReqDummy > 0 && listCnt > 0; --cntReqDummy)
         {
             int randDummy = SR_Global.Rand(listCnt);
             listRoulette.Add(listMaster[randDummy]);
