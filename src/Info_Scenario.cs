@@ -235,7 +235,7 @@ public class Info_Scenario : InfoType
 					this.scenarioData.TryGetPrevStep(step.iStep, out prevStep);
 					// TryGetPrevStep gives null when step - 1 is absent, so non-consecutive
 					// numbering reaches this with a null prevStep.
-					if (prevStep.eCondition == step.eCondition)
+					if (prevStep != null && prevStep.eCondition == step.eCondition)
 					{
 						this.ScenarioEvent(null);
 						return;
