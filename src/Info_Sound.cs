@@ -519,6 +519,8 @@ public class Info_Sound : InfoType
             case E_FX_ETC.InGame_Win:
             case E_FX_ETC.InGame_Lose:
             case E_FX_ETC.Level_Up:
+            case E_FX_ETC.Reward_Default:
+            case E_FX_ETC.Reward_Mission:
                 resultOk = true;
                 break;
         }
