@@ -352,8 +352,8 @@ public class Info_Spell : InfoType
     }
 
     // Owned spells come first. Among unowned ones, spells whose seal check passes come before the
-    // rest. Ties are broken by iNeedLevel. The comparer never returns 0, so equal levels are
-    // ordered arbitrarily, and an element compared with itself yields 1.
+    // rest. Ties are broken by iNeedLevel. Equal levels compare as 0, and the sort is unstable,
+    // so their relative order is arbitrary.
     lstSpell.Sort((Info_Spell.Master_Spell front, Info_Spell.Master_Spell back) =>
     {
       bool isMyFront = front.IsExistInMySpell();
@@ -375,10 +375,7 @@ public class Info_Spell : InfoType
         }
       }
 
-      if (front.iNeedLevel < back.iNeedLevel)
-        return -1;
-      else
-        return 1;
+      return front.iNeedLevel.CompareTo(back.iNeedLevel);
     });
   }
 
