@@ -653,10 +653,9 @@ public class Info_String : InfoType {
 					for (int j=0; j<itemLength; ++j)
 					{
 						if (!strChat[iIndex+j].Equals(c_SplitChar)) {
-							// Replace swaps every occurrence of that character in the whole
-							// message, not just inside the matched word; spaces are kept so words
-							// stay split.
-							strChat = strChat.Replace(strChat[iIndex+j], c_ReplaceChar);
+							// Only the character inside the matched word is replaced; spaces are
+							// kept so words stay split.
+							strChat = strChat.Remove(iIndex+j, 1).Insert(iIndex+j, c_ReplaceChar.ToString());
 						}
 					}
 					return true;
