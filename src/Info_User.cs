@@ -1174,7 +1174,7 @@ public class Info_User : InfoType
                 // mail. Each one is marked as owned.
                 foreach (SIcon pidIcon in lstCharIcon)
                 {
-                    dicIcon.Add(pidIcon.iPID, true);
+                    dicIcon[pidIcon.iPID] = true;
                 }
                 break;
             default:
