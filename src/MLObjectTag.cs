@@ -81,7 +81,8 @@ public class MLObjectTag : MLTag
 	public static void RemoveThisObjectData(int PID)
 	{
 		Dictionary<int, ObjectData> dic = new Dictionary<int, ObjectData>();
-		LoadData(ref dic);
+		if(LoadData(ref dic) == false)
+			return;
 		dic.Remove(PID);
 		SaveData(ref dic);
 
@@ -95,7 +96,8 @@ public class MLObjectTag : MLTag
 	public static void RefreshData(ObjectData data)
 	{
 		Dictionary<int, ObjectData> dic = new Dictionary<int, ObjectData>();
-		LoadData(ref dic);
+		if(LoadData(ref dic) == false)
+			return;
 		if(dic.ContainsKey(data.iPID))
 		{
 			dic[data.iPID] = data;
