@@ -42,7 +42,7 @@ public class NcEffectEventCatcher : CachingMonoBehaviour
 		curlist.AddRange(lstani);
 		for(int i = 0; i < childCnt; ++i)
 		{
-			curlist.AddRange(FindAnimationRecursively(trans.GetChild(i), curlist));
+			curlist.AddRange(FindAnimationRecursively(trans.GetChild(i), new List<NcSpriteAnimation>()));
 		}
 		
 		return curlist;
@@ -57,7 +57,7 @@ public class NcEffectEventCatcher : CachingMonoBehaviour
 		curlist.AddRange(lstani);
 		for(int i = 0; i < childCnt; ++i)
 		{
-			curlist.AddRange(FindAnimationRecursively(trans.GetChild(i), curlist));
+			curlist.AddRange(FindAnimationRecursively(trans.GetChild(i), new List<NcCurveAnimation>()));
 		}
 		
 		return curlist;
