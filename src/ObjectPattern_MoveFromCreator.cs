@@ -49,17 +49,16 @@ public class ObjectPattern_MoveFromCreator : ObjectPattern_Base
         Transform tr = cachingTR;
         Vector3 vecPos = tr.position;
 
-        // The target is taken from the current position, so each frame moves up to speed*dt toward
-        // the offset.
+        // The target is taken from the start position, so each frame moves up to speed*dt toward
+        // start + offset.
         vecPos = Vector3.MoveTowards(vecPos
-            , vecPos + (Vector3)addObjectBase.movePatternList[moveTargetIndex] * fFlip
+            , vecStartPos + (Vector3)addObjectBase.movePatternList[moveTargetIndex] * fFlip
             , addObjectBase.fMoveSpeed * Time.deltaTime
             );
 
         tr.position = vecPos;
 
-        // Arrival is judged against start + offset; unless these line up the index may never
-        // advance.
+        // Arrival is judged against the same start + offset target.
         if (vecPos == vecStartPos + (Vector3)addObjectBase.movePatternList[moveTargetIndex] * fFlip)
         {
             moveTargetIndex++;
