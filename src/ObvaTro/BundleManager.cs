@@ -368,7 +368,15 @@ namespace ObvaTro
 				// download below.
 				if(!string.IsNullOrEmpty(www.text))
 				{
-					dictBundleInfo = JsonMapper.ToObject<Dictionary<string, BundleInfo>>(www.text);
+					try
+					{
+						dictBundleInfo = JsonMapper.ToObject<Dictionary<string, BundleInfo>>(www.text);
+					}
+					catch (System.Exception e)
+					{
+						Debug.LogException(e);
+						dictBundleInfo = null;
+					}
 				}
 			}
 			if(dictBundleInfo == null)
@@ -462,14 +470,15 @@ namespace ObvaTro
 			maxPreloadCount = m_listPreloadBundles.Count;
 			// A preDownloadCapacity of zero or less makes the inner loop wait on every single
 			// request.
-			listPreloadRequests = new List<AsyncBundleRequest>(m_settings.preDownloadCapacity);
+			int preDownloadCapacity = Mathf.Max(1, m_settings.preDownloadCapacity);
+			listPreloadRequests = new List<AsyncBundleRequest>(preDownloadCapacity);
 
 			List<string>.Enumerator itorBundles = m_listPreloadBundles.GetEnumerator();
 			while (itorBundles.MoveNext())
 			{
 				listPreloadRequests.Add(LoadBundleAsync(itorBundles.Current));
 				curPreloadCount++;
-				while (listPreloadRequests.Count >= m_settings.preDownloadCapacity)
+				while (listPreloadRequests.Count >= preDownloadCapacity)
 				{
 					UpdatePreloadRequests();
 					if (currentStatus == STATUS.ERROR)
