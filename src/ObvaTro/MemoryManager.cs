@@ -252,7 +252,7 @@ namespace ObvaTro
         }
 
         /// <summary>
-        /// Unloads the current scope's objects. s_currentScope and the stack are left as they are.
+        /// Unloads the current scope's objects and restores the enclosing scope from the stack.
         /// </summary>
         public static void EndScope()
         {
@@ -268,6 +268,7 @@ namespace ObvaTro
             }
 
             s_currentScope.Clear();
+            s_currentScope = s_stackMemoryScope.Count > 0 ? s_stackMemoryScope.Pop() : null;
         }
 
         /// <summary>
