@@ -59,7 +59,7 @@ namespace ObvaTro
         /// </summary>
         private void Awake()
         {
-            if (MonoSingleton<T>.singleInstance == null)
+            if (MonoSingleton<T>.singleInstance == null || MonoSingleton<T>.singleInstance == this)
             {
                 DontDestroyOnLoad(base.gameObject);
                 MonoSingleton<T>.singleInstance = (this as T);
