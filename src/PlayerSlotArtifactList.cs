@@ -212,7 +212,7 @@ public class PlayerSlotArtifactList : PlayerSlotList<PlayerSlotArtifactInfo>
 
 			if(slot.iItemPID != pid && slot.itemMaster != null)
 			{
-				_statBattlePower.OnArtifactEquipOn(slot.itemMaster);
+				_statBattlePower.OnArtifactEquipOff(slot.itemMaster);
 			}
 		}
 

@@ -488,6 +488,15 @@ using UnityEngine;
 
 				AddValue(item.iStatValues);
 			}
+
+			public void SubValue(Info_Item.Master_Item item)
+			{
+				if(item == null)
+					return;
+
+				for (int i = 0, cnt = Mathf.Min(Length, item.iStatValues.Length); i < cnt; i++)
+					Values[i] -= item.iStatValues[i];
+			}
 		}
 
 		/// CharStat 결과계산
@@ -799,6 +808,11 @@ using UnityEngine;
 				// This adds onto existing artifact stats without replacing them. Equipping the
 				// same item twice counts it twice.
 				_artifactStat.AddValue(item);
+			}
+			/// <summary> Effect of taking an artifact off </summary>
+			public void OnArtifactEquipOff(Info_Item.Master_Item item)
+			{
+				_artifactStat.SubValue(item);
 			}
 			/// <summary> 카드 진화시 관련 스탯 변경 처리 </summary>
 			public void OnCharEvolution(byte byCharEvolution)
