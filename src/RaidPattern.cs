@@ -92,6 +92,8 @@ public class RaidPattern : MonoBehaviour
 
 	private bool enableSkill = true;
 
+	private bool[] usedIndividualHP = new bool[4];
+
 	private IEnumerator[] coroutine_skill = new IEnumerator[4];
 
 	private int[] damagePatternValue = new int[10];
@@ -231,6 +233,8 @@ public class RaidPattern : MonoBehaviour
 		}
 		immuneTribeIdx = Info_Char.E_TRIBE.NONE;
 		isShowWarning = false;
+		enableSkill = true;
+		System.Array.Clear(usedIndividualHP, 0, 4);
 		StopAllCoroutines();
 	}
 
@@ -302,13 +306,30 @@ public class RaidPattern : MonoBehaviour
 				OnIndividualBossDamage(i);
 				break;
 			case 5:
-				// Uses currentSkillIdx, not i, which matches the sequence path.
-				OnOnSequenceBossHP();
+				// Uses the entry at i, as the other individual triggers do.
+				OnIndividualBossHP(i);
 				break;
 			case 0:
 			case 3:
 			case 4:
 				break;
+			}
+		}
+	}
+
+	private void OnIndividualBossHP(int skillIdx)
+	{
+		int num = listRaidSkill[skillIdx].useSkillValue;
+		if (num > 0 && !usedIndividualHP[skillIdx])
+		{
+			float num2 = MonoSingleton<RaidManager>.instance.bossChar.GetHP() / MonoSingleton<RaidManager>.instance.bossChar.MaxHP * 100f;
+			if (num2 < (float)num)
+			{
+				usedIndividualHP[skillIdx] = true;
+				currentSlotIdx = listRaidSkill[skillIdx].UnitSkill;
+				isShowWarning = listRaidSkill[skillIdx].warningEffect;
+				currentSkillPID = skillPID[currentSlotIdx - 1];
+				OnUseBossSkill(currentSlotIdx, currentSkillPID);
 			}
 		}
 	}
