@@ -177,9 +177,6 @@ public class RealTimeBuff : CachingMonoBehaviour
                 yield return new WaitForEndOfFrame();
                 continue;
             }
-            // Setting bBuffState each frame lets Update schedule the delayed release of the
-            // applied status.
-            bBuffState = true;
             Parent.eDamageColor = eDamageColor;
 
             if (iBuffStatus_Random_Apply == 1)
@@ -203,9 +200,13 @@ public class RealTimeBuff : CachingMonoBehaviour
             // long frame can delay the next tick.
             fCurrentTickTime = this.fTickTime;
 
+            // Setting bBuffState on each tick lets Update schedule the delayed release of the
+            // applied status.
+            bBuffState = true;
+
             if (iBuffStatus_Random_Apply == 1)
             {
-                iRandomBuff_SelectIndex = UnityEngine.Random.Range(0, lstBuff_Value.Count - 1);
+                iRandomBuff_SelectIndex = UnityEngine.Random.Range(0, lstBuff_Value.Count);
 
                 Info_Skill.sValue[] sTempStatus = new Info_Skill.sValue[(int)Info_Skill.eBUF_PROPERTY.MAX];
 
