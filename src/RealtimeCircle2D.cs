@@ -75,7 +75,7 @@ public class RealtimeCircle2D
             
             // This step catches a circle that crosses only an edge midsection, where no corner
             // falls inside it.
-            if ((center_left >= min.x && center_left <= max.x) || (center_right >= min.x && center_right <= max.x))
+            if ((center_bottom >= min.y && center_bottom <= max.y) || (center_up >= min.y && center_up <= max.y))
             {
                 if(targetRect.Contains(new Vector2(center.x, center_bottom)))
                 {
@@ -89,7 +89,7 @@ public class RealtimeCircle2D
             
             if(!hit)
             {
-                if ((center_bottom >= min.y && center_bottom <= max.y) || (center_up >= min.y && center_up <= max.y))
+                if ((center_left >= min.x && center_left <= max.x) || (center_right >= min.x && center_right <= max.x))
                 {
                     if(targetRect.Contains(new Vector2(center_left, center.y)))
                     {
@@ -112,7 +112,7 @@ public class RealtimeCircle2D
     {
         Vector2 vDir = new Vector2( center.x - targetPos.x, center.y - targetPos.y);
 
-        int iValue = System.Convert.ToInt32(targetRadius - vDir.magnitude - targetRadius);
+        int iValue = System.Convert.ToInt32(this.radius + targetRadius - vDir.magnitude);
 
         return iValue;
     }
