@@ -69,6 +69,14 @@ public class ResourceManager : MonoSingleton<ResourceManager>
 				res = AssetManager.LoadAsset<T>(BASE_PATH + strResourceName + strExtensions[i]);
 				if (null != res) break;
 			}
+			if (null != res && isInstantiate)
+			{
+				var obj = Instantiate(res) as GameObject;
+				obj.transform.parent = transform;
+				obj.SetActive(false);
+				instances.Add(obj); // 생성한 인스턴스 등록
+				res = obj as T;
+			}
 		}
 
 		if(res == null)
