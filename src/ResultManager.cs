@@ -164,9 +164,9 @@ public class ResultManager : MonoSingleton<ResultManager>
 	
 	public void EscCloseEvent()
 	{
-		// No null check here, unlike OpenTotalDamagePopup; this expects the panel to supply a
-		// total damage popup.
-		if (_uiTotalDamage.IsActive())
+		// Like OpenTotalDamagePopup, this does nothing when the panel supplies no total damage
+		// popup.
+		if (_uiTotalDamage != null && _uiTotalDamage.IsActive())
 		{
 			_uiTotalDamage.OnCloseThisPopup();
 		}
