@@ -144,16 +144,16 @@ public class SRCardList_Order
     }
 
     /// <summary>
-    /// Compares against COST ascending, not against the LEVEL descending state that SetDefaultState
-    /// sets, so right after a reset this returns false.
+    /// Compares against the LEVEL descending state that SetDefaultState sets, so right after a
+    /// reset this returns true.
     /// </summary>
     public bool IsDefault()
     {
         return (
            _target == EORDER_TARGET.ALL &&
            _attr == 0 &&
-           _sort == EORDER_SORT.COST &&
-           ascending_order == true);
+           _sort == EORDER_SORT.LEVEL &&
+           ascending_order == false);
     }
 
     public void SaveOrderType(Def.EGAME_MODE_TYPE gameMode)
