@@ -77,9 +77,8 @@ namespace SRNet
 						serverList_t.wMaxUser.ToString(),
 						serverList_t.wUniqueServerIndex.ToString());
 					LogWrite.instance.SendLogMessage(sb.ToString());
-					// The chat entry is rejected on port -1, while the game entry below is
-					// rejected on port 0.
-					if (serverList_t.ulIPAddress != 0u && serverList_t.wTCPPort != -1)
+					// The chat entry is rejected on port 0, as is the game entry below.
+					if (serverList_t.ulIPAddress != 0u && serverList_t.wTCPPort != 0)
 					{
 						// IPAddress(long) reads the value in network byte order, so the stored
 						// integer must already be in that order for the dotted string to come out
