@@ -160,6 +160,6 @@ public class SR_Global : MonoSingleton<SR_Global>
 
     public static float Randf(float start, float end)
     {
-        return Random.Range(start, end + 1);
+        return Random.Range(start, end);
     }
 }
