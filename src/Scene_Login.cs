@@ -443,6 +443,7 @@ public class Scene_Login : MonoSingleton<Scene_Login>
 											// Retry restarts the whole patch flow, including
 											// platform authentication and a fresh counter
 											// coroutine.
+											StopAllCoroutines();
 											StartPatch();
 										});
 	}
