@@ -6,6 +6,7 @@ using UnityEngine;
 public class Scene_Prologue : MonoBehaviour
 {
 	[SerializeField] UIButton _Skip_Button = null;
+	bool _bSceneChangeRequested = false;
 
 	void Awake()
 	{
@@ -37,6 +38,9 @@ public class Scene_Prologue : MonoBehaviour
 	/// </summary>
 	private void changeSceneToSummonerSelect()
 	{
+		if (_bSceneChangeRequested)
+			return;
+		_bSceneChangeRequested = true;
 		_Skip_Button.SetActive(false);
 		IGAW_Manager.instance.adbrixBase.NewUserSession(IGAW_Manager.instance.igaworksKey.newUserSessionKeys.PrologueComplete);
 		SR_SceneManager.instance.ChangeSceneToSummonerSelect();
