@@ -451,7 +451,8 @@ public class SkillManager : MonoSingleton< SkillManager>
         GameObject goSkill  = new GameObject(MonoSingleton<Info_Manager>.instance.String.GetString(skillData.strName));
 
         Skill_Base baseInfo = Create_Skill(goSkill, skillData, skillParent);
-        baseInfo.InitSkill(skillObject, skillLevel, skillSlot, skillData.iPID, null);
+        if (baseInfo != null)
+            baseInfo.InitSkill(skillObject, skillLevel, skillSlot, skillData.iPID, null);
 
         return baseInfo;
     }
@@ -470,7 +471,8 @@ public class SkillManager : MonoSingleton< SkillManager>
         GameObject goSkill = new GameObject(MonoSingleton<Info_Manager>.instance.String.GetString(skillData.strName));
 
         Skill_Base baseInfo = Create_Skill(goSkill, skillData, goSkillParent);
-        baseInfo.InitSkill(goCastChar, iSkillLevel, iSkillSlot, skillData.iPID, null);
+        if (baseInfo != null)
+            baseInfo.InitSkill(goCastChar, iSkillLevel, iSkillSlot, skillData.iPID, null);
 
         return baseInfo;
     }
@@ -2145,7 +2147,7 @@ public class SkillManager : MonoSingleton< SkillManager>
             }
             else
             {
-                int imin = int.MaxValue;
+                float imin = float.MaxValue;
                 int min  = -1;
 
                 for (int j = 0, jMax = tempList_E.Count; j < jMax; ++j)
@@ -2163,10 +2165,10 @@ public class SkillManager : MonoSingleton< SkillManager>
                         if (temp_Char == null)
                             continue;
 
-                        float ftemp = charObj.GetChar().Calc_DamageCircle_Distance(tempList_E[j]);
+                        float ftemp = temp_Char.Calc_DamageCircle_Distance(tempList_E[j]);
                         if (ftemp < imin)
                         {
-                            ftemp = imin;
+                            imin = ftemp;
                             min   = i;
                         }
                         TargetChar[0] = tempList[min];
@@ -2715,7 +2717,7 @@ public class SkillManager : MonoSingleton< SkillManager>
 
             tempList2 = tempList.FindAll(x =>
             {
-                return (x != null || x.IsDead() == false);
+                return (x != null && x.IsDead() == false);
             });
 
             TargetChar = new Char[skillBase.iAttackEffect_Count];
@@ -3605,7 +3607,9 @@ public class SkillManager : MonoSingleton< SkillManager>
             }
 
             int targetNum = skillBase.iTargetInfoValue;
-            // The result size is iTargetInfoValue and is not clamped to the number of matches.
+            // The result size is iTargetInfoValue, clamped to the number of matches.
+            if (TargetLength < targetNum)
+                targetNum = TargetLength;
             TargetChar = new Char[targetNum];
 
             Dictionary<int, float> tempDict = new Dictionary<int, float>();
