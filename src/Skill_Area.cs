@@ -307,10 +307,10 @@ public class Skill_Area_Main : Skill_Base {
 					break;
 				case 1:
 					Vector3		TargetVec					= Vector3.zero;
-					// Both axes of the area offset are multiplied by the caster flip, so y also
-					// inverts when facing left.
+					// Only the x axis of the area offset is multiplied by the caster flip; y keeps
+					// its sign for either facing.
 					TargetVec.x								= targetPos.x + currentWeaponArea._fCasterFlip_ * Area_Info.vecTargetPos.x;
-					TargetVec.y								= targetPos.y + currentWeaponArea._fCasterFlip_ * Area_Info.vecTargetPos.y;
+					TargetVec.y								= targetPos.y + Area_Info.vecTargetPos.y;
 					currSkillObj.cachingTR.position		= TargetVec;
 					break;
 				}
@@ -360,6 +360,6 @@ public class Skill_Area_TargetAll : Skill_Area_Main {
 	{
 		// Stops at the target array length even when bTargetAll is unset; TargetChar must be
 		// non-null here.
-		return iCurrentCreateSkillIndex >= TargetChar.Length;
+		return iCurrentCreateSkillIndex >= TargetChar.Length || iCurrentCreateSkillIndex >= listWeaponEffect.Count;
 	}
 }
