@@ -33,7 +33,7 @@ public class Skill_Long_2 : Skill_Base {
 		
 		Char		cChar					= CastChar.GetChar ();
 
-		if (cChar == null && CastChar.IsAccountTag() == false) {
+		if (cChar == null) {
 			return;
 		}
 
