@@ -19,6 +19,11 @@ public class Skill_Long_Bezier : Skill_Long_2
 	protected override void MakeRemote(int targetIndex)
 	{
 
+		if (TargetChar == null || targetIndex < 0 || targetIndex >= TargetChar.Length || TargetChar[targetIndex] == null)
+		{
+			return;
+		}
+
 		Vector3 vecTargetPos = TargetChar[targetIndex].transform.position;
 
 		//비활성화 상태이기에 만든다.
