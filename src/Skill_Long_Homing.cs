@@ -58,7 +58,7 @@ public class Skill_Long_Homing : Skill_Base
 
         Char cCastChar = CastChar.GetChar();
 
-        if (cCastChar == null && CastChar.IsAccountTag() == false )
+        if (cCastChar == null)
         {
             return;
         }
