@@ -152,7 +152,8 @@ public static class SortingOrderUtil
 	{
 		if ( tr == null )		return;
 
-		SetUiOrderOfChildren( tr, 0, nSortOrder );
+		UIPanel	rootPanel	= tr.GetComponent<UIPanel>();
+		SetUiOrderOfChildren( tr, rootPanel != null ? rootPanel.sortingOrder : 0, nSortOrder );
 	}
 	
 	// 기존 자식 UI sortOrder 구조 파악.
