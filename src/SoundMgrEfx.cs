@@ -319,9 +319,8 @@ public void PlayNcFX(GameObject goNc, AudioClip clip, int priority, bool bLoop, 
                     _playLocal.PlayFX(data.soundPID, audio, data.isExclusiveSound, data.isRestoreBgmVolumeAfterPlayDoneIfExclusiveSound, ref data.pos, data.bIgnoreTimeScale);
 
                 _queWaitLoadingAndPlay.Dequeue();
-                // The loop exits after one sound plays, so any remaining requests wait for the
-                // next PlayFXAfterLoadingDone call.
-                break;
+                // After one sound plays, the loop goes on to serve any remaining requests.
+                continue;
             }
 
             yield return new WaitForFixedUpdate();
