@@ -75,7 +75,12 @@ public class SoundPlayOnce : SoundPlay
 	{
 		_soundKind = kind;
 		_soundPID = pid;
-		Play(audio, volume, false, false, 1f);
+		if(!Play(audio, volume, false, false, 1f))
+		{
+			_onPlayDone = func;
+			onPlayDone();
+			return;
+		}
 
 		// Position is applied after Play, because Init attaches the object under the manager's
 		// transform.
