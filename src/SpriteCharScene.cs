@@ -925,7 +925,7 @@ public class SpriteCharScene : SpriteChar
 
       if (_charDataPack != null)
       {
-         _charDataPack.SetScale(fScale);
+         _charDataPack.SetScale(_scaleSpriteInit);
       }
 
       OnCharScaleChanged();
