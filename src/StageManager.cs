@@ -497,9 +497,10 @@ public class StageManager : MonoSingleton<StageManager>
 
 	private IEnumerator co_CheckBattleStart()
 	{
-		// This assumes LoadStageMap produced a map. _mapStageInfo is null when the prefab failed
-		// to load.
-		yield return _mapStageInfo.PlayCameraZoom();
+		// The camera zoom plays only when LoadStageMap produced a map. _mapStageInfo is null when
+		// the prefab failed to load.
+		if (_mapStageInfo != null)
+			yield return _mapStageInfo.PlayCameraZoom();
 		
 		yield return MonoSingleton<UI_InGameUI_Manager>.instance.PlayGameStartEffect();
 		
