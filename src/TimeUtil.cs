@@ -98,7 +98,7 @@ public class TimeUtil : MonoBehaviour
 		// --------------
 		// EndingSlow
 		// --------------
-		if(_funcInGameEndingSlowDone != null){
+		if(_funcInGameEndingSlowDone != null && Time.timeScale != 0f){
 			// Scaled delta, so progress is slow while the factor is still small.
 			_endingSlowUpdateTime += Time.deltaTime * Info_Def.VAL.inGameEndingSlow.speed;
 			// The fifth power starts gently and then climbs steeply: at 0.5 each frame adds about
