@@ -345,6 +345,7 @@ public class TriggerManager : MonoSingleton<TriggerManager>
 		{
 			eValue.goTrigger = null;
 			eValue.bActive = false;							
+			_DicTriggerListInfo[goValue] = eValue;
 		}  
     } 
 
@@ -381,8 +382,9 @@ public class TriggerManager : MonoSingleton<TriggerManager>
             if (info.bActive == false) continue;
             if (info.goTrigger == null) continue;
 
-            foreach (Info_Trigger.RunTime_Trigger triggerinfo in info.listTrigger)
+            for (triggercount = 0; triggercount < info.listTrigger.Count; triggercount++)
             {
+                Info_Trigger.RunTime_Trigger triggerinfo = info.listTrigger[triggercount];
                 // A trigger is skipped while its delay runs or when its use count is 0. A negative
                 // use count never reaches 0, so it acts as unlimited.
                 if (triggerinfo.fDelayTime > 0) continue;
@@ -699,10 +701,10 @@ public class TriggerManager : MonoSingleton<TriggerManager>
 			if (Check_Trigger_AddRules( goEvent , goEvent2, triggerlistInfo.goTrigger.GetChar(), goValue1, triginfo.masterRef, iCondition1, iCondition2, iCondition3)){
 				int iUseCount = triginfo.iUseCount;
 				float fTime = triginfo.fDelayTime;
-				// Fires only when the delay is exactly 0 and uses remain. Firing sets the delay
+				// Fires only when the delay has run out (0 or below) and uses remain. Firing sets the delay
 				// again and uses up one charge, except for negative, unlimited counts. For
 				// example, a count of 2 fires twice and is then skipped.
-				if (fTime == 0 &&  iUseCount != 0){
+				if (fTime <= 0 &&  iUseCount != 0){
 					triginfo.fDelayTime = fDelayTime;
 					if (iUseCount > 0) --iUseCount;
 					triginfo.iUseCount = iUseCount;
@@ -1386,9 +1388,12 @@ public class TriggerManager : MonoSingleton<TriggerManager>
 
 			bool isCheck = Check_ValueCompare(iCost, sTrigerInfo.masterRef.Value , sTrigerInfo.masterRef.OPKind);
 			if(isCheck == true){
-				// On a pass, the baseline becomes the player summoner's current cost, so the next
+				// On a pass, the baseline becomes the same summoner's current cost, so the next
 				// check counts from here.
-				sTrigerInfo.iUseSummonCost = CharManager.instance.Get_Summoner_Char().Get_UseSummonCost();
+				if(Char.IsPlayerTag(strValue))
+					sTrigerInfo.iUseSummonCost = CharManager.instance.Get_Summoner_Char().Get_UseSummonCost();
+				else if ( CharManager.instance.Get_Monster_Summoner_Char() != null)
+					sTrigerInfo.iUseSummonCost = CharManager.instance.Get_Monster_Summoner_Char().Get_UseSummonCost();
 				return true;
 			}
 		}
@@ -1411,7 +1416,13 @@ public class TriggerManager : MonoSingleton<TriggerManager>
 
 			bool isCheck = Check_ValueCompare(iCost, sTrigerInfo.masterRef.Value , sTrigerInfo.masterRef.OPKind);
 			if(isCheck == true){
-				sTrigerInfo.iUseSummonCost = CharManager.instance.Get_Summoner_Char().Get_UseSummonCost();
+				if(Char.IsPlayerTag(strValue))
+				{
+					if ( CharManager.instance.Get_Monster_Summoner_Char() != null)
+						sTrigerInfo.iUseSummonCost = CharManager.instance.Get_Monster_Summoner_Char().Get_UseSummonCost();
+				}
+				else
+					sTrigerInfo.iUseSummonCost = CharManager.instance.Get_Summoner_Char().Get_UseSummonCost();
 				return true;
 			}
 		}
