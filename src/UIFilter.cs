@@ -297,8 +297,8 @@ public class UIFilter : MonoBehaviour
 		Label_FilterName.text = items.Find( item => item.iKey == iSelectKey ).strName;
 
 		int	iIdx = 0;
-		// When the selected item is not the first one, the first label is always rewritten;
-		// building the list here first guarantees lstFilterItemLabel[0] exists.
+		// When the selected item is not the first one, the first label is rewritten once it
+		// exists; the list is built here first when the filter is active and enabled.
 		if (items.FindIndex (item => item.iKey == iSelectKey) != 0) 
 		{
 			if( lstFilterItemLabel.Count == 0 )
@@ -307,7 +307,8 @@ public class UIFilter : MonoBehaviour
 				SetOnOff(false);
 			}
 
-			lstFilterItemLabel[ 0 ].text = items[ 0 ].strName;
+			if( lstFilterItemLabel.Count > 0 )
+				lstFilterItemLabel[ 0 ].text = items[ 0 ].strName;
 			iIdx = 1;
 		}
 		else
