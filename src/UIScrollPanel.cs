@@ -506,6 +506,7 @@ public class UIScrollPanel : UIPanel
         _idxAbsLineStart = idxStartAbsLine;
         _cntCurrVisibleLine = Mathf.Min(_cntAbsLine, _cntLineVisiblePerPage);
 
+        _isInitDataDone = true;     // a replaced init needs no completion; the new one clears this again
         startScrollCoroutine(initScrollLinesPosAndData());
     }
 
@@ -647,7 +648,7 @@ public class UIScrollPanel : UIPanel
     /// follows the last drag direction.
     /// </summary>
     float calcMoveToPrevDelta() { return 0f - _remainScrollDelta; }                        // 이전페이지로 넘기기 - 현재 잔여량을 다시 0으로 만든다.
-    float calcMoveToNextDelta() { return (_remainScrollDelta) - getCellNextStride(); }     // 다음페이지로 넘기기 - 다음 라인으로 옮기기 편한 상태로 만든다.
+    float calcMoveToNextDelta() { return getCellNextStride() - _remainScrollDelta; }     // 다음페이지로 넘기기 - 다음 라인으로 옮기기 편한 상태로 만든다.
 
     private void checkScrollStopOver()
     {
@@ -902,10 +903,18 @@ public class UIScrollPanel : UIPanel
     }
 
     /// <summary>
-    /// Stops every coroutine on this panel, including the staggered init. Any start replaces the
-    /// running one.
+    /// Stops every coroutine on this panel; a staggered init in progress is completed at once. Any
+    /// start replaces the running one.
     /// </summary>
-    private void stopAllScrollCoroutines() { StopAllCoroutines(); }
+    private void stopAllScrollCoroutines()
+    {
+        StopAllCoroutines();
+        if (!_isInitDataDone && _scrollLines != null)
+        {
+            setScrollLinesPosAndData();
+            _isInitDataDone = true;
+        }
+    }
     private void startScrollCoroutine(IEnumerator routine)
     {
         stopAllScrollCoroutines();
