@@ -145,9 +145,9 @@ public class UI_Alarm : MonoBehaviour
 
     public void DeleteAlarm()
     {
-        // Removes the key even if another instance owns it now, so the survivor stops getting
+        // Removes the key only while this instance still owns it, so a newer badge keeps getting
         // refreshes.
-        if (dicAlarm.ContainsKey((byte) eAlarmCheck))
+        if (dicAlarm.ContainsKey((byte) eAlarmCheck) && dicAlarm[(byte) eAlarmCheck] == this)
         {
             dicAlarm.Remove((byte) eAlarmCheck);
         }
