@@ -129,7 +129,7 @@ public class UI_Arena_RewardItem : UIScrollCell
         bool bOnReceivedReward = false;
 
         // 최하위 리워드의 경우 
-        if (data.NeedRankMin != 0)
+        if (data.NeedRankMin == 0)
         {
             bOnReceivedReward = iMin <= refArena.ArenaPoint;
         }
