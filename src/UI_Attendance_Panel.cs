@@ -170,8 +170,9 @@ public class UI_Attendance_Panel : PanelBase, IScrollCellDataLinker
         if (iViewCount <= 0)
             return;
 
-        // iHighLightIdx may still be past the end if the list has four entries or fewer, because
-        // counts below 3 always return 3.
+        // Counts below 3 always return 3 and a milestone day may lie past a short list, so the
+        // highlight is capped to the last entry.
+        iHighLightIdx = Math.Min(iHighLightIdx, iViewCount - 1);
         SRNet.SAttendance_RewardList _sTemp = _lstAttendanceReward[iHighLightIdx].sReward;
 
         _lastReward.SetItemData(ref _sTemp, iHighLightIdx + 1);
