@@ -256,7 +256,7 @@ public class UI_BMLvPackage_Popup : PopupBase
 		{
 			UI_BMLvPakage_Slot stepSlot = null;
 			// Slots are created only when the pool is shorter than the step list and reused
-			// otherwise; slots past the last step are not hidden.
+			// otherwise; slots past the last step are hidden after the loop.
 			if (lstProductStep.Count <= stepIndex)
 			{
 				GameObject gameObject = UnityEngine.Object.Instantiate(stepPrefab);
@@ -281,6 +281,10 @@ public class UI_BMLvPackage_Popup : PopupBase
 			}
 			stepSlot.SetLvPackageSlot(bIsBuyProduct, masterDef.ProvideType, ref current, ref info);
 			stepIndex++;
+		}
+		for (int i = stepIndex; i < lstProductStep.Count; i++)
+		{
+			lstProductStep[i].SetActive(false);
 		}
 		// Grid layout and scroll position are reset after all slots are set so new slots are
 		// placed and the list starts at the top.
