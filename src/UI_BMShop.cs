@@ -847,8 +847,8 @@ public partial class UI_BMShop : PanelBase, IScrollCellDataLinker
 	}
 
 	/// <summary>
-	/// Sold-out entries go last and the rest are ordered by byOrderValue; the comparer never
-	/// returns 0, so equal order values have no stable order.
+	/// Sold-out entries go last and the rest are ordered by byOrderValue; equal order values
+	/// compare as 0 and have no stable order.
 	/// </summary>
 	void SortCashProduct(ESHOP_TYPE type)
 	{
@@ -870,7 +870,7 @@ public partial class UI_BMShop : PanelBase, IScrollCellDataLinker
 					return -1;
 				if(front.masterCashRef.byOrderValue < back.masterCashRef.byOrderValue)
 	                return -1;
-	            return 1;
+	            return (front.masterCashRef.byOrderValue == back.masterCashRef.byOrderValue) ? 0 : 1;
 			});
 			break;
 		}
@@ -882,7 +882,7 @@ public partial class UI_BMShop : PanelBase, IScrollCellDataLinker
 		rpy.lstShop_Product.Sort(delegate(SRNet.SProduct front, SRNet.SProduct back) {
 			if(front.byProductOrder < back.byProductOrder)
 				return -1;
-			return 1;
+			return (front.byProductOrder == back.byProductOrder) ? 0 : 1;
 		});
 		foreach (SRNet.SProduct product in rpy.lstShop_Product)
 		{
