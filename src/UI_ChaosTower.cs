@@ -299,8 +299,10 @@ public class UI_ChaosTower : PanelBase, IScrollCellDataLinker
 			}
 			case ECHAOSTOWER_ACCESS_TYPE.AT_FLOOR:
 			{
-				// A floor of zero or less falls back to the highest cleared floor.
-				return iCurFloorPID <= 0 ? MonoSingleton<Info_Manager>.instance.ChaosTower.iChaosTower_ClearPID : iCurFloorPID;
+				// A floor of zero or less falls back to the highest cleared floor, or floor 1 when
+				// nothing is cleared.
+				int iClearPID = MonoSingleton<Info_Manager>.instance.ChaosTower.iChaosTower_ClearPID;
+				return iCurFloorPID <= 0 ? (iClearPID == 0 ? 1 : iClearPID) : iCurFloorPID;
 			}
 			case ECHAOSTOWER_ACCESS_TYPE.RETURN:
 			{
