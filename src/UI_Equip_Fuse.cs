@@ -415,9 +415,9 @@ public class UI_Equip_Fuse : CachingMonoBehaviour, IScrollCellDataLinker
             return;
         }
 
-        // Only indices inside lstAppearPlace get stage data; the description branch below cannot
-        // run under this outer check.
-        if(idxItem>=0 && idxItem < this.lstAppearPlace.Count)
+        // Only indices inside lstAppearPlace get stage data; other cells get the contents
+        // description.
+        if(idxItem>=0)
         {
             if( this.lstAppearPlace.Count > 0 && idxItem < this.lstAppearPlace.Count )
             {
