@@ -72,7 +72,7 @@ public class UI_Equip_Fuse_ItemSlot_Material : UI_Equip_Fuse_ItemSlotWithPiece
 		int idxOverlab = lstCheckOverlab.FindIndex((Info_Item.Item_Source item) => item.PID == srcItem.PID);
 		// The PID was already claimed by an earlier slot or sub-recipe, so only the leftover stock
 		// serves this request. Example: own 5, 3 claimed, need 4 gives remain 2, need 2, claimed
-		// becomes 5, shown 0.
+		// becomes 7, shown 2.
 		if (idxOverlab != -1)
 		{
 			int iUsedQty = lstCheckOverlab[idxOverlab].Qty;
@@ -88,11 +88,11 @@ public class UI_Equip_Fuse_ItemSlot_Material : UI_Equip_Fuse_ItemSlotWithPiece
 					iNeedQty -= iRemainQty;
 				}
 			}
+			iHaveQty -= iUsedQty;
 			// The shortfall is recorded as claimed too, so later requests for the same PID see it
 			// as spoken for even though it will be fused.
-			iUsedQty += iNeedQty;
+			iUsedQty += srcItem.Qty;
 			lstCheckOverlab[idxOverlab] = new Info_Item.Item_Source(srcItem.PID, iUsedQty);
-			iHaveQty -= iUsedQty;
 			// Claimed can exceed owned once shortfalls are added, so clamp the shown count at
 			// zero.
 			if (iHaveQty < 0)
