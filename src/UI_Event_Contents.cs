@@ -17,6 +17,11 @@ public class UI_Event_Contents : CachingMonoBehaviour
 	private float autoScrollTime = 1.0f;
 	protected override void OnDestroy()
 	{
+		if (eventData != null)
+		{
+			eventData.UnLinkTimer();
+		}
+
 		Sprite_Back = null;
 		Label_Title = null;
 		Label_Time = null;
