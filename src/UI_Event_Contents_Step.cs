@@ -101,7 +101,7 @@ public class UI_Event_Contents_Step : CachingMonoBehaviour
     }
 
     /// <summary>
-    /// Cards past the end of lstRewardItem are hidden. A null ui reaches the else branch as well.
+    /// Cards past the end of lstRewardItem are hidden. A null ui is skipped.
     /// </summary>
     private void SetRewardObject(int idx, UI_Event_Reward ui)
     {
@@ -111,7 +111,7 @@ public class UI_Event_Contents_Step : CachingMonoBehaviour
             SRNet.SEvent_Reward_Value rewardData = lstRewardItem[idx];
             ui.SetRewardItem(ref rewardData);
         }
-        else
+        else if (ui != null)
         {
             ui.SetActive(false);
         }
