@@ -111,7 +111,7 @@ public class UI_Event_RewardContents : UI_Event_Contents
 
     #region [Set & Refresh]
     /// <summary>
-    /// Rows with no matching step data are hidden; a null ui also reaches the hide branch.
+    /// Rows with no matching step data are hidden; a null ui is skipped.
     /// </summary>
     private void SetContentsStep(int idx, UI_Event_Contents_Step ui)
     {
@@ -123,7 +123,7 @@ public class UI_Event_RewardContents : UI_Event_Contents
             ui.SetEventStepData(eventData._masterData.eEventType, eventData.GetState(), ref data, eventData._masterData.mValueText.NeedValueText, this);
             ui.SetActive(true);
         }
-        else
+        else if (ui != null)
         {
             ui.SetActive(false);
         }
