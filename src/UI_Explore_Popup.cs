@@ -213,7 +213,8 @@ public class UI_Explore_Popup : CachingMonoBehaviour
 	public void OnClickSelectTypeTab2()		// Stamina
 	{
 		Info_Explore info_Explore = MonoSingleton<Info_Manager>.instance.Explore;
-		bool enableCheck = info_Explore.GetRegDiscoverSlot() == 4;
+		bool enableCheck = info_Explore.GetRegDiscoverSlot() == 4
+			&& MonoSingleton<Info_Manager>.instance.VIP.GetVIPInfo().iMax_Cave_Cnt >= 5;
 
 		if(!enableCheck)
 		{
@@ -227,6 +228,9 @@ public class UI_Explore_Popup : CachingMonoBehaviour
 
 	void onClickSelectTypeTab(SRNet.EFARM_TYPE farmType)
 	{
+		// Slot 4 takes stamina only, so other tab clicks are ignored there.
+		if (farmType != SRNet.EFARM_TYPE.STAMINA && MonoSingleton<Info_Manager>.instance.Explore.GetRegDiscoverSlot() == 4)
+			return;
 		MonoSingleton<Info_Manager>.instance.Explore.SetRegDiscoverType((byte)farmType);
 		OpenSelectTimePop();
 	}
