@@ -120,8 +120,10 @@ public class UI_Friend_Panel : PanelBase, IScrollCellDataLinker
 	private void SetFriendScroll()
 	{
 		// _showData is replaced only on success; on failure the scroll keeps its previous count.
-		if (MonoSingleton<Info_Manager>.instance.Friend.TryGetFriendData(_currentTab, out _showData))
+		Info_Friend.LocalFriendData data;
+		if (MonoSingleton<Info_Manager>.instance.Friend.TryGetFriendData(_currentTab, out data))
 		{
+			_showData = data;
 			_friendScroll.SetData(_showData.Count, -1, false);
 		}
 	}
