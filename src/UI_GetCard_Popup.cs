@@ -349,7 +349,8 @@ public class UI_GetCard_Popup : PopupBase
 		_cardData = new UI_Unit_CardInfoData(sCharInfo.PID);
 
 
-		if (_card.uiSkillList != null)
+		// The icons are made once and reused for every later card.
+		if (_card.uiSkillList != null && lstSkillIcon.Count == 0)
 			_card.uiSkillList.Create(OnCreateSkillIcon);
 
 		if (_card.uiSkillTooltip != null)
