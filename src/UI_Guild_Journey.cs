@@ -108,7 +108,8 @@ public class UI_Guild_Journey : PanelBase
     public void Recv_Rpy_GuildDungeon_Detail_Info(Rpy_GuildDungeon_Detail_Info rpy)
     {
         // _lastStagePID lets a return restore the stage that was selected before.
-        _dungeon.SetDungeon(rpy.iDungeonPID, _lastStagePID);
+        int stagePID = rpy.iDungeonPID == _lastAreaPID ? _lastStagePID : 0;
+        _dungeon.SetDungeon(rpy.iDungeonPID, stagePID);
     }
     public void Recv_Rpy_GuildDungeon_GiveupList(Rpy_GuildDungeon_GiveupList rpy)
     {
