@@ -37,12 +37,17 @@ public class UI_Guild_JourneyInfo_RankReward : CachingMonoBehaviour, IScrollCell
 		SetActive(true);
 		_stageData = stageData;
 		Info_GuildJourney.RunTime_GuildDungeonStageData data = null;
-		// Rank and point labels keep their previous text when no runtime data exists for this
+		// Rank and point labels are cleared when no runtime data exists for this
 		// stage.
 		if (MonoSingleton<Info_Manager>.instance.GuildJourney.TryGetRunTimeGuildStageData(_stageData.iPID, out data))
 		{
 			_label_CurRank.text = data.netStageData.byRank.ToString();
 			_label_CurPoint.text = data.netStageData.iSumDamage.ToString();
+		}
+		else
+		{
+			_label_CurRank.text = string.Empty;
+			_label_CurPoint.text = string.Empty;
 		}
 		// One cell per entry of RewardsByRank; the cell index is the tier index passed to the
 		// slot.
