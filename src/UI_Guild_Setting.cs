@@ -130,12 +130,12 @@ public class UI_Guild_Setting : CachingMonoBehaviour
 	public void OnSummitNoticeText()
 	{
 		string text = Input_Notice.value;
-		// The label is set again only when removing line feeds would change the text. The raw
-		// input is passed along as it is.
+		// The label is set again only when removing line feeds would change the text. The text
+		// without line feeds is passed along.
 		string text2 = Info_String.RemoveLineFeedCharIfExist(text);
 		if (!text2.Equals(text))
 		{
-			SetNoticeTextLabel(text);
+			SetNoticeTextLabel(text2);
 		}
 	}
 
