@@ -360,8 +360,8 @@ public class UI_InGameUI_CardSkill : CachingMonoBehaviour
 
 
 	/// <summary>
-	/// Order matters: MP is spent before CheckChargeState so a release press (state CHARGE) does
-	/// not pay twice, but the later target checks can still return after the MP is spent.
+	/// Order matters: whether to pay is decided before CheckChargeState so a release press (state
+	/// CHARGE) does not pay twice, and MP is spent only after the target checks pass.
 	/// </summary>
 	void OnActiveSkill()
 	{
@@ -384,11 +384,7 @@ public class UI_InGameUI_CardSkill : CachingMonoBehaviour
 			return;
 
         int useEnergy = this.sSkillBaseData.Base_Info.iSkillNeedUseGauge;
-        if (SR_SceneManager.IsLevelEquals(GameManager.eScene_Type.GAME) && skillChargeState == eSkillChargeState.NONE)
-        {
-            // Energy_Decrease is passed a negative amount here.
-            _LinkedChar.Energy_Decrease(-useEnergy);
-        }
+        bool bSpendEnergy = SR_SceneManager.IsLevelEquals(GameManager.eScene_Type.GAME) && skillChargeState == eSkillChargeState.NONE;
 
         if (CheckChargeState() == false)
 			return;
@@ -420,6 +416,12 @@ public class UI_InGameUI_CardSkill : CachingMonoBehaviour
 			}
 		}
 
+
+        if (bSpendEnergy)
+        {
+            // Energy_Decrease is passed a negative amount here.
+            _LinkedChar.Energy_Decrease(-useEnergy);
+        }
 
 		// Charge skills leave the active-skill lock to the charge flow; others lock for the clip
 		// length.
