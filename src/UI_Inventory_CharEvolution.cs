@@ -77,6 +77,10 @@ public class UI_Inventory_CharEvolution : UI_Inventory_PopBase, IScrollCellDataL
     public void Refresh()
     {
         SetEvolutionChadList();
+        lSelectCardUID = 0;
+        _goCardSelected.SetActive(false);
+        _goNotHaveTartget.SetActive(lstUseAbleCard.Count == 0);
+        SetButtonState();
         mScroll_Card.SetData(lstUseAbleCard.Count);
     }
 
