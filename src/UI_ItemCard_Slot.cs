@@ -104,7 +104,10 @@ public class UI_ItemCard_Slot : SRCardObject {
     /// </summary>
     public void OnPressItemSlot() {
         // ItemData keeps the last item set on this slot, so pressing an empty or card slot shows
-        // that earlier item's PID, or a default one if none was ever set.
+        // that earlier item's PID, or nothing if none was ever set.
+        if( _Item.ItemData == null ) {
+            return;
+        }
         UI_ItemInfoPopup popup = MonoSingleton<UI_PopupManager>.instance.Popup_ItemInfo;
         popup.SetItemInfo( _Item.ItemData.PID, false );
         // The offset places the popup up and to the left of the slot, in world-space units.
