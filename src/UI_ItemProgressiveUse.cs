@@ -71,6 +71,8 @@ public abstract class UI_ItemProgressiveUse : CachingMonoBehaviour {
 		bool bIncreasingDone = false;
 		if(_incSpeed > 0.0f) {
 			if(_iCurrValue >= _iDestValue) {
+				_iCurrValue = _iDestValue;
+				_fCurrValue = _iDestValue;
 				bIncreasingDone = true;
 			} else {
 				// A large frame step can cross several sections, so advance until the value fits
@@ -83,6 +85,8 @@ public abstract class UI_ItemProgressiveUse : CachingMonoBehaviour {
 			}
 		} else if(_incSpeed < 0.0f) {
 			if(_iCurrValue <= _iDestValue) {
+				_iCurrValue = _iDestValue;
+				_fCurrValue = _iDestValue;
 				bIncreasingDone = true;
 			} else {
 				while(_iCurrValue < iSectionStartValue) {
@@ -96,6 +100,8 @@ public abstract class UI_ItemProgressiveUse : CachingMonoBehaviour {
 		}
 
 		if(bIncreasingDone) {
+			doRefresh();
+
 			bool isStop = true;
 
 			if(_funcPlayDone != null) {
