@@ -278,9 +278,9 @@ public class UI_MatchUserInfo : PopupBase
                 ++idxData;
             }
 
-            // The bound check compares the slot index, not idxData, against the count. When a
-            // leader appears after the start, idxData runs one ahead of i.
-            if (idxTotal > i)
+            // The bound check compares idxData, the entry read, against the count. idxData
+            // lags i by one until the leader's entry is skipped.
+            if (idxTotal > idxData)
             {
                 SetCharData(lstDeckData[idxData], lstUnitObject[i], iHideCount > i);
             }
