@@ -77,7 +77,8 @@ public class UI_MsgBox : UI_Button
 
     protected override void OnDestroy()
     {
-        s_This = null;
+        if (s_This == this)
+            s_This = null;
         panel_This = null;
         Background = null;
         Sprite_Alpha = null;
@@ -285,7 +286,7 @@ public class UI_MsgBox : UI_Button
         case UI_MsgBoxManager.EANIMATION_TYPE.SCALE:
             // A tween from an earlier open is reused: it is rewound and enabled again, not created
             // a second time.
-            if(true == bIsPlay)
+            if(true == bIsPlay && null != cachingGO.GetComponent<TweenScale>())
             {
                 tw = cachingGO.GetComponent<TweenScale>();
                 // GetComponent returns null if the earlier tween was removed by DeleteAnimation,
@@ -305,7 +306,7 @@ public class UI_MsgBox : UI_Button
             }
             break;
         case UI_MsgBoxManager.EANIMATION_TYPE.ALPHA:
-            if(true == bIsPlay)
+            if(true == bIsPlay && null != cachingGO.GetComponent<TweenAlpha>())
             {
                 tw = cachingGO.GetComponent<TweenAlpha>();
                 tw.ResetToBeginning();
@@ -322,7 +323,7 @@ public class UI_MsgBox : UI_Button
             }
             break;
         case UI_MsgBoxManager.EANIMATION_TYPE.POSITION:
-            if(true == bIsPlay)
+            if(true == bIsPlay && null != cachingGO.GetComponent<TweenPosition>())
             {
                 tw = cachingGO.GetComponent<TweenPosition>();
                 tw.ResetToBeginning();
@@ -463,9 +464,9 @@ public class UI_MsgBox : UI_Button
         Button_OK.SetActive(false);
         Button_Yes.SetActive(false);
         Button_No.SetActive(false);
-        // The full-box Click button stays active for every type. Only the types with their own
-        // event bind it.
-        Button_Click.SetActive(true);
+        // The full-box Click button is hidden here. Only the types with their own
+        // event bind it, which shows it again.
+        Button_Click.SetActive(false);
 
         switch(_type)
         {
