@@ -532,37 +532,36 @@ public class UI_PopupManager : MonoSingleton<UI_PopupManager>
 	}
 
 	/// <summary>
-	/// Closes every popup in the call stack except exceptPopup. Without an exception it always
-	/// closes index 0, and the loop re-reads Count on each pass, so how many popups close depends
-	/// on what ClosePopup does to lstCallStack.
+	/// Closes every popup in the call stack except exceptPopup. It walks a copy of the stack taken
+	/// at the start, so each popup closes once even as ClosePopup changes lstCallStack.
 	/// </summary>
 	public void CloseAllPopup(PopupBase exceptPopup = null)
 	{
 		int idx = 0;
+		List<PopupBase> lstClose = new List<PopupBase>(lstCallStack);
 		if(exceptPopup == null)
 		{
-			while(idx < lstCallStack.Count)
+			while(idx < lstClose.Count)
 			{
-				lstCallStack[0].ClosePopup();
+				lstClose[idx].ClosePopup();
 				idx++;
 			}
 		}
 		else
 		{
-			// count is the index of the next entry to close. It moves past exceptPopup, so that
-			// popup stays at index count while the entries after it are closed.
+			// count tallies the entries skipped because they are exceptPopup.
 			int count = 0;
-			while(idx < lstCallStack.Count)
+			while(idx < lstClose.Count)
 			{
-				if(exceptPopup == lstCallStack[count])
+				if(exceptPopup == lstClose[idx])
 				{
 					count++;
 				}
 				else
 				{
-					// Guards the index, since ClosePopup may shrink the list during the loop.
-					if(lstCallStack.Count > count)
-						lstCallStack[count].ClosePopup();					
+					// Guards the index into the copy.
+					if(lstClose.Count > idx)
+						lstClose[idx].ClosePopup();
 				}
 				idx++;
 			}
