@@ -64,16 +64,17 @@ public class UI_QuestCheck_Popup : PopupBase
                 //// 1번째 미션을 끝냈고, 2번째 미션이 있을 때,
                 if (lstCompleteQuestMission.Count > 1)
                 {
-                    // Re-sets the panel but does not call PlayCheckInfo again; the replay depends
-                    // on what the callback chain triggers.
+                    // Re-sets the panel for the next mission and plays the slide again.
                     checkInfo.SetQuestCheckPopup(false, cNowQuestData, lstCompleteQuestMission[1], delegate
                         {
                             //// 2번째 미션 끝냈고 3번째 미션이 있을 때,
                             if (lstCompleteQuestMission.Count > 2)
                             {
                                 checkInfo.SetQuestCheckPopup(false, cNowQuestData, lstCompleteQuestMission[2], null);
+                                checkInfo.PlayCheckInfo();
                             }
                         });
+                    checkInfo.PlayCheckInfo();
                 }
             });
 
