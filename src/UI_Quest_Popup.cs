@@ -2,6 +2,7 @@ using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using UnityEngine;
 
 
@@ -353,7 +354,8 @@ public class UI_Quest_Popup : PopupBase
         {
             if (!bPress)
             {
-                Info_User.PlayerPrefs_SetString(c_PrefsQuest_Position, trans_Contents.localPosition.ToString("F3"));
+                Vector3 vecPos = trans_Contents.localPosition;
+                Info_User.PlayerPrefs_SetString(c_PrefsQuest_Position, string.Format(CultureInfo.InvariantCulture, "({0:F3}, {1:F3}, {2:F3})", vecPos.x, vecPos.y, vecPos.z));
             }
         };
 
@@ -440,8 +442,12 @@ public class UI_Quest_Popup : PopupBase
                 questProgressBar.value      = (float)completeCount / cLastQuest.iQuestPID;
             }
         }
+        else
+        {
+            return;
+        }
 
-        // Uses cLastQuest even when TryGetLastQuestData failed, where it would be null or default.
+        // Uses cLastQuest, which is set here because TryGetLastQuestData succeeded.
         Label_Value.text    = string.Format("{0}/{1}", cNowQuest.iQuestPID - 1, cLastQuest.iQuestPID);
 
         string itemName = string.Empty;
@@ -478,9 +484,9 @@ public class UI_Quest_Popup : PopupBase
                     // The comma test always holds, so every comma ends a component.
                     if (cToken == strPosition[strPosition.Length - 1] || cToken == ',')
                     {
-                        // Convert.ToSingle uses the current culture, while the saved text comes
-                        // from Vector3.ToString in the same environment.
-                        arrFloat[iIndex]    = Convert.ToSingle(sb.ToString());
+                        // Convert.ToSingle parses with the invariant culture, matching the dot
+                        // decimal separator of the text saved on release.
+                        arrFloat[iIndex]    = Convert.ToSingle(sb.ToString(), CultureInfo.InvariantCulture);
                         sb.Remove(0, sb.Length);
                         ++iIndex;
                     }
@@ -495,7 +501,7 @@ public class UI_Quest_Popup : PopupBase
             // loop.
             if (sb.Length > 0 && iIndex < arrFloat.Length)
             {
-                arrFloat[iIndex]    = Convert.ToSingle(sb.ToString());
+                arrFloat[iIndex]    = Convert.ToSingle(sb.ToString(), CultureInfo.InvariantCulture);
             }
 
             vecPosition     = new Vector3(arrFloat[0], arrFloat[1], arrFloat[2]);
