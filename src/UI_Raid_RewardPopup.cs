@@ -37,9 +37,9 @@ public class UI_Raid_RewardPopup : CachingMonoBehaviour, IScrollCellDataLinker
 
 	protected override void OnDestroy()
 	{
-		// lstRewardData is only set by SetRewardPanel, so this expects the popup to have been
-		// opened at least once.
-		lstRewardData.Clear();
+		// lstRewardData is only set by SetRewardPanel, so it stays null if the popup was
+		// never opened.
+		lstRewardData?.Clear();
 		lstRewardData = null;
 
 		rankRewardGO = null;
