@@ -91,7 +91,7 @@ public class UI_RewardInfo_Popup : PopupBase
             lstReward.Add(stRewardInfo);
         }
 
-        OpenRewardPopup(lstReward, null);
+        OpenRewardPopup(lstReward, funcEvent);
     }
 
     public override void ClosePopup()
