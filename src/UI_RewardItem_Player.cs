@@ -184,7 +184,8 @@ public class UI_RewardItem_Player : MonoBehaviour
     /// <summary> 연출을 중간에서 끊어준다 </summary>
     public void StopPlayer()
     {
-        StopCoroutine(PlayItemHUD());
+        StopAllCoroutines();
+        bOnPlay = false;
 
         lstHUDItemInfo_Struct.Clear();
         lstHUDItemInfo.Clear();
