@@ -235,7 +235,7 @@ public class UI_Setting_Card : UIScrollCell
 	private void onCardInfoClosed()
 	{
 		SetPanelScrollEnable(true);
-		_cardDragDrop.enabled = true;
+		_cardDragDrop.enabled = !m_gSelect.activeSelf;
 	}
 
 
