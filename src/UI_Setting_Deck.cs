@@ -100,7 +100,7 @@ public class UI_Setting_Deck : UIScrollCell
 		{
 			//apply에 사용되는 데이터(원본의 dragDropItem.restriction)과 별도로 값을 변경한다.
 			//슬롯을 교체할 수 있는 경우, 열린 슬롯인 경우에만 limit를 적용한다.
-			_dragDropItem.enabled = _openedSlot.IsActiveDataSlot();
+			_dragDropItem.enabled = _bOpenSlot && _openedSlot.IsActiveDataSlot();
 		}
 	}
 
