@@ -108,9 +108,9 @@ public class UI_SpecialPackage_Popup : PopupBase
     public void Refresh()
     {		
         iRemainTimeSec = MonoSingleton<Info_Manager>.instance.Market._TBM_Product.lRemainTime;
-        // The list is shared with market data rather than copied, so lstTBM_Reward.Clear in
-        // ClosePopup also empties the market list.
-        lstTBM_Reward = MonoSingleton<Info_Manager>.instance.Market._TBM_Product.lst_BM_Product;
+        // The list is copied from market data, so lstTBM_Reward.Clear in ClosePopup leaves the
+        // market list as it is.
+        lstTBM_Reward = new List<SRNet.TBM_Reward>(MonoSingleton<Info_Manager>.instance.Market._TBM_Product.lst_BM_Product);
 
         SetProduct();        
         SetAgreement();
