@@ -48,8 +48,10 @@ public class UI_SpellBook_TrainingNextSpell : CachingMonoBehaviour
     #region MonoBehaviour Functions
     private void Awake()
     {
-        // Serialized reference used without a null check, unlike the other calls to it.
-        _efxTrainUp.PlayEffect();
+        // The level-up effect stays off until a training reply plays it.
+        if ( _efxTrainUp != null ) {
+            _efxTrainUp.OffEffect();
+        }
     }
 
     protected override void OnDestroy()
