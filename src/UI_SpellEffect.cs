@@ -131,9 +131,9 @@ public class UI_SpellEffect : CachingMonoBehaviour
 		{
 			// 경로 공식에 의해, SpellPID 연결.
 			string strEfxPath = string.Format("{0}_{1}", _strPathPrefix, iSpell_PID);
-			// The loaded object is instantiated again below, so the cached effect is the copy, not
-			// the loaded object.
-			GameObject goPrefab = SR_Global.Resource_Load_Prefab(strEfxPath, isInstantiate: true) as GameObject;
+			// The prefab is loaded without an instance and instantiated once below; that copy is
+			// the cached effect.
+			GameObject goPrefab = SR_Global.Resource_Load_Prefab(strEfxPath, isInstantiate: false) as GameObject;
 			if (goPrefab != null)
 			{
 				// The instance is kept and reused per PID, so it only turns inactive after playing
