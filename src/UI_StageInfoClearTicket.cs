@@ -134,7 +134,7 @@ public class UI_StageInfoClearTicket : CachingMonoBehaviour
 		{
 			case Def.EGAME_MODE_TYPE.CAMPAIGN_HEROIC:
 				// Heroic cannot clear more times than attempts remain.
-				if (_popupStageInfo.byClear_Count < byCount)
+				if (_popupStageInfo.byClear_Count < byCount || _popupStageInfo.byClear_Count <= 0)
 				{
 					MonoSingleton<UI_PopupManager>.instance.MSGBOX.OpenToastMsg("Toast26");
 					return;
