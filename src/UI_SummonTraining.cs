@@ -482,6 +482,7 @@ public class UI_SummonTraining : PanelBase
 
 					bool bSecret = Info_SummonTraining.IsSceretStage(boardIndex);
 					v.SetToBoard(_boardMap.GetBoard(boardIndex), bSecret, bStage6);
+					v.SetActive(true);
 					// 하나만 Play하기 위한 로직
 					if (_currRewardBoxData != v)
 						v.SeqPause();
