@@ -149,7 +149,6 @@ public class UI_SummonerSelect : MonoSingleton<UI_SummonerSelect>
         else if (NICKNAME_MAX_COUNT < strTargetData.Length || strTargetData == string.Empty)
         {
             sResultString = "SummonerSelect5";
-			return;
         }
 
 		if (string.Empty != sResultString)
