@@ -513,6 +513,11 @@ public class UI_Unit_BaseInfo : CachingMonoBehaviour
             bEquipPreview = bEnhanceEnable;
         }
 
+        if (bEnhanceEnable == false)
+        {
+            sEffectObject[(int)EUNIT_PANEL_EFFECT.ENHANCE_ABLE].SetActive(false);
+        }
+
         gButton_Enhance.SetActive(bEnhanceEnable);
         gButton_EquipPreview.SetActive(bEquipPreview);
         gButton_AutoEquip.SetActive(autoEquip);
