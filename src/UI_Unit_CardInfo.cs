@@ -556,7 +556,7 @@ public class UI_Unit_CardInfo : CachingMonoBehaviour
 	// 미리보기 열려있지 않다면 열고 Preview를 오픈합니다.
 	public void OpenPreviewPopupRem(object cardPID)
 	{
-		if (_cardData == null)
+		if (_cardData == null || !gameObject.activeSelf || iCardPID != (int)cardPID)
 		{
 			OpenUnitInfo((int)cardPID);
 		}
