@@ -235,7 +235,12 @@ public class UI_Unit_CardInfoData
 		// Saves the old stats, then copies in the new ones. This order lets the UI show stat
 		// changes after equipping.
 		myCharPrevStat.CopyFrom(myCharStat);
-		myCharInfo.CopyStatTo(myCharStat);
+		resetCharValues();
+
+		foreach (SkillData skillData in _lstSkillInfo)
+		{
+			skillData.CalcSkillValuesByCharValues(iCharLevel, myCharInfo.byEnhance, _fPhysicAttack, _fMagicAttack);
+		}
 	}
 
 	public void Recv_Rpy_Item_PutOn_Auto()
