@@ -40,7 +40,8 @@ public class UI_Unit_SkillTab : CachingMonoBehaviour, IScrollCellDataLinker
 		
 		_cardDataRef					= null;
 
-		timeWorker.Dispose();
+		if(timeWorker != null)
+			timeWorker.Dispose();
 		timeWorker						= null;
 
 		base.OnDestroy();
