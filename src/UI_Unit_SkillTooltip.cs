@@ -32,6 +32,8 @@ public class UI_Unit_SkillTooltip : UI_Unit_SkillTooltipBase
 	{
 		bool bSkillOpened	= _currSkillData.bSkillOpened;
 
+		Label_NeedEnhance.SetActive(true);
+
 		if(bSkillOpened == true || _currSkillData.byNeedEnhance == 0)
 		{
 			Label_NeedEnhance.text	= string.Empty;
