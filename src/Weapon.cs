@@ -292,10 +292,10 @@ public class Weapon : SkillObject
 
             DestroyNcAttachPrefabObject();
         }
-        catch
+        catch (System.Exception e)
         {
-            // Errors here are dropped quietly and only an empty line is logged.
-            Debug.Log(string.Empty);
+            // Errors here are logged and not passed on to the caller.
+            SR_Global.ConsoleLog(SR_Global.ELOGTYPE.ERROR, "Weapon.cs :: SetInActiveWeapon() Error : {0}", e);
         }
     }
 
@@ -1874,7 +1874,7 @@ public class Weapon : SkillObject
                     }
                 }
             }
-            else
+            else if (Target != null)
             {
                 DoNonTargetDamageProcess(Target);
             }
@@ -2072,10 +2072,9 @@ public class Weapon : SkillObject
         {
             if (fMultiHitDamageCheckTime > 0f)
             {
-                // The timer goes down by 1 per fixed step, not by elapsed time, so
-                // fMultiHitDamageTime counts fixed steps here, while SetDamage_NonTarget spends it
-                // as seconds.
-                fMultiHitDamageCheckTime--;
+                // The timer goes down by elapsed time, so fMultiHitDamageTime is spent as seconds
+                // here, as in SetDamage_NonTarget.
+                fMultiHitDamageCheckTime -= Time.deltaTime;
 
                 if (fMultiHitDamageCheckTime <= 0f)
                 {
@@ -2151,16 +2150,16 @@ public class Weapon : SkillObject
                 break;
 
             case Info_Skill.eSKILL_BASE_TYPE.SKILL_HP_DAMAGE_RATE:
-                if (Target != null)
+                if (TargetChar != null)
                 {
                     // Damage grows with missing HP. For example, 600 missing HP at a rate of 10%
                     // plus 2% per level at level 5 gives 600 × 0.2 = 120. Raid pattern bosses take
                     // 0.
-                    float diffHp = Target.MaxHP - Target.GetHP();
+                    float diffHp = TargetChar.MaxHP - TargetChar.GetHP();
                     float DamageValueRate = 0;
                     DamageValueRate = (Skill.fHPDamageValueRate + iSkillLevel * Skill.fHPDamageValue_SkillLevel) / 100f;
 
-                    if (Target.isUseRaidPatternBoss)
+                    if (TargetChar.isUseRaidPatternBoss)
                     {
                         damage = 0f;
                     }
@@ -2170,11 +2169,11 @@ public class Weapon : SkillObject
                 break;
 
             case Info_Skill.eSKILL_BASE_TYPE.SKILL_RANDOM_DAMAGE:
-                if (Target != null)
+                if (TargetChar != null)
                 {
                     // && binds tighter than ||, so guardians take 0 in any mode, while raid
                     // pattern bosses take 0 only in raid mode.
-                    if (MonoSingleton<Info_Manager>.instance.Map.Check_RaidMode() && Target.isUseRaidPatternBoss || Target.IsCharObjTypeGuardian())
+                    if (MonoSingleton<Info_Manager>.instance.Map.Check_RaidMode() && TargetChar.isUseRaidPatternBoss || TargetChar.IsCharObjTypeGuardian())
                     {
                         damage = 0f;
                     }
@@ -2184,7 +2183,7 @@ public class Weapon : SkillObject
                         // HP. For example, level 2 at rate 5 rolls 10 to 40%.
                         float maxRandomValue = iSkillLevel * Skill.fHPDamageValueRate + 30f;
                         float randomResult = Random.Range(10f, maxRandomValue);
-                        damage = Target.MaxHP * randomResult * 0.01f;
+                        damage = TargetChar.MaxHP * randomResult * 0.01f;
                     }
                 }
                 break;
