@@ -12,6 +12,7 @@ public class Weapon_Area : Weapon
     private Info_Skill.Master_Skill base_Info;
     private Info_Skill.cSkill_Area area_Info;
     private float totalDamage = 0;
+    private float fAreaTotalTime = 0;
     private Char[] TargetChar;
     protected bool bHitDamage = false;
     protected float fSkillDelayTime;
@@ -48,8 +49,8 @@ public class Weapon_Area : Weapon
     }
 
     /// <summary>
-    /// Prepares one activation. A non-zero ifHitSkillDamage_ overrides the computed damage, and
-    /// area_Info's fTotalTime can be overwritten when a buff extends the area time.
+    /// Prepares one activation. A non-zero ifHitSkillDamage_ overrides the computed damage, and a
+    /// buff that extends the area time lengthens this activation only.
     /// </summary>
     public void SetWeaponPos( delegateWeaponDamageEnd deleWeaponDamageEnd_ , Char_Skill_Object castChar_ , Char[] TargetChar_, float fSpd, Info_Skill.Master_Skill base_Info_
         , Info_Skill.cSkill_Area area_Info_, Skill_Base skillBase_, float ifHitSkillDamage_ = 0, Char DamageCalculateFromCastChar_ = null, Char reActionFromAttacker_ = null, int reActionFromAttackerSkillPID_ = 0)
@@ -115,16 +116,16 @@ public class Weapon_Area : Weapon
 
         float totalBuffTime = CheckBuffTotalTime_Real();
 
-        // This writes into the shared area_Info object, so the longer time stays for any later
-        // user of the same info.
+        // The longer time is kept for this activation only; the shared area_Info object is not changed.
+        fAreaTotalTime = area_Info != null ? area_Info.fTotalTime : 0;
         if (totalBuffTime > 0 && area_Info != null)
         {
-            area_Info.fTotalTime = totalBuffTime;
+            fAreaTotalTime = totalBuffTime;
         }
 
         fSkillCheckLoopTime = 0;
         // A limit of 0 means SkillCheckLoop never ticks damage or calls PlayEnd.
-        fSkillLimitTime = area_Info != null ? area_Info.fTotalTime : 0;
+        fSkillLimitTime = fAreaTotalTime;
 
         Check_SupportSkill();
 
@@ -198,7 +199,7 @@ public class Weapon_Area : Weapon
                 iStraightSkillID = base_info.iStraightSkillID;
                 fStraightSkillTime = base_info.fStraightSkillCallDelayTime;
 
-                float totalTime = area_Info != null ? area_Info.fTotalTime : 0;
+                float totalTime = area_Info != null ? fAreaTotalTime : 0;
 
                 // Pulls the follow-up skill just before the area ends so it is still scheduled
                 // while the weapon is alive.
