@@ -110,8 +110,8 @@ public class Weapon_Bezier : Weapon
         //ctrlPoint2.y 와 ctrlPoint3.y의 좌표를 반대로 변경한다. 돌아가는 패턴으로 돌린다.
         if (bezierData.bRandomBezierUpAndDown && Random.Range(0, 2) == 1)
         {
-            ctrlPoint2.y *= -1;
-            ctrlPoint3.y *= -1;
+            ctrlPoint2.y = attachPos.y - bezierData.listVecPointList[bezierCount][1].y;
+            ctrlPoint3.y = TargetPos.y - bezierData.listVecPointList[bezierCount][2].y;
         }
 
         Bezier_Base bezier = bezierInterface as Bezier_Base;
@@ -289,12 +289,13 @@ public class Weapon_Bezier : Weapon
                 // kept for restoring.
                 if(!bezierInterface.bHasBezier())
                 {
-                    backUpScale = cachingTR.localScale;
+                    if (cachingTR.localScale != Vector3.zero)
+                        backUpScale = cachingTR.localScale;
                     cachingTR.localScale = Vector3.zero;
 
                     return;
                 }
-                else
+                else if (cachingTR.localScale == Vector3.zero)
                 {
                     cachingTR.localScale = backUpScale;
                 }
