@@ -120,8 +120,6 @@ public class Weapon_MetalChain : Weapon
             UpdateTargetPos_MetalChain();
             UpdateAngle_MetalChain();
 
-            vecTargetChain = Vector3.MoveTowards(vecTargetChain, TargetPos, Speed * TimeUtil.deltaTime);
-
             if (vecTargetChain == TargetPos && bDamageEnd == false)
             {
                 // A target in a no-control state takes damage directly and is not pulled.
@@ -173,11 +171,11 @@ public class Weapon_MetalChain : Weapon
         // A unit vector from caster to target. Style 0 pulls the target to 100 units past the
         // caster on the far side; style 1 sends the caster 100 units beyond the target.
         Vector3 tempDir = Vector3.Normalize(MyChar.cachingTR.position - TargetPos) * -1;
-        vecFinalPosition = MyChar.cachingTR.position + tempDir * 100.0f;
+        vecFinalPosition = MyChar.cachingTR.position - tempDir * 100.0f;
 
         if(skillBase.Base_Info.iMetalChain_Style == 1)
         {
-            vecFinalPosition = Target.transform.position - tempDir * 100.0f;
+            vecFinalPosition = Target.transform.position + tempDir * 100.0f;
         }
     }
 
