@@ -419,8 +419,7 @@ public class UI_InGameUI_CardSkill : CachingMonoBehaviour
 
         if (bSpendEnergy)
         {
-            // Energy_Decrease is passed a negative amount here.
-            _LinkedChar.Energy_Decrease(-useEnergy);
+            _LinkedChar.Energy_Decrease(useEnergy);
         }
 
 		// Charge skills leave the active-skill lock to the charge flow; others lock for the clip
