@@ -122,7 +122,7 @@ public class CharColors {
 		// which aborts Init.
 		float[] workCol = new float[ 4 ];
 		for( int col = 0 ; col < iWidth ; ++col ) {
-			workCol[ col ] = float.Parse( grid[ col , irow ] );
+			workCol[ col ] = float.Parse( grid[ col , irow ] , System.Globalization.CultureInfo.InvariantCulture );
 		}
 
 		destColor.r = workCol[ 0 ];
