@@ -112,6 +112,10 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 		string emptied = Run.Dump(host, slot);
 		Run.HasNot(emptied, "Label_Name");
 		Run.HasNot(emptied, "Sprite_Frame");
+		// The filter confirmed as it opens (every card, level first, highest first): the search mark stays off.
+		Run.Click(host, BattleRun.Deck + "cardList/Button_Filter");
+		Run.Click(host, BattleRun.Deck + "cardList/goFilterPopup/Button_OK");
+		Run.Has(Run.Dump(host, BattleRun.Deck + "cardList/Sprite_OnSearch"), "is not active");
 
 		// Start: the server spends the stamina and keeps the deck; the client loads the battle.
 		host.Send("click " + BattleRun.Deck + "Button_Start");
