@@ -553,4 +553,16 @@ public class SystemRulesTests
 		MemoryScope.EndScope();
 		Assert.Equal(1, kept.Released);
 	}
+
+	[Fact]
+	public void AnEndedScopeHandsLaterLoadsBackToTheScopeAroundIt()
+	{
+		MemoryScope.BeginScope("Lobby");
+		MemoryScope.BeginScope("Game");
+		MemoryScope.EndScope();
+		Memory later = new Memory(new Texture2D(2, 2));
+		Assert.Equal(1, later.scopeIndex);
+		MemoryScope.EndScope();
+		Assert.Equal(1, later.Released);
+	}
 }
