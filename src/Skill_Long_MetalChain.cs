@@ -91,7 +91,7 @@ public class Skill_Long_MetalChain: Skill_Base
 
         Char cCastChar = CastChar.GetChar();
 
-        if (cCastChar == null && CastChar.IsAccountTag() == false)
+        if (cCastChar == null)
         {
             return;
         }
