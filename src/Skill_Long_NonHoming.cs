@@ -41,7 +41,7 @@ public class Skill_Long_NonHoming : Skill_Long_2
 
             Char cCastChar = CastChar.GetChar();
 
-            if (cCastChar == null && CastChar.IsAccountTag() == false)
+            if (cCastChar == null)
             {
                 return;
             }
