@@ -295,6 +295,32 @@ public class JobsModesTests
 		}
 	}
 
+	// A heroic stage with no tries left today: the multi-clear button refuses it with the no-tries message and
+	// sends no sweep.
+	[Fact]
+	public void HeroicSweepWithNoTriesLeftIsRefused()
+	{
+		using (ModesUser user = new ModesUser("ModesHeroSweep"))
+		{
+			byte heroic = (byte)Def.EGAME_MODE_TYPE.CAMPAIGN_HEROIC;
+			lock (servers.Accounts.SyncRoot)
+			{
+				for (int pid = 1; pid <= 4; pid++)
+					Account(user).ClearedStagesOf((byte)Def.EGAME_MODE_TYPE.CAMPAIGN_NORMAL)[pid] = new SStageState { iStage_PID = pid, byStar_Count = 3, byClear_Count = 1 };
+				Account(user).ClearedStagesOf(heroic)[1] = new SStageState { iStage_PID = 1, byStar_Count = 3, byClear_Count = 0 };
+				Account(user).Modes.HeroicTries[1] = 0;
+			}
+			user.SignInAgain();
+			HostProcess host = user.Host;
+			Run.Click(host, ModesRun.Home + "Button_ADVENTURE_ENTER", 30);
+			Run.Click(host, ModesRun.Panels + "Panel_ADVENTURE_ENTER/Stage_Info/Button_Hero", 20);
+			Run.Click(host, ModesRun.Panels + "Panel_ADVENTURE_ENTER/Map/Chapter1(Clone)/Stage_1/Stage_Icon", 20);
+			int tickets = Account(user).ClearTicket;
+			Run.Has(Run.Click(host, ModesRun.StageInfo + "_clearTicket/Button_ClearTicket10", 30), "No tries left for this stage today.");
+			Assert.Equal(tickets, Account(user).ClearTicket);
+		}
+	}
+
 	// Job 46: the raid shows the boss and the day's tries; a challenge spends one and runs to its result (the boss
 	// casting its pattern's skill on the way): the damage dealt and its place in the raid ranking, as the server keeps
 	// them, shown again on the raid screen.
