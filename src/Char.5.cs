@@ -209,7 +209,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 
         // The main loop is marked as left and stopped while the unit walks to its start position.
         bMainLoopIn = false;
-        StopCoroutine( co_MainLoop() );
+        StopCoroutine( "co_MainLoop" );
     }
 
     #endregion

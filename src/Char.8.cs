@@ -783,7 +783,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
     {
         bMainLoopIn = true;
 
-        StartCoroutine(co_MainLoop());
+        StartCoroutine("co_MainLoop");
     }
     #endregion
 }
