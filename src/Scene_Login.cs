@@ -190,7 +190,7 @@ public class Scene_Login : MonoSingleton<Scene_Login>
 
 		_ErrorStatus = PATCH_STATUS.NORMAL;
 		_uiPanelUpdate.OnStartPatch();
-		StartCoroutine(co_UpdatePatchCount());
+		StartCoroutine("co_UpdatePatchCount");
 
 		// A short delay after showing the update panel, before the managers are cleared and
 		// rebuilt.
@@ -513,8 +513,7 @@ public class Scene_Login : MonoSingleton<Scene_Login>
 	{
 		Debug.Log("[Scene_Login] Start Data Setting");
 
-		// This passes a new enumerator instance, not the one started in co_StartPatch.
-		StopCoroutine(co_UpdatePatchCount());
+		StopCoroutine("co_UpdatePatchCount");
 
 		yield return StartCoroutine(GameManager.instance.DataSetting(this));
 		_uiPanelUpdate.SetActive(false);
