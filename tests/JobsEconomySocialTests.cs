@@ -476,6 +476,17 @@ public class JobsEconomySocialTests : IClassFixture<SocialFixture>
 		SocialRun.BackHome(host);
 	}
 
+	// A forbidden word is masked where it stands; the same letters elsewhere in the line stay.
+	[Fact]
+	public void M_ChatMasksOnlyTheForbiddenWord()
+	{
+		Run.Click(host, SocialRun.Home + "Button_CHAT", 20);
+		Run.Type(host, SocialRun.Chat + "InputChatText", "Not a scam at all");
+		Run.Wait(host, 20);
+		Run.Has(Run.Dump(host, SocialRun.Chat + "_uiChatTextList"), Nick + "[-] Not a **** at all");
+		SocialRun.BackHome(host);
+	}
+
 	// Logs a client of this process into the chat server and broadcasts the text as the friend match's result does
 	// (Info_Chat.Send_Ntf_CS_ClientBroadcasting); returns the lines that reached its own world chat.
 	int BroadcastFromAnotherClient(string text)
