@@ -5,7 +5,7 @@ namespace SRNet
 {
 	/// <summary>
 	/// Reply handlers bound in Start(): each logs the arrival and hands the reply, its header and its
-	/// packet number to the matching NetManager_GS.Recv_ method. Like the handlers in NetGS.2.cs,
+	/// packet number to the matching NetManager_GS.Recv_ method. Like the handlers in NetGS.Rpy_Login_Game_Card.cs,
 	/// each returns true even when handling throws; the exception is only logged.
 	/// </summary>
 	public partial class NetGS : MonoSingleton< NetGS >

@@ -3,7 +3,7 @@ using Nettention.Proud;
 namespace SRNet
 {
 	/// <summary>
-	/// The request ids that NetManager_GS.4.cs names as RmiID.P_Req_*, read from GameC2S.Common.
+	/// The request ids that NetManager_GS.Icon_Friend_Spell.cs names as RmiID.P_Req_*, read from GameC2S.Common.
 	/// </summary>
 	public static class RmiIDExtension
 	{
