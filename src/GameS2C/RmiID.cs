@@ -1,7 +1,7 @@
 namespace GameS2C
 {
 	/// <summary>
-	/// Proxy.3.cs writes its reply ids as GameS2C.RmiID.RmiID_P_Rpy_*. A type named RmiID in this namespace would hide
+	/// Proxy.Friend_Spell_Ruin.cs writes its reply ids as GameS2C.RmiID.RmiID_P_Rpy_*. A type named RmiID in this namespace would hide
 	/// Nettention.Proud.RmiID from every file here, so the ids live in GameS2C.GameS2C.RmiID: inside this namespace the
 	/// qualifier GameS2C finds this class before the namespace. Each id equals its GameS2C.Common id.
 	/// </summary>
