@@ -48,7 +48,7 @@ public class EffectScaler : MonoBehaviour
 			bApplyScaledOnce = true;
 		}
 
-		// #46746 사이즈가 같지 않을때만 사이즈조정
+		// 사이즈가 같지 않을때만 사이즈조정
 		if (Mathf.Approximately(Vector3.Distance(scale, transform.localScale), 0f) == false)
 			transform.localScale = scale;
 	}

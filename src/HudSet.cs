@@ -136,13 +136,13 @@ public class HudSet : CachingMonoBehaviour
 
 	public void OnCineBattleCryEfxFinish() // called by : CineBattleCryEfxMgr
 	{
-		//#10966 - 시전 영상 플레이가 되는 스킬은 연출 영상이 끝난 다음 툴팁 등장
+		//시전 영상 플레이가 되는 스킬은 연출 영상이 끝난 다음 툴팁 등장
 		ShowSkillTooltip();
 	}
 	
 	public void OnSkillPauseFinish() // called by : cinemachine - TimeScalor
 	{
-		//#10985 - 시전 연출영상이 없는 스킬은 스킬 시전공이 끝나는 즉시 시전 스킬 툴팁 등장
+		//시전 연출영상이 없는 스킬은 스킬 시전공이 끝나는 즉시 시전 스킬 툴팁 등장
 		ShowSkillTooltip();
 	}
 

@@ -559,7 +559,7 @@ public class PlayerSpellInfo : PlayerInfo {
 	}
 
 	/// <summary>
-	/// [ATK-2941] 전투 진입 시 마스터 스펠에 링크 된 사용자 스펠의 UID 및 강화 레벨 전달 이슈.
+	/// 전투 진입 시 마스터 스펠에 링크 된 사용자 스펠의 UID 및 강화 레벨 전달 이슈.
 	/// </summary>
 	public	void		CutLinkMySpellInfo() {
 		if(this._spellMasterRef != null) {

@@ -182,7 +182,7 @@ public class UI_ArenaManager : PanelBase
 
 	public override void OpenPanel(bool _bOnReturn = false)
 	{
-		// RTT 1045, 1008 안에 타일 클릭을 빨리 하면 탭 아이콘 객체 참조가 되지 않던 이슈 수정.
+		// 타일 클릭을 빨리 하면 탭 아이콘 객체 참조가 되지 않던 이슈 수정.
 		base.OpenPanel(_bOnReturn);
 
 		// Player info is requested again on every open, not only on the first one.
