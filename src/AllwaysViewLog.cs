@@ -2,7 +2,7 @@ using UnityEngine;
 using SRNet;
 
 /// <summary>
-/// Shows the log toggle button only when memcercls is above zero.
+/// Shows the log toggle button only when byMemberCls is above zero.
 /// </summary>
 public class LogButton_Active : MonoBehaviour
 {
@@ -18,7 +18,7 @@ public class LogButton_Active : MonoBehaviour
         tLog = transform.FindChild("Button");
         DLog = tLog.gameObject;
 
-        if (MonoSingleton<Info_Manager>.instance.User.sUser.memcercls > 0)
+        if (MonoSingleton<Info_Manager>.instance.User.sUser.byMemberCls > 0)
         {
             gameObject.SetActive(true);
             DLog.gameObject.SetActive(true);
@@ -54,7 +54,7 @@ public class LogButton_Active : MonoBehaviour
 namespace SRNet
 {
     /// <summary>
-    /// On-screen log for accounts whose memcercls is not zero; it disables itself for everyone
+    /// On-screen log for accounts whose byMemberCls is not zero; it disables itself for everyone
     /// else.
     /// </summary>
     public class AllwaysViewLog : MonoSingleton<AllwaysViewLog>
@@ -72,7 +72,7 @@ namespace SRNet
 
         void Start()
         {
-            if(MonoSingleton<Info_Manager>.instance.User.sUser.memcercls == 0)
+            if(MonoSingleton<Info_Manager>.instance.User.sUser.byMemberCls == 0)
             {
                 gameObject.SetActive(false);
                 return;

@@ -489,7 +489,7 @@ public class Info_User : InfoType
 
         public long Raid_Coin;
 
-        public byte memcercls;
+        public byte byMemberCls;
 
 		public int iTowerFinalClear;
 
@@ -1337,7 +1337,7 @@ public class Info_User : InfoType
 
     public void Recv_Rpy_Login(Rpy_Login rpy)
     {
-        this.sUser.memcercls = rpy.byMemberCls;
+        this.sUser.byMemberCls = rpy.byMemberCls;
         this.sUser.strNickName = rpy.strNickname;
         this.sUser.lUserNo = rpy.lUserNo;
 
