@@ -32,23 +32,23 @@ public class UI_Guild_LogInfo : CachingMonoBehaviour
 
 	public void CloseGuildLogTab()
 	{
-		if (((Component)_Scroll_Log).transform.childCount != 0)
+		if (_Scroll_Log.transform.childCount != 0)
 		{
-			for (int i = 0; i < ((Component)_Scroll_Log).transform.childCount; i++)
+			for (int i = 0; i < _Scroll_Log.transform.childCount; i++)
 			{
-				Object.Destroy((Object)((Component)((Component)_Scroll_Log).transform.GetChild(i)).gameObject);
+				Object.Destroy(_Scroll_Log.transform.GetChild(i).gameObject);
 			}
 		}
-		((Component)this).gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 
 	private void SetLogScroll()
 	{
 		// The prefab's own object is kept inactive so that only the copies made from it show in
 		// the scroll.
-		if ((Object)_goPrefab == (Object)null)
+		if (_goPrefab == null)
 		{
-			_goPrefab = ((Component)GuildLog_Prefab).gameObject;
+			_goPrefab = GuildLog_Prefab.gameObject;
 			_goPrefab.SetActive(false);
 		}
 		int num = 0;
@@ -61,14 +61,14 @@ public class UI_Guild_LogInfo : CachingMonoBehaviour
 			UI_Guild_Log component = val.GetComponent<UI_Guild_Log>();
 			component.SetLogObject(lstLog[i]);
 			Transform transform = val.transform;
-			transform.parent = ((Component)_Scroll_Log).transform;
+			transform.parent = _Scroll_Log.transform;
 			transform.localScale = Vector3.one;
 			// The first row sits at the origin, and each later row sits 22 units below the heights
 			// added up so far. For example, with box heights of 40 and 30, the second row is at
 			// -62 and the third at -92.
 			if (i != 0)
 			{
-				transform.localPosition = new Vector3(0f, (float)(-(num + 22)));
+				transform.localPosition = new Vector3(0f, -(num + 22));
 			}
 			else
 			{

@@ -36,7 +36,7 @@ public class UI_Guild_Main : CachingMonoBehaviour
 
 	public void InitObject()
 	{
-		btnLevelUptwGO = ((UIButtonColor)Button_GuildLevelUp).tweenTarget;
+		btnLevelUptwGO = Button_GuildLevelUp.tweenTarget;
 		_uiMainContents.InitContents();
 	}
 

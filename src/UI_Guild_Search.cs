@@ -52,9 +52,9 @@ public class UI_Guild_Search : CachingMonoBehaviour, IScrollCellDataLinker
 
 	public void SetSearchScroll(List<SRNet.SGuild> _lstSearchResult)
 	{
-		if ((Object)_goPrefab == (Object)null)
+		if (_goPrefab == null)
 		{
-			_goPrefab = ((Component)Result_Prefab).gameObject;
+			_goPrefab = Result_Prefab.gameObject;
 			_goPrefab.SetActive(false);
 		}
 		lstSearchResult = _lstSearchResult;
@@ -73,7 +73,7 @@ public class UI_Guild_Search : CachingMonoBehaviour, IScrollCellDataLinker
 		UI_Guild_ListItem uI_Guild_ListItem = uiCell as UI_Guild_ListItem;
 		// The index is checked because the scroll can ask for a cell after the list has been
 		// replaced with a shorter one.
-		if ((Object)uI_Guild_ListItem != (Object)null && lstSearchResult.Count > idxItem)
+		if (uI_Guild_ListItem != null && lstSearchResult.Count > idxItem)
 		{
 			uI_Guild_ListItem.SetGuildListItem(lstSearchResult[idxItem]);
 		}

@@ -162,7 +162,7 @@ public class UI_Rank : UIScrollCell
 
         Label_Name.text	= sInfo.strName;
 
-        ((Component)Label_Level).gameObject.SetActive(mRankInfo.iLevel > 0);
+        Label_Level.gameObject.SetActive(mRankInfo.iLevel > 0);
         Label_Level.text = Info_String.FormatLevelString(mRankInfo.iLevel);
 
         Label_Type.enabled = !bEvolution;
@@ -199,8 +199,8 @@ public class UI_Rank : UIScrollCell
         // Ranks 1 to 3 use sprites such as "image_rank_01". A rank of 0 or less would also pick a
         // sprite name.
         bool bImage = iRank < 4;
-        ((Component)Label_Rank).gameObject.SetActive(!bImage);
-        ((Component)Sprite_Rank).gameObject.SetActive(bImage);
+        Label_Rank.gameObject.SetActive(!bImage);
+        Sprite_Rank.gameObject.SetActive(bImage);
 
         if (bImage)
         {

@@ -96,7 +96,7 @@ namespace SRNet
 
         public static void Write(Nettention.Proud.Message msg, List<TBM_Reward> value)
         {
-            Int32 size = (Int32)value.Count;
+            Int32 size = value.Count;
             msg.WriteScalar(size);
             foreach (var value2 in value)
             {
@@ -139,7 +139,7 @@ namespace SRNet
 
         public static void Write(Nettention.Proud.Message msg, List<TBM_Product> value)
         {
-            Int32 size = (Int32)value.Count;
+            Int32 size = value.Count;
             msg.WriteScalar(size);
             foreach (var value2 in value)
             {

@@ -18,7 +18,7 @@ namespace SRNet
             // entries are being written, so the count sent always matches the entries that follow
             // it.
             int count = value.Count;
-            msg.WriteScalar((int)count);
+            msg.WriteScalar(count);
             foreach (SSoldierIcon memb in value)
             {
                 Write(msg, memb);
@@ -79,7 +79,7 @@ namespace SRNet
         public static void Write(Message msg, List<SFriend> value)
         {
             int count = value.Count;
-            msg.WriteScalar((int)count);
+            msg.WriteScalar(count);
             foreach (SFriend memb in value)
             {
                 Write(msg, memb);
@@ -119,7 +119,7 @@ namespace SRNet
         public static void Write(Message msg, List<SMyFriend> value)
         {
             int count = value.Count;
-            msg.WriteScalar((int)count);
+            msg.WriteScalar(count);
             foreach (SMyFriend memb in value)
             {
                 Write(msg, memb);
@@ -156,7 +156,7 @@ namespace SRNet
         public static void Write(Message msg, List<SSoldierCard> value)
         {
             int count = value.Count;
-            msg.WriteScalar((int)count);
+            msg.WriteScalar(count);
             foreach (SSoldierCard memb in value)
             {
                 Write(msg, memb);
@@ -329,7 +329,7 @@ namespace SRNet
         public static void Write(Message msg, List<SFriendStamina> value)
         {
             int count = value.Count;
-            msg.WriteScalar((int)count);
+            msg.WriteScalar(count);
             foreach (SFriendStamina memb in value)
             {
                 Write(msg, memb);
@@ -452,7 +452,7 @@ namespace SRNet
         public static void Write(Message msg, List<SSpell> value)
         {
             int count = value.Count;
-            msg.WriteScalar((int)count);
+            msg.WriteScalar(count);
             foreach (SSpell memb in value)
             {
                 Write(msg, memb);
@@ -698,7 +698,7 @@ namespace SRNet
         public static void Write(Message msg, List<SFarmInfo> value)
         {
             int count = value.Count;
-            msg.WriteScalar((int)count);
+            msg.WriteScalar(count);
             foreach (SFarmInfo memb in value)
             {
                 Write(msg, memb);
@@ -779,7 +779,7 @@ namespace SRNet
         public static void Write(Message msg, List<SRuinGuardian> value)
         {
             int count = value.Count;
-            msg.WriteScalar((int)count);
+            msg.WriteScalar(count);
             foreach (SRuinGuardian memb in value)
             {
                 Write(msg, memb);
@@ -965,7 +965,7 @@ namespace SRNet
         public static void Write(Message msg, List<SGuild_Buff> value)
         {
             int count = value.Count;
-            msg.WriteScalar((int)count);
+            msg.WriteScalar(count);
             foreach (SGuild_Buff memb in value)
             {
                 Write(msg, memb);

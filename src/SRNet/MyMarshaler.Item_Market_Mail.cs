@@ -25,7 +25,7 @@ namespace SRNet
         /// </summary>
         public static void Write(Nettention.Proud.Message msg, System.Collections.Generic.List<SIID> value)
         {
-            int count = (int)value.Count;
+            int count = value.Count;
             msg.WriteScalar(count);
             foreach (var __elem in value) { Write(msg, __elem); }
         }
@@ -192,7 +192,7 @@ namespace SRNet
         }
         public static void Write(Nettention.Proud.Message msg, System.Collections.Generic.List<SItem> value)
         {
-            int count = (int)value.Count;
+            int count = value.Count;
             msg.WriteScalar(count);
             foreach (var __elem in value) { Write(msg, __elem); }
         }
@@ -359,7 +359,7 @@ namespace SRNet
         }
         public static void Write(Nettention.Proud.Message msg, System.Collections.Generic.List<SItem_Simple> value)
         {
-            int count = (int)value.Count;
+            int count = value.Count;
             msg.WriteScalar(count);
             foreach (var __elem in value) { Write(msg, __elem); }
         }
@@ -549,7 +549,7 @@ namespace SRNet
         }
         public static void Write(Nettention.Proud.Message msg, System.Collections.Generic.List<SMarket_Product> value)
         {
-            int count = (int)value.Count;
+            int count = value.Count;
             msg.WriteScalar(count);
             foreach (var __elem in value) { Write(msg, __elem); }
         }
@@ -679,7 +679,7 @@ namespace SRNet
         }
         public static void Write(Nettention.Proud.Message msg, System.Collections.Generic.List<SAppendItem> value)
         {
-            int count = (int)value.Count;
+            int count = value.Count;
             msg.WriteScalar(count);
             foreach (var __elem in value) { Write(msg, __elem); }
         }
@@ -730,7 +730,7 @@ namespace SRNet
         }
         public static void Write(Nettention.Proud.Message msg, System.Collections.Generic.List<SMail> value)
         {
-            int count = (int)value.Count;
+            int count = value.Count;
             msg.WriteScalar(count);
             foreach (var __elem in value) { Write(msg, __elem); }
         }
@@ -806,7 +806,7 @@ namespace SRNet
         }
         public static void Write(Nettention.Proud.Message msg, System.Collections.Generic.List<SReward_Value> value)
         {
-            int count = (int)value.Count;
+            int count = value.Count;
             msg.WriteScalar(count);
             foreach (var __elem in value) { Write(msg, __elem); }
         }
@@ -890,7 +890,7 @@ namespace SRNet
         }
         public static void Write(Nettention.Proud.Message msg, System.Collections.Generic.List<SValue_UID> value)
         {
-            int count = (int)value.Count;
+            int count = value.Count;
             msg.WriteScalar(count);
             foreach (var __elem in value) { Write(msg, __elem); }
         }

@@ -48,7 +48,7 @@ namespace SRNet
             // stay equal to header.iRmiNo above, or the queued copy and the sent header will
             // disagree.
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5063;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
@@ -102,7 +102,7 @@ namespace SRNet
 
             Message ReqMsg = new Message();
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5064;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
@@ -216,7 +216,7 @@ namespace SRNet
             
             Message ReqMsg = new Message();
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5066;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
@@ -301,7 +301,7 @@ namespace SRNet
 
             Message ReqMsg = new Message();
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5065;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
@@ -384,7 +384,7 @@ namespace SRNet
 
             Message ReqMsg = new Message();
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5067;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
@@ -490,7 +490,7 @@ namespace SRNet
 
             Message ReqMsg = new Message();
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5072;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
@@ -544,7 +544,7 @@ namespace SRNet
 
             Message ReqMsg = new Message();
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5073;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
@@ -600,7 +600,7 @@ namespace SRNet
 
             Message ReqMsg = new Message();
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5076;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
@@ -651,7 +651,7 @@ namespace SRNet
 
             Message ReqMsg = new Message();
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5074;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
@@ -701,7 +701,7 @@ namespace SRNet
 
             Message ReqMsg = new Message();
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5078;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
@@ -754,7 +754,7 @@ namespace SRNet
 
             Message ReqMsg = new Message();
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5075;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
@@ -817,7 +817,7 @@ namespace SRNet
 
             Message ReqMsg = new Message();
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5077;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
@@ -869,7 +869,7 @@ namespace SRNet
 
             Message ReqMsg = new Message();
             RmiID rmiID = (RmiID)(int)RMIID.IDL_5079;
-            ReqMsg.Write((RmiID)rmiID);
+            ReqMsg.Write(rmiID);
             MyMarshaler.Write(ReqMsg, header);
             MyMarshaler.Write(ReqMsg, reqBody);
             NetGS.instance.Process_Enqueue(ReqMsg, (int)rmiID);
