@@ -122,9 +122,9 @@ public class UI_Unit_Stat : UnitPopupBase
 		Info_Char.EvolutionGrowth charEvGrowth = critterMasterData.GetEvolutionGrowth(myCard.byEvolution);
 
 		//결과값 받아오기
+		Info_Stat.CharStat_Result sCharStat_Total = new Info_Stat.CharStat_Result();
 		Info_Stat.CharStat_Result sCharStat_Base = new Info_Stat.CharStat_Result();
-		Info_Stat.CharStat_Result sCharStat_Add = new Info_Stat.CharStat_Result();
-		myCard.GetCharStatsForStatUI(ref sCharStat_Base, ref sCharStat_Add);
+		myCard.GetCharStatsForStatUI(ref sCharStat_Total, ref sCharStat_Base);
 
 		//캐릭터 이름,승급 표시
 		IconUtil.SetCharNameForUnitInfo(Label_CharName, critterMasterData.Name, myCard.byEnhance, critterMasterData.isHaveCard);
@@ -150,22 +150,21 @@ public class UI_Unit_Stat : UnitPopupBase
 
 		foreach (Info_Stat.ECHAR_STAT_TYPE eStat in _lstStatCalc)
 		{
-			// The second value passed is the base with the bonus already removed; SetStatInfo
-			// receives (bonus, base) in parameter positions named (base, add).
-			float fAddValue = sCharStat_Add[eStat];
-			float fBaseValue = sCharStat_Base[eStat] - fAddValue;
-			_lstStatInfo[idx++].SetStatInfo(infoString, eStat, fAddValue, fBaseValue);
+			// The bonus is what the total holds beyond the base.
+			float fBaseValue = sCharStat_Base[eStat];
+			float fAddValue = sCharStat_Total[eStat] - fBaseValue;
+			_lstStatInfo[idx++].SetStatInfo(infoString, eStat, fBaseValue, fAddValue);
 		}
 
 		foreach (Info_Stat.ECHAR_STAT_TYPE eStat in _lstStatCalcIfExist)
 		{
-			float fAddValue = sCharStat_Add[eStat];
-			float fBaseValue = sCharStat_Base[eStat] - fAddValue;
+			float fBaseValue = sCharStat_Base[eStat];
+			float fAddValue = sCharStat_Total[eStat] - fBaseValue;
 
 			// Optional stats show only when the base or the bonus is nonzero.
-			if (fAddValue != 0 || fBaseValue != 0)
+			if (fBaseValue != 0 || fAddValue != 0)
 			{
-				_lstStatInfo[idx++].SetStatInfo(infoString, eStat, fAddValue, fBaseValue);
+				_lstStatInfo[idx++].SetStatInfo(infoString, eStat, fBaseValue, fAddValue);
 			}
 		}
 
