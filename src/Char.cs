@@ -1065,14 +1065,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 	{
 		for (int i = 0; i < 25; i++)
 		{
-			float num = Get_BuffStatAddValue(i, sAuraBuffInfo.sBuffInfo.sState[i]);
-			if (sAuraBuffInfo.sBuffInfo.iSpecial_Buff_AttributeType != 0)
-			{
-				if (Info.attributeType == sAuraBuffInfo.sBuffInfo.iSpecial_Buff_AttributeType)
-				{
-					num *= sAuraBuffInfo.sBuffInfo.fSpecial_Buff_Status;
-				}
-			}
+			float num = Get_AuraStatAddValue(i, ref sAuraBuffInfo);
 			if (num != 0f)
 			{
 				Change_StatusValue(0, i, num, false, false, false, 0f);
@@ -1105,20 +1098,27 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 		}
 	}
 
+	// The aura's value for stat i, scaled by its attribute multiplier when this character has the aura's special attribute.
+	private float Get_AuraStatAddValue(int i, ref CharManager.sStagePassiveBuff sAuraBuffInfo)
+	{
+		float num = Get_BuffStatAddValue(i, sAuraBuffInfo.sBuffInfo.sState[i]);
+		if (sAuraBuffInfo.sBuffInfo.iSpecial_Buff_AttributeType != 0)
+		{
+			if (Info.attributeType == sAuraBuffInfo.sBuffInfo.iSpecial_Buff_AttributeType)
+			{
+				num *= sAuraBuffInfo.sBuffInfo.fSpecial_Buff_Status;
+			}
+		}
+		return num;
+	}
+
 	public void Delete_Aura_BuffInfo(ref CharManager.sStagePassiveBuff sAuraBuffInfo)
 	{
-		// Undoes Set_StageBuff_Value stat by stat using the value from Get_BuffStatAddValue,
-		// scaled by the same attribute multiplier used when the buff was applied.
+		// Undoes Set_StageBuff_Value stat by stat with the same scaled value from
+		// Get_AuraStatAddValue.
 		for (int i = 0; i < 25; i++)
 		{
-			float num = Get_BuffStatAddValue(i, sAuraBuffInfo.sBuffInfo.sState[i]);
-			if (sAuraBuffInfo.sBuffInfo.iSpecial_Buff_AttributeType != 0)
-			{
-				if (Info.attributeType == sAuraBuffInfo.sBuffInfo.iSpecial_Buff_AttributeType)
-				{
-					num *= sAuraBuffInfo.sBuffInfo.fSpecial_Buff_Status;
-				}
-			}
+			float num = Get_AuraStatAddValue(i, ref sAuraBuffInfo);
 			if (num != 0f)
 			{
 				Change_StatusValue(0, i, -num, false, false, false, 0f);

@@ -319,18 +319,9 @@ public class RaidPattern : MonoBehaviour
 
 	private void OnIndividualBossHP(int skillIdx)
 	{
-		int num = listRaidSkill[skillIdx].useSkillValue;
-		if (num > 0 && !usedIndividualHP[skillIdx])
+		if (!usedIndividualHP[skillIdx] && UseBossSkillBelowHP(skillIdx))
 		{
-			float num2 = MonoSingleton<RaidManager>.instance.bossChar.GetHP() / MonoSingleton<RaidManager>.instance.bossChar.MaxHP * 100f;
-			if (num2 < (float)num)
-			{
-				usedIndividualHP[skillIdx] = true;
-				currentSlotIdx = listRaidSkill[skillIdx].UnitSkill;
-				isShowWarning = listRaidSkill[skillIdx].warningEffect;
-				currentSkillPID = skillPID[currentSlotIdx - 1];
-				OnUseBossSkill(currentSlotIdx, currentSkillPID);
-			}
+			usedIndividualHP[skillIdx] = true;
 		}
 	}
 
@@ -732,7 +723,16 @@ public class RaidPattern : MonoBehaviour
 
 	private void OnOnSequenceBossHP()
 	{
-		int num = listRaidSkill[currentSkillIdx].useSkillValue;
+		if (UseBossSkillBelowHP(currentSkillIdx))
+		{
+			currentSkillIdx++;
+		}
+	}
+
+	// Fires the entry's skill when the boss's HP has fallen below its useSkillValue; true when it fired.
+	private bool UseBossSkillBelowHP(int skillIdx)
+	{
+		int num = listRaidSkill[skillIdx].useSkillValue;
 		if (num > 0)
 		{
 			// HP as a percentage, e.g. 3000/10000*100 = 30. The skill fires when this falls below
@@ -740,12 +740,13 @@ public class RaidPattern : MonoBehaviour
 			float num2 = MonoSingleton<RaidManager>.instance.bossChar.GetHP() / MonoSingleton<RaidManager>.instance.bossChar.MaxHP * 100f;
 			if (num2 < (float)num)
 			{
-				currentSlotIdx = listRaidSkill[currentSkillIdx].UnitSkill;
-				isShowWarning = listRaidSkill[currentSkillIdx].warningEffect;
+				currentSlotIdx = listRaidSkill[skillIdx].UnitSkill;
+				isShowWarning = listRaidSkill[skillIdx].warningEffect;
 				currentSkillPID = skillPID[currentSlotIdx - 1];
 				OnUseBossSkill(currentSlotIdx, currentSkillPID);
-				currentSkillIdx++;
+				return true;
 			}
 		}
+		return false;
 	}
 }

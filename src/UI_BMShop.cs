@@ -868,9 +868,7 @@ public partial class UI_BMShop : PanelBase, IScrollCellDataLinker
 					return 1;
 				if(bBackSoldOut && !bFrontSoldOut)
 					return -1;
-				if(front.masterCashRef.byOrderValue < back.masterCashRef.byOrderValue)
-	                return -1;
-	            return (front.masterCashRef.byOrderValue == back.masterCashRef.byOrderValue) ? 0 : 1;
+	            return front.masterCashRef.byOrderValue.CompareTo(back.masterCashRef.byOrderValue);
 			});
 			break;
 		}
@@ -880,9 +878,7 @@ public partial class UI_BMShop : PanelBase, IScrollCellDataLinker
 		// Sorted before insertion, so a new tab list follows byProductOrder; a PID that is already
 		// present keeps its old slot.
 		rpy.lstShop_Product.Sort(delegate(SRNet.SProduct front, SRNet.SProduct back) {
-			if(front.byProductOrder < back.byProductOrder)
-				return -1;
-			return (front.byProductOrder == back.byProductOrder) ? 0 : 1;
+			return front.byProductOrder.CompareTo(back.byProductOrder);
 		});
 		foreach (SRNet.SProduct product in rpy.lstShop_Product)
 		{

@@ -549,19 +549,11 @@ public class UI_PopupManager : MonoSingleton<UI_PopupManager>
 		}
 		else
 		{
-			// count tallies the entries skipped because they are exceptPopup.
-			int count = 0;
 			while(idx < lstClose.Count)
 			{
-				if(exceptPopup == lstClose[idx])
+				if(exceptPopup != lstClose[idx])
 				{
-					count++;
-				}
-				else
-				{
-					// Guards the index into the copy.
-					if(lstClose.Count > idx)
-						lstClose[idx].ClosePopup();
+					lstClose[idx].ClosePopup();
 				}
 				idx++;
 			}

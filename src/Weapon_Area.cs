@@ -199,7 +199,7 @@ public class Weapon_Area : Weapon
                 iStraightSkillID = base_info.iStraightSkillID;
                 fStraightSkillTime = base_info.fStraightSkillCallDelayTime;
 
-                float totalTime = area_Info != null ? fAreaTotalTime : 0;
+                float totalTime = fAreaTotalTime;
 
                 // Pulls the follow-up skill just before the area ends so it is still scheduled
                 // while the weapon is alive.
