@@ -523,13 +523,15 @@ namespace UnityEngine
 			s_Assets.Remove(obj);
 		}
 
+		// An enabled behaviour is marked disabled and told so.
+		static void Disable(MonoBehaviour b)
+		{
+			if (b.m_EnabledState) { b.m_EnabledState = false; Message(b, "OnDisable"); }
+		}
+
 		static void Teardown(MonoBehaviour b)
 		{
-			if (b.m_EnabledState)
-			{
-				b.m_EnabledState = false;
-				Message(b, "OnDisable");
-			}
+			Disable(b);
 			StopCoroutines(b, c => true);
 			CancelInvoke(b, null);
 			if (b.m_Awoken && !b.m_Destroyed)
@@ -548,7 +550,7 @@ namespace UnityEngine
 				foreach (Component c in g.m_Components)
 					if (c is MonoBehaviour b && !b.m_Destroyed) behaviours.Add(b);
 			foreach (MonoBehaviour b in behaviours)
-				if (b.m_EnabledState) { b.m_EnabledState = false; Message(b, "OnDisable"); }
+				Disable(b);
 			foreach (MonoBehaviour b in behaviours)
 			{
 				StopCoroutines(b, c => true);
@@ -1080,7 +1082,7 @@ namespace UnityEngine
 			PlayerPrefs.Save();
 			// Every behaviour is disabled before any is destroyed, as within one object's tree.
 			foreach (MonoBehaviour b in s_Behaviours.ToArray())
-				if (b.m_EnabledState) { b.m_EnabledState = false; Message(b, "OnDisable"); }
+				Disable(b);
 			foreach (GameObject root in s_Roots.ToArray()) DestroyNow(root);
 			s_Running = false;
 		}
