@@ -107,54 +107,50 @@ public class MLObjectTag : MLTag
 	}
 
 	/// <summary>
-	/// Destroys this component when the record or any of its string fields is null. Callers below
-	/// still read _data afterwards, so they rely on the data being present.
+	/// Destroys this component and returns false when the record or any of its string fields is
+	/// null; the getters below then return a default.
 	/// </summary>
-	public void CheckExistData()
+	public bool CheckExistData()
 	{
 		if(_data == null)
 		{
 			Debug.LogError("MLObjectTag error : This MLObjectTag do not have ObjectData.");
 			DestroyImmediate(this);
-			return;
+			return false;
 		}
 
 		if(_data.strObjectName == null || _data.strCreateDate == null || _data.strDescription == null || _data.strLabel == null)
 		{
 			Debug.LogError("MLObjectTag error : This MLObjectTag do not have ObjectData.");
 			DestroyImmediate(this);
-			return;
+			return false;
 		}
+		return true;
 	}
 
 	public int GetPID()
 	{
-		CheckExistData();
-		return _data.iPID;
+		return CheckExistData() ? _data.iPID : 0;
 	}
 
 	public ETAG_OBJECT_TYPE GetObjectType()
 	{
-		CheckExistData();
-		return _data.objectType;
+		return CheckExistData() ? _data.objectType : ETAG_OBJECT_TYPE.BUTTON;
 	}
 
 	public string GetLabel()
 	{
-		CheckExistData();
-		return _data.strLabel;
+		return CheckExistData() ? _data.strLabel : string.Empty;
 	}
 
 	public string GetObjectName()
 	{
-		CheckExistData();
-		return _data.strObjectName;
+		return CheckExistData() ? _data.strObjectName : string.Empty;
 	}
 
 	public string GetDescription()
 	{
-		CheckExistData();
-		return _data.strDescription;
+		return CheckExistData() ? _data.strDescription : string.Empty;
 	}
 
 	/// <summary>
@@ -162,8 +158,7 @@ public class MLObjectTag : MLTag
 	/// </summary>
 	public override Vector2 GetSize()
 	{
-		CheckExistData();
-		return _data.rectSize;
+		return CheckExistData() ? _data.rectSize : Vector2.zero;
 	}
 
 	public static void AddObjectTag(GameObject go, ObjectData data)
