@@ -156,13 +156,13 @@ public class Info_ChaosTower : InfoType
 
 	public void OnBattleBossDialog(int iFloor)
 	{
-		// Play is paused before the lookup, so if no boss row or character data is found the game
-		// stays paused with no dialog to resume it.
-		MonoSingleton<EventSysManager>.instance.mInGameStateSystem.OnPause();
+		// Play is paused only when the dialog opens, so a floor with no boss row or character data
+		// leaves play running.
 		TowerBossData floorBossData = GetFloorBossData(iFloor);
 		Info_Dialog.DialogCharData ret = null;
 		if (floorBossData != null && MonoSingleton<Info_Manager>.instance.Dialog.GetCharData(floorBossData.DialogCharID, out ret))
 		{
+			MonoSingleton<EventSysManager>.instance.mInGameStateSystem.OnPause();
 			// Both the close callback and the skip path unpause and close, so either way out of
 			// the dialog resumes play.
 			MonoSingleton<DialogManager>.instance.OpenNormalDialog_Manual(Info_Dialog.EDIALOG_DIRECTION.LEFT, ret.NameString, floorBossData.GetBattleString(), ret, delegate

@@ -263,6 +263,15 @@ public class BattleRulesTests
 		Assert.Equal(-1, new Info_Trigger.RunTime_Trigger(trigger.GetTriggerInfo(12)).iUseCount);	// unlimited
 	}
 
+	// A chaos tower floor with no boss opens no boss dialog and leaves its battle running.
+	[Fact]
+	public void ATowerFloorWithoutABossLeavesPlayRunning()
+	{
+		Info_ChaosTower tower = ScriptableObject.CreateInstance<Info_ChaosTower>();
+		tower.OnBattleBossDialog(99);
+		Assert.False(MonoSingleton<EventSysManager>.instance.mInGameStateSystem.bPause);
+	}
+
 	[Fact]
 	public void StatArraysCopyAndAddOverTheirSharedLength()
 	{
