@@ -145,12 +145,21 @@ public class Info_ChaosTower : InfoType
 	public void OnAppearBossDialog(DialogManager.onClickDialog dialogEvent)
 	{
 		// Uses the event floor, which is 0 when no event is active; the dialog opens only if a
-		// boss row covers that floor.
+		// boss row covers that floor. The dialog's event runs when it is clicked or skipped, and at
+		// once when no dialog opens.
 		TowerBossData floorBossData = GetFloorBossData(byEventAppearFloor);
 		Info_Dialog.DialogCharData ret = null;
 		if (floorBossData != null && MonoSingleton<Info_Manager>.instance.Dialog.GetCharData(floorBossData.DialogCharID, out ret))
 		{
-			MonoSingleton<DialogManager>.instance.OpenNormalDialog_Manual(Info_Dialog.EDIALOG_DIRECTION.RIGHT, ret.NameString, floorBossData.GetAppearString(byEventAppearFloor), ret, dialogEvent, SkipBossDialog);
+			MonoSingleton<DialogManager>.instance.OpenNormalDialog_Manual(Info_Dialog.EDIALOG_DIRECTION.RIGHT, ret.NameString, floorBossData.GetAppearString(byEventAppearFloor), ret, dialogEvent, delegate
+			{
+				SkipBossDialog();
+				dialogEvent();
+			});
+		}
+		else
+		{
+			dialogEvent();
 		}
 	}
 

@@ -263,13 +263,19 @@ public class BattleRulesTests
 		Assert.Equal(-1, new Info_Trigger.RunTime_Trigger(trigger.GetTriggerInfo(12)).iUseCount);	// unlimited
 	}
 
-	// A chaos tower floor with no boss opens no boss dialog and leaves its battle running.
+	// A chaos tower floor with no boss opens no boss dialog: its battle is left running, and a result that brings its
+	// event goes on at once.
 	[Fact]
 	public void ATowerFloorWithoutABossLeavesPlayRunning()
 	{
 		Info_ChaosTower tower = ScriptableObject.CreateInstance<Info_ChaosTower>();
 		tower.OnBattleBossDialog(99);
 		Assert.False(MonoSingleton<EventSysManager>.instance.mInGameStateSystem.bPause);
+
+		bool bResult = false;
+		tower.SetTowerEventData(99, 3600);
+		tower.OnAppearBossDialog(() => bResult = true);
+		Assert.True(bResult);
 	}
 
 	[Fact]
