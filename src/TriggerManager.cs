@@ -168,9 +168,10 @@ public class TriggerManager : MonoSingleton<TriggerManager>
         }
 
         // Runs after the create events, so triggers removed here could still fire on this
-        // character's own creation.
+        // character's own creation. The last index goes first, so each removal leaves the positions
+        // of the ones still to remove as Add_Trigger returned them.
         if (lstDeleteIndex.Count >= 1 ){
-			for(int i = 0 ; i < lstDeleteIndex.Count ; i++){
+			for(int i = lstDeleteIndex.Count - 1 ; i >= 0 ; i--){
 				Delete_Trigger(Value, lstDeleteIndex[i]);
 			}
 		}
@@ -328,12 +329,17 @@ public class TriggerManager : MonoSingleton<TriggerManager>
 	public void Delete_Trigger(Char goValue, int iTriggerIndex)
     {        
 		sTriggerListInfo eValue;			
-		// The index argument is not used; every trigger of this character is cleared.
+		// The index is the 1-based position Add_Trigger returned; only that trigger is removed, and
+		// the entry is deactivated once its list is empty.
 		if(_DicTriggerListInfo.TryGetValue(goValue, out eValue))
 		{
-			eValue.goTrigger = null;
-			eValue.bActive = false;			
-			eValue.listTrigger.Clear();
+			eValue.listTrigger.RemoveAt(iTriggerIndex - 1);
+			if (eValue.listTrigger.Count == 0)
+			{
+				eValue.goTrigger = null;
+				eValue.bActive = false;
+				_DicTriggerListInfo[goValue] = eValue;
+			}
 		}	
     }
 

@@ -263,6 +263,37 @@ public class BattleRulesTests
 		Assert.Equal(-1, new Info_Trigger.RunTime_Trigger(trigger.GetTriggerInfo(12)).iUseCount);	// unlimited
 	}
 
+	// A unit's creation removes only the triggers it names (by the positions Add_Trigger gave them); the others stay.
+	[Fact]
+	public void ACreatedUnitLosesOnlyTheTriggersItNames()
+	{
+		Info_Manager im = MonoSingleton<Info_Manager>.instance;
+		if (im.Trigger == null)
+			im.Init();
+		im.Trigger.SetTriggerTable(new List<Info_Trigger.Master_Trigger>
+		{
+			new Info_Trigger.Master_Trigger { TriggerID = 11, DataKind1 = Info_Trigger.Define_KindData.KIND_CHAR },
+			new Info_Trigger.Master_Trigger { TriggerID = 12, DataKind1 = Info_Trigger.Define_KindData.KIND_GRAVE },
+		});
+		TriggerManager triggers = MonoSingleton<TriggerManager>.instance;
+		Char unit = new GameObject("TriggerUnit").AddComponent<Char>();
+		try
+		{
+			Assert.Equal(1, triggers.Add_Trigger(unit, 11));
+			Assert.Equal(2, triggers.Add_Trigger(unit, 12));
+			Assert.Equal(3, triggers.Add_Trigger(unit, 11));
+
+			triggers.Create_CharObject(unit, new List<int> { 1, 3 });
+			// Trigger 12 is kept: the next one added comes second.
+			Assert.Equal(2, triggers.Add_Trigger(unit, 12));
+		}
+		finally
+		{
+			triggers.Delete_CharObject(unit);
+			UnityEngine.Object.DestroyImmediate(unit.gameObject);
+		}
+	}
+
 	// A chaos tower floor with no boss opens no boss dialog: its battle is left running, and a result that brings its
 	// event goes on at once.
 	[Fact]
