@@ -314,12 +314,17 @@ public class CharEffectLinker : MonoBehaviour
             variationData = SpriteDataPackVariation.Create(_slimePrefab);
         }
 
+        if (variationData != null)
+        {
+            variationData.mutationType = type;
+        }
+
         return variationData;
     }
 
     /// <summary>
-    /// One shared queue serves every mutation type, and a dequeued entry is reused whatever type is
-    /// asked for; type only matters when the queue is empty and a new one is created.
+    /// One shared queue serves every mutation type. A queued entry is reused only for its own type;
+    /// entries of other types go back to the queue, and a new one is created when none matches.
     /// </summary>
     public SpriteDataPackVariation GetVariationInst(SpriteChar ownerCharSprite, Transform trParent, int type)
     {
@@ -330,13 +335,22 @@ public class CharEffectLinker : MonoBehaviour
 
         SpriteDataPackVariation variationData = null;
 
-        if (_queReusableSheeps.Count == 0)
+        for (int i = _queReusableSheeps.Count; i > 0 && variationData == null; --i)
+        {
+            SpriteDataPackVariation reusable = _queReusableSheeps.Dequeue();
+            if (reusable.mutationType == type)
+            {
+                variationData = reusable;
+            }
+            else
+            {
+                _queReusableSheeps.Enqueue(reusable);
+            }
+        }
+
+        if (variationData == null)
         {
             variationData = CreateVariation(trParent, type);
-        }
-        else
-        {
-            variationData = _queReusableSheeps.Dequeue();
         }
 
         if (variationData != null)

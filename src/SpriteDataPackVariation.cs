@@ -14,6 +14,8 @@ public class SpriteDataPackVariation : SpriteDataPack
 
     public GameObject gameObject { get { return _gameObject; } }
     public Transform transform { get { return _transform; } }
+    // The CharEffectLinker.MUTATION_TYPE this variation was created for.
+    public int mutationType { get; set; }
 
     //-----------------------------------------------------------------------------
 

@@ -309,6 +309,37 @@ public class BattleRulesTests
 		Assert.True(bResult);
 	}
 
+	// A sprite with one idle clip, as a mutation's prefab.
+	static GameObject VariationPrefab(string name)
+	{
+		GameObject go = new GameObject(name);
+		AnimationClip clip = new AnimationClip();
+		clip.name = "idle";
+		Placeholders.Set(go.AddComponent<Animation>(), "m_Clips", new List<AnimationClip> { clip });
+		go.AddComponent<SpriteInfo>().motionTable = new List<SpriteInfo.MOTION_DATA> { new SpriteInfo.MOTION_DATA(SpriteAniName.E_TYPE.Idle, clip) };
+		return go;
+	}
+
+	// A returned mutation serves again only a request of its own type.
+	[Fact]
+	public void AReturnedMutationServesOnlyItsOwnType()
+	{
+		const int SHEEP = (int)CharEffectLinker.MUTATION_TYPE.SHEEP, SLIME = (int)CharEffectLinker.MUTATION_TYPE.FIRE_SLIME;
+		CharEffectLinker linker = new GameObject("CharEffects").AddComponent<CharEffectLinker>();
+		linker._sheepPrefab = VariationPrefab("Sheep");
+		linker._slimePrefab = VariationPrefab("FireSlime");
+
+		SpriteDataPackVariation sheep = linker.GetVariationInst(null, linker.transform, SHEEP);
+		linker.SheepReturn(sheep, linker.transform);
+		SpriteDataPackVariation slime = linker.GetVariationInst(null, linker.transform, SLIME);
+		Assert.NotSame(sheep, slime);
+		Assert.StartsWith("FireSlime", slime.gameObject.name);
+		Assert.Same(sheep, linker.GetVariationInst(null, linker.transform, SHEEP));
+
+		foreach (GameObject go in new[] { linker._sheepPrefab, linker._slimePrefab, sheep.gameObject, slime.gameObject, linker.gameObject })
+			UnityEngine.Object.DestroyImmediate(go);
+	}
+
 	[Fact]
 	public void StatArraysCopyAndAddOverTheirSharedLength()
 	{
