@@ -1024,11 +1024,10 @@ public class Info_Guild : InfoType
     {
         this.SetGuildNo(rpy.sMyGuild.sGuild.lGuildNo);
 
-        // This field is set before SetMyGuildInfo replaces the whole struct, so the value set here
-        // is overwritten by the reply's own sMyGuild.
-        this.sMyGuildInfo.byDonate_TryCnt = rpy.byGuildDonateTryCnt;
-
         this.SetMyGuildInfo(ref rpy.sMyGuild);
+
+        // Set after SetMyGuildInfo replaces the whole struct, so the reply's own try count is kept.
+        this.sMyGuildInfo.byDonate_TryCnt = rpy.byGuildDonateTryCnt;
 
         this.AddGuildMemberList(0, rpy.lstGuildMember);
 

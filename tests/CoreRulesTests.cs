@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using SRNet;
 using Xunit;
 
 public class CoreRulesTests
@@ -114,5 +116,20 @@ public class CoreRulesTests
 		Assert.True(Def.Util.IsSortOfMoneyItemPID((int)Def.ENONE_ITEM_PID.DIA));
 		Assert.False(Def.Util.IsSortOfMoneyItemPID((int)Def.ENONE_ITEM_PID.STAMINA));
 		Assert.Equal(Def.ECONTENTS_NEEDLEVEL.ITEM_ENHANCE, Def.Util.ConvertContentsToNeedLevel(Def.ECONTENTS_TYPE.AKA_RAID));
+	}
+
+	// The my-guild reply's own donation tries are kept with the guild it carries.
+	[Fact]
+	public void TheMyGuildReplyKeepsItsDonationTries()
+	{
+		Info_Guild guild = UnityEngine.ScriptableObject.CreateInstance<Info_Guild>();
+		Rpy_Guild_My_Guild_Info rpy = new Rpy_Guild_My_Guild_Info();
+		rpy.sMyGuild.sGuild.lGuildNo = 7;
+		rpy.sMyGuild.sGuild.lst_GuildBuff = new List<SGuild_Buff> { new SGuild_Buff { iBuffPID = 1 } };
+		rpy.byGuildDonateTryCnt = 2;
+		guild.Recv_Rpy_Guild_My_Guild_Info(rpy);
+
+		Assert.Equal(7L, guild.GetGuildNo());
+		Assert.Equal(2, guild.GetMyGuildInfo().byDonate_TryCnt);
 	}
 }
