@@ -51,9 +51,16 @@ public class MLObjectTag : MLTag
 		public string GetDataToString()
 		{
 			// Column order must match the header in SaveData and the read order in LoadData; note
-			// width and height come before description here. Commas inside any string field are
-			// written unquoted and would shift columns on reload.
-			return string.Format("{0},{1},{2},{3},{4},{5},{6},{7}", iPID, (byte)objectType, strLabel, strObjectName, strCreateDate, rectSize.x, rectSize.y, strDescription);
+			// width and height come before description here. A string field holding a comma, quote
+			// or line break is quoted, as CSVReader reads it back.
+			return string.Format("{0},{1},{2},{3},{4},{5},{6},{7}", iPID, (byte)objectType, ToCsvField(strLabel), ToCsvField(strObjectName), ToCsvField(strCreateDate), rectSize.x, rectSize.y, ToCsvField(strDescription));
+		}
+
+		static string ToCsvField(string value)
+		{
+			if(value == null || value.IndexOfAny(new char[]{ ',', '"', '\r', '\n' }) < 0)
+				return value;
+			return "\"" + value.Replace("\"", "\"\"") + "\"";
 		}
 	};
 
