@@ -754,12 +754,12 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
         }
         else if (sSkillInfo.eSkillBaseType == Info_Skill.eSKILL_BASE_TYPE.SKILL_PHYSIC_IMMUNITY)
         {
-            Info.sBuff_PhysicDamage_Immunity.AddBuffImmunity(sSkillInfo);
+            Info.sHaveSkill_PhysicImmunity.AddBuffImmunity(sSkillInfo);
             BaseEffect_SetActive(CharEffectLinker.E_BASE_EFFECT.Immunity_Physic_Shiled);
         }
         else if (sSkillInfo.eSkillBaseType == Info_Skill.eSKILL_BASE_TYPE.SKILL_MAGIC_IMMUNITY)
         {
-            Info.sBuff_MagicDamage_Immunity.AddBuffImmunity(sSkillInfo);
+            Info.sHaveSkill_MagicImmunity.AddBuffImmunity(sSkillInfo);
             BaseEffect_SetActive(CharEffectLinker.E_BASE_EFFECT.Immunity_Magic_Shiled);
         }
         else if (sSkillInfo.eSkillBaseType == Info_Skill.eSKILL_BASE_TYPE.SKILL_RESURRECTION)

@@ -482,8 +482,8 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 		public	Info_Stat.CharStat_Values	nStatus;								// 실질적으로 적용된 스탯의 최종 버퍼
 		public	int[]						UnitSkillSlot;
 
-		public sPassiveSkill_Etc sHaveSkill_PhysicImmunity;                 // 물리면역 부관 (현재는 없음)
-		public sPassiveSkill_Etc sHaveSkill_MagicImmunity;                  // 마법면역 부관 (현재는 없음)
+		public sPassiveSkill_Etc sHaveSkill_PhysicImmunity;                 // 물리면역 부관 정보
+		public sPassiveSkill_Etc sHaveSkill_MagicImmunity;                  // 마법면역 부관 정보
 		public sPassiveSkill_Etc sHaveSkill_Resurrection;                   // 부활 부관 정보
 		public sPassiveSkill_Etc sBuff_PhysicDamage_Immunity;               // 버프 물리면역 정보
 		public sPassiveSkill_Etc sBuff_MagicDamage_Immunity;                // 버프 마법면역 정보

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using SRNet;
 using UnityEngine;
 using Xunit;
@@ -241,6 +242,54 @@ public class BattleRulesTests
 		Assert.Equal(25f, UtilStatus.EnergyRecovery(-250f, 1000f, 0));
 		Assert.False(UtilStatus.Calculate_Critical(Info_Skill.eDAMAGE_STYLE.FIXED, 1000f, 1));
 		Assert.False(UtilStatus.Calculate_Critical(Info_Skill.eDAMAGE_STYLE.PHYSIC, 0f, 1));
+	}
+
+	// A unit on the field, with the goblin's stats (Char_Table).
+	static Char Unit()
+	{
+		Info_Manager im = MonoSingleton<Info_Manager>.instance;
+		if (im.Char == null)
+			im.Init();
+		im.Char.Data_Init();
+		Char unit = new GameObject("unit").AddComponent<Char>();
+		unit.Info.Init(1, PlayerCharInfo.CreateEmptyInfo(501));
+		return unit;
+	}
+
+	static object Call(Char unit, string method, params object[] args)
+	{
+		return typeof(Char).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(unit, args);
+	}
+
+	static Info_Skill.Master_Skill Passive(Info_Skill.eSKILL_BASE_TYPE type)
+	{
+		Info_Skill.Master_Skill skill = new Info_Skill.Master_Skill();
+		typeof(Info_Skill.Master_Skill).GetField("eSkillBaseType").SetValue(skill, type);
+		return skill;
+	}
+
+	[Fact]
+	public void APassiveImmunityOutlastsBuffImmunityAndGoesWithThePassive()
+	{
+		Char unit = Unit();
+		RealTimeBuff buff = new GameObject("buff").AddComponent<RealTimeBuff>();
+		buff.bHavePhysicImmunityFlag = true;
+		buff.fChangeSpriteScale = 0f;
+		RealTimeBuff[] slots = new RealTimeBuff[10];
+		slots[0] = buff;
+		typeof(Char).GetField("Buff_Data", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(unit, slots);
+
+		Call(unit, "Add_PassiveSkill_ETC", Passive(Info_Skill.eSKILL_BASE_TYPE.SKILL_PHYSIC_IMMUNITY), 1);
+		unit.Info.sBuff_PhysicDamage_Immunity.bFlag = true;		// a physic immunity buff on top
+		unit.EndBuff(0, true);
+		Assert.True(unit.Info.sHaveSkill_PhysicImmunity.bFlag || unit.Info.sBuff_PhysicDamage_Immunity.bFlag);
+
+		Call(unit, "Del_PassiveSkill_ETC", Passive(Info_Skill.eSKILL_BASE_TYPE.SKILL_PHYSIC_IMMUNITY));
+		Assert.False(unit.Info.sHaveSkill_PhysicImmunity.bFlag || unit.Info.sBuff_PhysicDamage_Immunity.bFlag);
+
+		Call(unit, "Add_PassiveSkill_ETC", Passive(Info_Skill.eSKILL_BASE_TYPE.SKILL_MAGIC_IMMUNITY), 1);
+		Call(unit, "Clear_PassiveSkill_ETC");
+		Assert.False(unit.Info.sHaveSkill_MagicImmunity.bFlag || unit.Info.sBuff_MagicDamage_Immunity.bFlag);
 	}
 
 	[Fact]
