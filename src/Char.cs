@@ -1129,6 +1129,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 		Info.sMagic_Attack_ChangeValue.InitIfValidBuff(ref sAuraBuffInfo.sBuffInfo.sMagicAttack_ChangeValue);
 		Info.sPhysic_Defense_ChangeValue.InitIfValidBuff(ref sAuraBuffInfo.sBuffInfo.sPhysicDefense_ChangeValue);
 		Info.sMagic_Defense_ChangeValue.InitIfValidBuff(ref sAuraBuffInfo.sBuffInfo.sMagicDefense_ChangeValue);
+		Info.sArea_Damage_ChangeValue.InitIfValidBuff(ref sAuraBuffInfo.sBuffInfo.sAreaDamage_ChangeValue);
 		// Immunity is cleared only when this aura granted it (value 1). This also clears immunity
 		// that another source granted to the same slot.
 		if (sAuraBuffInfo.sBuffInfo.iPhysicDamage_Immunity == 1)
@@ -1138,6 +1139,10 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 		if (sAuraBuffInfo.sBuffInfo.iMagicDamage_Immunity == 1)
 		{
 			Info.sBuff_MagicDamage_Immunity.Init();
+		}
+		if (sAuraBuffInfo.sBuffInfo.fAdd_Avoid_Value > 0)
+		{
+			Info.sBuff_Avoid_Increase.Init();
 		}
 		Delete_AuraBuff_Index(sAuraBuffInfo.iApplySkillIndex);
 	}

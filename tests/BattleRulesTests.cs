@@ -293,6 +293,25 @@ public class BattleRulesTests
 	}
 
 	[Fact]
+	public void AnAuraTakesItsAreaDamageAndAvoidWithItWhenRemoved()
+	{
+		Char unit = Unit();
+		Info_Skill.Master_SkillBuff aura = new Info_Skill.Master_SkillBuff();
+		aura.sState = new Info_Skill.sValue[25];
+		aura.sAreaDamage_ChangeValue.fValPer = 0.3f;
+		aura.fAdd_Avoid_Value = 15f;
+		CharManager.sStagePassiveBuff sAura = new CharManager.sStagePassiveBuff { sBuffInfo = aura };
+
+		unit.Set_StageBuff_Value(ref sAura);
+		Assert.True(unit.Info.sArea_Damage_ChangeValue.bFlag);
+		Assert.Equal(15f, unit.Info.sBuff_Avoid_Increase.fValue);
+
+		unit.Delete_Aura_BuffInfo(ref sAura);
+		Assert.False(unit.Info.sArea_Damage_ChangeValue.bFlag);
+		Assert.False(unit.Info.sBuff_Avoid_Increase.bFlag);
+	}
+
+	[Fact]
 	public void TriggersAreLookedUpAndCopiedWithTheirUseCount()
 	{
 		Info_Trigger trigger = ScriptableObject.CreateInstance<Info_Trigger>();
