@@ -838,6 +838,8 @@ public class Skill_Base : CachingMonoBehaviour
 				default:
 					for(int i=0; i<TargetChar.Length; i++)
 					{
+						if(TargetChar[i] == null) continue;
+
 						TargetChar[i].Char_Resurrection(skillInfo);
 					}
 				break;
@@ -851,6 +853,8 @@ public class Skill_Base : CachingMonoBehaviour
 				// zombie.
 				for (int i = 0; i < TargetChar.Length; i++)
 				{
+					if(TargetChar[i] == null) continue;
+
 					TargetChar[i].zombieState = Char.ZOMBIE_STATE.ZOMBIED;
 					TargetChar[i].Char_Resurrection(skillInfo);
 				}

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using SRNet;
@@ -244,15 +245,15 @@ public class BattleRulesTests
 		Assert.False(UtilStatus.Calculate_Critical(Info_Skill.eDAMAGE_STYLE.PHYSIC, 0f, 1));
 	}
 
-	// A unit on the field, with the goblin's stats (Char_Table).
-	static Char Unit()
+	// A unit on the field, by default with the goblin's stats (Char_Table).
+	static Char Unit(int pid = 501)
 	{
 		Info_Manager im = MonoSingleton<Info_Manager>.instance;
 		if (im.Char == null)
 			im.Init();
 		im.Char.Data_Init();
 		Char unit = new GameObject("unit").AddComponent<Char>();
-		unit.Info.Init(1, PlayerCharInfo.CreateEmptyInfo(501));
+		unit.Info.Init(1, PlayerCharInfo.CreateEmptyInfo(pid));
 		return unit;
 	}
 
@@ -261,7 +262,7 @@ public class BattleRulesTests
 		return typeof(Char).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(unit, args);
 	}
 
-	static Info_Skill.Master_Skill Passive(Info_Skill.eSKILL_BASE_TYPE type)
+	static Info_Skill.Master_Skill SkillOf(Info_Skill.eSKILL_BASE_TYPE type)
 	{
 		Info_Skill.Master_Skill skill = new Info_Skill.Master_Skill();
 		typeof(Info_Skill.Master_Skill).GetField("eSkillBaseType").SetValue(skill, type);
@@ -279,15 +280,15 @@ public class BattleRulesTests
 		slots[0] = buff;
 		typeof(Char).GetField("Buff_Data", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(unit, slots);
 
-		Call(unit, "Add_PassiveSkill_ETC", Passive(Info_Skill.eSKILL_BASE_TYPE.SKILL_PHYSIC_IMMUNITY), 1);
+		Call(unit, "Add_PassiveSkill_ETC", SkillOf(Info_Skill.eSKILL_BASE_TYPE.SKILL_PHYSIC_IMMUNITY), 1);
 		unit.Info.sBuff_PhysicDamage_Immunity.bFlag = true;		// a physic immunity buff on top
 		unit.EndBuff(0, true);
 		Assert.True(unit.Info.sHaveSkill_PhysicImmunity.bFlag || unit.Info.sBuff_PhysicDamage_Immunity.bFlag);
 
-		Call(unit, "Del_PassiveSkill_ETC", Passive(Info_Skill.eSKILL_BASE_TYPE.SKILL_PHYSIC_IMMUNITY));
+		Call(unit, "Del_PassiveSkill_ETC", SkillOf(Info_Skill.eSKILL_BASE_TYPE.SKILL_PHYSIC_IMMUNITY));
 		Assert.False(unit.Info.sHaveSkill_PhysicImmunity.bFlag || unit.Info.sBuff_PhysicDamage_Immunity.bFlag);
 
-		Call(unit, "Add_PassiveSkill_ETC", Passive(Info_Skill.eSKILL_BASE_TYPE.SKILL_MAGIC_IMMUNITY), 1);
+		Call(unit, "Add_PassiveSkill_ETC", SkillOf(Info_Skill.eSKILL_BASE_TYPE.SKILL_MAGIC_IMMUNITY), 1);
 		Call(unit, "Clear_PassiveSkill_ETC");
 		Assert.False(unit.Info.sHaveSkill_MagicImmunity.bFlag || unit.Info.sBuff_MagicDamage_Immunity.bFlag);
 	}
@@ -309,6 +310,34 @@ public class BattleRulesTests
 		unit.Delete_Aura_BuffInfo(ref sAura);
 		Assert.False(unit.Info.sArea_Damage_ChangeValue.bFlag);
 		Assert.False(unit.Info.sBuff_Avoid_Increase.bFlag);
+	}
+
+	// The skeleton and a fallen goblin are tossed to a resurrection that only takes TREE (the goblin's attribute):
+	// the filter leaves the skeleton's entry empty, and the goblin is still reached.
+	[Theory]
+	[InlineData(Info_Skill.eSKILL_BASE_TYPE.SKILL_RESURRECTION)]
+	[InlineData(Info_Skill.eSKILL_BASE_TYPE.SKILL_RESURRECTION_ZOMBIE)]
+	public void AResurrectionGoesOnPastTheTargetsItsFilterTookOut(Info_Skill.eSKILL_BASE_TYPE type)
+	{
+		Char goblin = Unit();
+		goblin.cachingGO.SetActive(false);
+		Info_Skill.Master_Skill skill = SkillOf(type);
+		typeof(Info_Char.CharCardType).GetField("AttrType").SetValue(skill.TargetCharType, goblin.Info.AttrType);
+		Skill_Base cast = new GameObject("skill").AddComponent<Skill_Base>();
+		cast.Base_Info = skill;
+		cast.CastChar = Unit();
+		cast.TargetTossChars = new[] { Unit(503), goblin };
+		Weapon weapon = new GameObject("weapon").AddComponent<Weapon>();
+		weapon._MyChar_ = cast.CastChar;
+		weapon.skillBase = new GameObject("tosser").AddComponent<Skill_Base>();
+		FieldInfo state = typeof(StageManager).GetField("_gameState", BindingFlags.Instance | BindingFlags.NonPublic);
+		object before = state.GetValue(MonoSingleton<StageManager>.instance);
+		state.SetValue(MonoSingleton<StageManager>.instance, System.Enum.Parse(state.FieldType, "BattlePlay"));
+
+		IEnumerator run = (IEnumerator)typeof(Skill_Base).GetMethod("co_CreateSkillArgument", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cast, new object[] { weapon });
+		try { while (run.MoveNext()) { } }
+		finally { state.SetValue(MonoSingleton<StageManager>.instance, before); }
+		Assert.Equal(type == Info_Skill.eSKILL_BASE_TYPE.SKILL_RESURRECTION_ZOMBIE, goblin.zombieState == Char.ZOMBIE_STATE.ZOMBIED);
 	}
 
 	[Fact]
