@@ -41,15 +41,20 @@ public class UI_UsedCost : CachingMonoBehaviour
 
 	public void SetMasterRewardCostList(Info_SummonTraining.Master_RewardCostList masterCostList)
 	{
-		// Lines are created only while none exist. Later lists reuse the existing lines, and any
-		// beyond the list's count are hidden.
+		// A list whose tier count differs from the number of lines makes all the lines again, one
+		// per tier: the flexible list lays new copies out from the first place, so the old lines
+		// go. A line is reused only for a list of the same count, as each Init adds its stars over
+		// those it has.
 		if (_masterRewardCostListRef != masterCostList)
 		{
 			_masterRewardCostListRef = masterCostList;
 			// FlixibleList Item Count Change
 			int itemCount = _masterRewardCostListRef.data.Count;
-			if (_lstCostDescLine.Count == 0)
+			if (_lstCostDescLine.Count != itemCount)
 			{
+				for (int i = 0; i < _lstCostDescLine.Count; ++i)
+					Destroy(_lstCostDescLine[i].cachingGO);
+				_lstCostDescLine.Clear();
 				uiExpandedList.Create(itemCount, this.onCreateExpandedList);
 			}
 		}

@@ -389,6 +389,30 @@ public class JobsModesTests
 		}
 	}
 
+	// Job 44: the used-cost box lists the cost steps of the board's reward stage, the middle stage's three up to board
+	// 12 and the last stage's four from board 13 on (board 12's rival moves the piece onto board 13). The panel shows
+	// the step the server told when it opened before, so it is opened twice.
+	[Fact]
+	public void SummonTrainingCostStepsFollowTheBoard()
+	{
+		using (ModesUser user = new ModesUser("ModesCost"))
+		{
+			HostProcess host = user.Host;
+			string training = ModesRun.Panels + "Panel_SUMMONTRAINING/";
+			lock (servers.Accounts.SyncRoot)
+				Account(user).Modes.TrainingStep = 12;
+			Run.Click(host, ModesRun.Home + "Button_SUMMONTRAINING", 30);
+			Run.Back(host);
+			Run.Click(host, ModesRun.Home + "Button_SUMMONTRAINING", 30);
+			Run.Click(host, training + "_uiUsedCost");
+			Run.Has(Run.Dump(host, training + "_uiUsedCost"), "Label_Desc  \"80 cost or more\"");
+			Run.Click(host, training + "boardScroll/_boardMap/Boards/12", 60);
+			string costs = Run.Dump(host, training + "_uiUsedCost");
+			Run.Has(costs, "Label_Desc  \"Below 180 cost\"");
+			Run.Has(costs, "Label_Desc  \"180 cost or more\"");
+		}
+	}
+
 	// Job 47 (friend match): the made-up friend who asks is taken on; the match against them runs to its result and
 	// back to the friends, the server counting it (a win also gives roulette battle points, told by a popup that its
 	// OK closes; the user signs in again holding points, and the popup tells only what the win gave).

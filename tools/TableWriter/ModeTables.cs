@@ -322,15 +322,16 @@ public static class ModeTables
 	}
 
 	/// <summary>
-	/// Summoner's training: the special rewards of stage 6 (the middle) and 15 (the last), by the cost of the cards
-	/// summoned in the run: the first step (three stars) up to the second's cost, and so on (ascending costs).
+	/// Summoner's training: the special rewards of stage 6 (the middle, three steps) and 15 (the last, four steps), by
+	/// the cost of the cards summoned in the run: the first step (as many stars as steps) up to the second's cost, and
+	/// so on (ascending costs).
 	/// </summary>
 	public static Dictionary<int, Info_SummonTraining.Master_RewardCostList> TrainingRewards()
 	{
 		return new Dictionary<int, Info_SummonTraining.Master_RewardCostList>
 		{
 			{ 6, CostSteps(0, 3, 40, 2, 80, 1) },
-			{ 15, CostSteps(0, 5, 90, 3, 180, 1) },
+			{ 15, CostSteps(0, 5, 90, 3, 135, 2, 180, 1) },
 		};
 	}
 }
