@@ -604,8 +604,7 @@ public partial class Char : Char_Skill_Object, ICharObj, ICharAniCtrl, ISkillAcc
 		num2 += skillHeal.sHPAddSkillLevel.nValPlus * (float)iSkillLevel + num * (skillHeal.sHPAddSkillLevel.fValPer * (float)iSkillLevel);
 		num2 += skillHeal.sHPAddCharLevel.nValPlus * (float)level + num * (skillHeal.sHPAddCharLevel.fValPer * (float)level);
 		num3 += skillHeal.sEnergyAddSkillLevel.nValPlus * (float)iSkillLevel + this.MaxMP * (skillHeal.sEnergyAddSkillLevel.fValPer * (float)iSkillLevel);
-		// Like the line above, this uses the skill-level energy fields, scaled by character level.
-		num3 += skillHeal.sEnergyAddSkillLevel.nValPlus * (float)level + this.MaxMP * (skillHeal.sEnergyAddSkillLevel.fValPer * (float)level);
+		num3 += skillHeal.sEnergyAddCharLevel.nValPlus * (float)level + this.MaxMP * (skillHeal.sEnergyAddCharLevel.fValPer * (float)level);
 		float num4 = skillHeal.fPhysicAttackRate * castChar.GetAttack();
 		float num5 = skillHeal.fMagicAttackRate * castChar.Get_MagicAttack();
 		// Calc types 1, 2 and 3 add the target's attack, magic attack or max HP times the rate;

@@ -342,8 +342,8 @@ public class UI_Unit_SkillTooltipBase : UI_TooltipBase
 	}
 
 	/// <summary>
-	/// MP heal: base plus max-MP share, then skill-level growth, then character-level growth. Both
-	/// level terms read the skill-level growth fields.
+	/// MP heal: base plus max-MP share, skill-level growth (its percent scales max MP), then
+	/// character-level growth.
 	/// </summary>
 	int Get_MP_Recovery_Value(UI_Unit_CardInfoData cardData, int iSkillLevel, Info_Skill.cSkill_Heal sHPInfo)
 	{
@@ -354,9 +354,8 @@ public class UI_Unit_SkillTooltipBase : UI_TooltipBase
 
 		//기본 회복량 + ( 최대MP 비례량 ) + (스킬레벨 증가수치, ex> 스킬레벨 증가 값 + 스킬레벨 증가%) + (사용자레벨 증가수치.)
 		int iGetMP = System.Convert.ToInt32(sHPInfo.sEnergyRecovery.nValPlus + (sHPInfo.sEnergyRecovery.fValPer * fMaxMP));
-		// The percent part here is multiplied only by level, not by max MP, unlike the HP version.
-		iGetMP += System.Convert.ToInt32((sHPInfo.sEnergyAddSkillLevel.nValPlus * iSkillLevel) + (sHPInfo.sEnergyAddSkillLevel.fValPer * iSkillLevel));
-		iGetMP += System.Convert.ToInt32((sHPInfo.sEnergyAddSkillLevel.nValPlus * iCharLevel) + (sHPInfo.sEnergyAddSkillLevel.fValPer * iCharLevel));
+		iGetMP += System.Convert.ToInt32((sHPInfo.sEnergyAddSkillLevel.nValPlus * iSkillLevel) + ((sHPInfo.sEnergyAddSkillLevel.fValPer * iSkillLevel) * fMaxMP));
+		iGetMP += System.Convert.ToInt32((sHPInfo.sEnergyAddCharLevel.nValPlus * iCharLevel) + (sHPInfo.sEnergyAddCharLevel.fValPer * iCharLevel));
 		return iGetMP;
 	}
 

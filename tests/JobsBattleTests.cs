@@ -41,6 +41,16 @@ static class BattleRun
 		host.Send("wait 60");
 		host.WaitFor("waited 60 frames");
 	}
+
+	// The card of the hand (four cards) that shows the text.
+	public static string HandCard(HostProcess host, string shown)
+	{
+		for (int i = 0; i < 4; i++)
+			if (Run.Dump(host, Hand + "Card_Unit[" + i + "]").Contains(shown))
+				return Hand + "Card_Unit[" + i + "]";
+		Assert.Fail("no card of the hand shows " + shown);
+		return null;
+	}
 }
 
 
@@ -68,7 +78,7 @@ public sealed class BattleFixture : IDisposable
 // summoned by a tap (31), its skill fired by a tap (33), the fight (32) with its HP bars and damage numbers (34), the
 // battle's system menu (35), the won battle's result with each unit's damage and the way back to the lobby (36);
 // then a battle given up from the pause menu, the next stage's story (37), an item's "where to find" moving to
-// the cleared stage that drops it, and a summoned card's battle cry cinematic.
+// the cleared stage that drops it, a summoned card's battle cry cinematic, and a card's heal of her own MP.
 [Collection("EngineHost")]
 [TestCaseOrderer("ByNameOrderer", "Tests")]
 public class JobsBattleTests : IClassFixture<BattleFixture>
@@ -333,5 +343,35 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 		Run.Wait(host, 90);
 		Run.HasNot(Run.Dump(host, panel), "Label_Desc");
 		Run.HasNot(Run.Dump(host, BattleRun.Anchor + "UI_InGameUI_Manager"), "is not active");
+	}
+
+	[Fact]
+	public void J_TheClericsPrayerRestoresHerMPByItsSkillAndHerLevel()
+	{
+		// The battle of I given up; the Cleric summoned from her stones joins the deck (Auto).
+		Run.Click(host, BattleRun.SysMenu + "Button_Pause");
+		Run.Click(host, BattleRun.Pause + "_ToMapSelect");
+		host.Send("click UI_PopupManager/UI_MsgBox_OK_CANCEL/Button_Yes");
+		host.WaitFor("[scene] SR_Lobby");
+		Run.Back(host, 30);
+		CollectionRun.BackHome(host);
+		Run.Click(host, CollectionRun.Home + "Button_UNIT", 20);
+		Run.Click(host, CollectionRun.CellOf(host, CollectionRun.UnitList, CollectionRun.Name("Cleric")));
+		Run.Click(host, "UI_PopupManager/UI_MsgBox_OK_CANCEL/Button_Yes", 60);
+		Run.Click(host, CollectionRun.Popups + "UIGetCard_Popup/Button_EventClose", 20);
+		CollectionRun.BackHome(host);
+		BattleRun.EnterStage(host);
+		Run.Wait(host, 90);
+		Run.Click(host, BattleRun.HandCard(host, "Label_Name  \"Cleric\""), 30);
+
+		// Her card, now her prayer: 10 MP, 2 and 10% of her 1000 MP at skill level 1, 5 at her level 1.
+		Run.Click(host, BattleRun.HandCard(host, "texture=icon_skill_2006"), 1);
+		string shown = "";
+		for (int i = 0; i < 40 && !shown.Contains("HUDText  \"+117\""); i++)
+		{
+			Run.Wait(host, 3);
+			shown = Run.Dump(host, BattleRun.Hud + "DamageText/VARIATION_ENERGY");
+		}
+		Run.Has(shown, "HUDText  \"+117\"");
 	}
 }

@@ -306,6 +306,13 @@ public class JobsCollectionTests : IClassFixture<CollectionFixture>
 		Assert.Equal(gold - 1000, Account.Gold);
 		Run.Has(Run.Dump(host, CollectionRun.Popups + "UIGetCard_Popup/_card"), "Label_Name  \"Cleric\"");
 		Run.Click(host, CollectionRun.Popups + "UIGetCard_Popup/Button_EventClose");
+
+		// Her prayer's tooltip tells what it heals at her level 1 and its level 1: HP 40 + 5 + 2, MP 10 + 2 + 10% of
+		// her 100 MP + 5.
+		CollectionRun.BackHome(host);
+		CollectionRun.OpenCard(host, "Cleric");
+		Run.Click(host, CollectionRun.CardInfo + "script_PropertyTab/_uiSkillList/0");
+		Run.Has(Run.Dump(host, CollectionRun.CardInfo + "script_PropertyTab/_uiSkillTooltip"), "(Healing : +47)(Healing : +27)");
 	}
 
 	[Fact]

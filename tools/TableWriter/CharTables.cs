@@ -174,7 +174,7 @@ public static class CharTables
 				SkillTables.MELEE_ATTACK, SkillTables.POWER_STRIKE, true),
 			Card(CLERIC, "Cleric", "A healer of the temple, summoned from her soul stones.", RARE, 3, E_TRIBE.HUMAN, Def.E_ATTRIBUTE.LIGHT,
 				E_MAIN_STAT.INT, E_ATTACK_TYPE.SUPPORT, REAR, Stats(5, 6, 13, 200, 5, 35, 6, 12, 100, 1.8f), 300,
-				SkillTables.MAGIC_BOLT, SkillTables.FIREBALL, true),
+				SkillTables.MAGIC_BOLT, SkillTables.PRAYER, true),
 			Card(PALADIN, "Paladin", "A holy knight who shields the line.", HERO, 5, E_TRIBE.HUMAN, Def.E_ATTRIBUTE.LIGHT,
 				E_MAIN_STAT.STR, E_ATTACK_TYPE.DEFENSE, FRONT, Stats(14, 7, 8, 420, 30, 10, 16, 14, 110, 1.3f), 40,
 				SkillTables.MELEE_ATTACK, SkillTables.POWER_STRIKE, true, battleCry: SkillTables.HOLY_JUDGMENT),

@@ -1,7 +1,7 @@
 // Skill tables (Skill/*): the basic attacks of the cards, one unit skill each, the paladin's battle cry, the two
-// spells' skills and what they name: effects and their sounds, and the areas of the area attacks. No skill names a
-// prefab of skill data (strSkillData_PrefebName), so each skill takes its effects from these tables. The other
-// Skill/* tables are written empty: no skill here names a buff, target filter, chain, knock-back, bezier, heal,
+// spells' skills and what they name: effects and their sounds, the areas of the area attacks, and the cleric's heal.
+// No skill names a prefab of skill data (strSkillData_PrefebName), so each skill takes its effects from these tables.
+// The other Skill/* tables are written empty: no skill here names a buff, target filter, chain, knock-back, bezier,
 // trigger, object or non-target row.
 using System.Collections.Generic;
 using static Info_Skill;
@@ -11,8 +11,10 @@ public static class SkillTables
 	// Basic attacks (Master_Char.BaseSkillPID).
 	public const int MELEE_ATTACK = 1001, ARROW_SHOT = 1002, MAGIC_BOLT = 1003, SUMMONER_BOLT = 1004;
 	// Unit skills (Master_Char.UnitSkillPIDs); the summoners' needs MP (iSkillNeedUseGauge, of Char.c_MAX_MP).
-	public const int POWER_STRIKE = 2001, PIERCING_SHOT = 2002, FIREBALL = 2003, SMITE = 2004;
+	public const int POWER_STRIKE = 2001, PIERCING_SHOT = 2002, FIREBALL = 2003, SMITE = 2004, PRAYER = 2006;
 	const int SMITE_MP = 300;
+	// The heal (Skill/Skill_Heal_Table) of the cleric's prayer.
+	const int HEAL_PRAYER = 1;
 	// Battle cries (Master_Char.BattleCrySkillPID): cast once as the card is summoned, with its own text for the battle
 	// cry's cinematic (strBattleCryDesc).
 	public const int HOLY_JUDGMENT = 2005;
@@ -113,6 +115,13 @@ public static class SkillTables
 			0, SpriteAniName.E_TYPE.BattleCry);
 		Tables.Set(judgment, "strBattleCryDesc",
 			StringTables.Text("SkillBattleCryDesc_" + HOLY_JUDGMENT, "Holy Judgment: light falls on an enemy."));
+		// The cleric's prayer deals no damage: it heals herself (HEAL_PRAYER).
+		Master_Skill prayer = Damage(PRAYER, "Prayer", "The cleric prays and restores her own HP and MP.", ACTIVE,
+			eSKILL_RANGE_TYPE.HOMING_RANGE, eTARGET_TYPE.ONESELF, 300, MAGIC, Val(0f, 0), 12f, 0, 0, EFX_BOLT_HIT, 0,
+			SpriteAniName.E_TYPE.Skill1);
+		Tables.Set(prayer, "eTargetLoadType", eTARGET_LOAD_TYPE.MY_TEAM);
+		Tables.Set(prayer, "bDamage", false);
+		Tables.Set(prayer, "iHealingTable_Index", HEAL_PRAYER);
 
 		Tables.Save("Skill/Skill_Table", Tables.Dic(s => s.iPID,
 			Damage(MELEE_ATTACK, "Attack", "Strikes the nearest enemy.", BASIC, eSKILL_RANGE_TYPE.AREA, eTARGET_TYPE.ENEMY_ONCE,
@@ -132,6 +141,7 @@ public static class SkillTables
 				350, MAGIC, Val(2.2f, 10), 10f, 0, EFX_BOLT, EFX_EXPLOSION, 0, SpriteAniName.E_TYPE.Skill1),
 			smite,
 			judgment,
+			prayer,
 
 			Damage(FLAME_BURST, "Flame Burst", "Flames burst among all enemies.", SPELL, eSKILL_RANGE_TYPE.AREA_TARGET_ALL, eTARGET_TYPE.ENEMY_ALL,
 				ushort.MaxValue, MAGIC, Val(0f, 80), 0f, EFX_FLAMES, 0, EFX_BOLT_HIT, AREA_WIDE, SpriteAniName.E_TYPE.Cast_Once),
@@ -172,7 +182,16 @@ public static class SkillTables
 		Tables.Save("Skill/Chain_Table", new Dictionary<int, cSkill_Chain>());
 		Tables.Save("Skill/Buff_KnockBackTable", new Dictionary<int, cSkill_Buff_KnockBack>());
 		Tables.Save("Skill/BezierTable", new Dictionary<int, cSkill_BezierData>());
-		Tables.Save("Skill/Skill_Heal_Table", new Dictionary<int, cSkill_Heal>());
+		// HP and MP healed: the flat and max share (Val(per, plus)), plus per skill level and per card level.
+		Tables.Save("Skill/Skill_Heal_Table", new Dictionary<int, cSkill_Heal>
+		{
+			{ HEAL_PRAYER, Tables.Row<cSkill_Heal>(new
+				{
+					iIndex = HEAL_PRAYER, iHealCount = 1,
+					sHPRecovery = Val(0f, 40), sHPAddSkillLevel = Val(0f, 5), sHPAddCharLevel = Val(0f, 2),
+					sEnergyRecovery = Val(0f, 10), sEnergyAddSkillLevel = Val(0.1f, 2), sEnergyAddCharLevel = Val(0f, 5),
+				}) },
+		});
 		Tables.Save("Skill/State_Abnormal_Table", new Dictionary<int, cStateAbnormal>());
 		Tables.Save("Skill/NonTargetSkill_Table", new Dictionary<int, Info_NonTargetSkill.cNonTargetSkillInfo>());
 		Tables.Save("Skill/AddObject_Table", new Dictionary<int, Info_AddObject.cAddObject_Base>());
