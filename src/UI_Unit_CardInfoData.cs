@@ -376,8 +376,9 @@ public class UI_Unit_CardInfoData
 						int iEquipConsumeQty = 1;
 						
 						NeedItemData needItemData;
-						// Several slots can need the same item PID. Later slots only raise the
-						// needed quantity and do not check again against the owned Qty.
+						// Several slots can need the same item PID. A later slot raises the needed
+						// quantity only within the owned Qty (AddNeedQty refuses more), as a first
+						// slot is skipped when the owned Qty is short.
 						if (_dicAutoEquipNeedItem.TryGetValue(itemPID, out needItemData))
 						{
 							needItemData.AddNeedQty(iEquipConsumeQty);
