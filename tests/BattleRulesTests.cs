@@ -265,7 +265,7 @@ public class BattleRulesTests
 	static Info_Skill.Master_Skill SkillOf(Info_Skill.eSKILL_BASE_TYPE type)
 	{
 		Info_Skill.Master_Skill skill = new Info_Skill.Master_Skill();
-		typeof(Info_Skill.Master_Skill).GetField("eSkillBaseType").SetValue(skill, type);
+		Placeholders.Set(skill, "eSkillBaseType", type);
 		return skill;
 	}
 
@@ -278,7 +278,7 @@ public class BattleRulesTests
 		buff.fChangeSpriteScale = 0f;
 		RealTimeBuff[] slots = new RealTimeBuff[10];
 		slots[0] = buff;
-		typeof(Char).GetField("Buff_Data", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(unit, slots);
+		Placeholders.Set(unit, "Buff_Data", slots);
 
 		Call(unit, "Add_PassiveSkill_ETC", SkillOf(Info_Skill.eSKILL_BASE_TYPE.SKILL_PHYSIC_IMMUNITY), 1);
 		unit.Info.sBuff_PhysicDamage_Immunity.bFlag = true;		// a physic immunity buff on top
@@ -322,7 +322,7 @@ public class BattleRulesTests
 		Char goblin = Unit();
 		goblin.cachingGO.SetActive(false);
 		Info_Skill.Master_Skill skill = SkillOf(type);
-		typeof(Info_Char.CharCardType).GetField("AttrType").SetValue(skill.TargetCharType, goblin.Info.AttrType);
+		Placeholders.Set(skill.TargetCharType, "AttrType", goblin.Info.AttrType);
 		Skill_Base cast = new GameObject("skill").AddComponent<Skill_Base>();
 		cast.Base_Info = skill;
 		cast.CastChar = Unit();
@@ -330,13 +330,13 @@ public class BattleRulesTests
 		Weapon weapon = new GameObject("weapon").AddComponent<Weapon>();
 		weapon._MyChar_ = cast.CastChar;
 		weapon.skillBase = new GameObject("tosser").AddComponent<Skill_Base>();
-		FieldInfo state = typeof(StageManager).GetField("_gameState", BindingFlags.Instance | BindingFlags.NonPublic);
-		object before = state.GetValue(MonoSingleton<StageManager>.instance);
-		state.SetValue(MonoSingleton<StageManager>.instance, System.Enum.Parse(state.FieldType, "BattlePlay"));
+		StageManager stage = MonoSingleton<StageManager>.instance;
+		object before = Placeholders.Get(stage, "_gameState");
+		Placeholders.Set(stage, "_gameState", System.Enum.Parse(before.GetType(), "BattlePlay"));
 
 		IEnumerator run = (IEnumerator)typeof(Skill_Base).GetMethod("co_CreateSkillArgument", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cast, new object[] { weapon });
 		try { while (run.MoveNext()) { } }
-		finally { state.SetValue(MonoSingleton<StageManager>.instance, before); }
+		finally { Placeholders.Set(stage, "_gameState", before); }
 		Assert.Equal(type == Info_Skill.eSKILL_BASE_TYPE.SKILL_RESURRECTION_ZOMBIE, goblin.zombieState == Char.ZOMBIE_STATE.ZOMBIED);
 	}
 
