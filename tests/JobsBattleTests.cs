@@ -353,6 +353,7 @@ public class JobsBattleTests : IClassFixture<BattleFixture>
 		Run.Click(host, BattleRun.Pause + "_ToMapSelect");
 		host.Send("click UI_PopupManager/UI_MsgBox_OK_CANCEL/Button_Yes");
 		host.WaitFor("[scene] SR_Lobby");
+		Run.Wait(host, 30);
 		Run.Back(host, 30);
 		CollectionRun.BackHome(host);
 		Run.Click(host, CollectionRun.Home + "Button_UNIT", 20);
